@@ -65,9 +65,17 @@ public class ObjectsAdding : MonoBehaviour
     public bool[] flip1;
     public int chairLength1;  
     public List<GameObject> AllServingTable;
+    public int noServedFood;
+    public GameObject tableToReceive;
     GameObject gameObj;
     public GameObject BuyGems;
     public GameObject BuyCoins;
+    /* room objects moved by DesignbuttonProcess.DesignBtnClick; GameObjectinRoom holds each room's trackObject */
+    public UnityEngine.UI.Text righttxt;
+    public GameObject[] otherObjects;
+    public GameObject[] GameObjectinRoom;
+    public bool displayobject;
+    public int row, col;
     void Awake()
     {
         r1 = 0;
@@ -1034,6 +1042,15 @@ public class ObjectsAdding : MonoBehaviour
         Destroy(coinobj);
     }
     /// <summary>
+    /// A burner of stove ind (its index in AllObjectStove) that Stove has spent burns for 10 s,
+    /// CookingProcess's first countdown, and is then given back to that stove.
+    /// </summary>
+    public System.Collections.IEnumerator BurnCounter(string name, int ind, int stoveNum)
+    {
+        yield return new WaitForSeconds(10f);
+        AllObjectStove[ind].GetComponent<objectsScript>().burnerCount += 1;
+    }
+    /// <summary>
     /// Picks a random kitchen table that still shows a plate, or null when none does.
     /// </summary>
     public GameObject RandomVal()
@@ -1075,6 +1092,20 @@ public class ObjectsAdding : MonoBehaviour
     void FinishedAnim()
     {
         Destroy(MoneyObject);
+    }
+    /// <summary>
+    /// The index in otherObjects of the object with this name, or -1.
+    /// </summary>
+    public int getIndex(string name)
+    {
+        for (int i = 0; i < otherObjects.Length; i++)
+        {
+            if (otherObjects[i].name == name)
+            {
+                return i;
+            }
+        }
+        return -1;
     }
    
 }

@@ -66,15 +66,14 @@ public class Stove : MonoBehaviour {
 
 			if (this.gameObject.GetComponent<objectsScript>().MoreToCook==false) 
 			{
-				// ind stays -1 when the name is not in AllObjectStove. When the name appears more
-				// than once, the last match wins.
+				// ind is this stove's index in AllObjectStove, or -1 when it is not there.
 				int ind=-1;
 				// burnerCount goes down before the coroutine starts, so BurnCounter sees the
 				// reduced count.
 				this.gameObject.GetComponent<objectsScript>().burnerCount-=1;
 				for(int i=0;i<Script.AllObjectStove.Count;i++)
 				{
-					if(gameObject.name==Script.AllObjectStove[i])
+					if(gameObject==Script.AllObjectStove[i])
 					{
 					  ind=i;
 					}	
@@ -92,7 +91,7 @@ public class Stove : MonoBehaviour {
 
 		} else if (gameObject.transform.name == "fktable" || gameObject.transform.name == "bktable") {
 
-				gameObject.GetComponent<ObjectsAdding> ().tableToReceive = gameObject;
+				Script.tableToReceive = gameObject;
 
 
 	       
@@ -134,7 +133,7 @@ public void Burning()
 			this.gameObject.GetComponent<objectsScript> ().burnerCount -= 1;
 				int ind = -1;
 				for (int i = 0; i < Script.AllObjectStove.Count; i++) {
-					if (gameObject.name == Script.AllObjectStove [i]) {
+					if (gameObject == Script.AllObjectStove [i]) {
 						ind = i;
 					}	
 				}

@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Collections.Generic;
 /// <summary>
 /// Builds the isometric floor as two parallel [x, y] arrays: logical MyPathNode cells in grid and
 /// one sprite object per cell in Objects.
@@ -23,6 +24,14 @@ public GameObject[,] Objects;
 public int[,] tileSortVal;
 public bool Design;
 private AddingWallsItems WallScript;
+// Rooms for DesignbuttonProcess.DesignBtnClick: the current one, the one an object was lifted from,
+// and the NproMax worked out from the cell it was dropped on.
+public List<GameObject> Room;
+public int CurRoomNum;
+public int OldRoomNum;
+public bool oldRoomRemove;
+public bool changeTheOldRoom;
+public int NproMax;
 void Awake()
 {
 Design = false;

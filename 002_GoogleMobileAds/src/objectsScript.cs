@@ -20,6 +20,15 @@ public class objectsScript : MonoBehaviour
     public GameObject chairback;
     public bool stovefree;
     public bool tookCooking;
+    /* burners and attach places (Stove): a stove has burners one, two and thr (stoveNum 0-2) */
+    public string Positionx;
+    public int stoveNum;
+    public bool MoreToCook;
+    public int burnerCount = 3;
+    public int Indices;
+    public int tableEmpty;
+    public int tableEmptyCount;
+    public Text posKtable;
     
     /***************Meters**************/
     public GameObject Meters;
@@ -50,4 +59,8 @@ public class objectsScript : MonoBehaviour
     public float secs;
     public float mins;
     public bool TimerHrs;
+    /* set when DesignbuttonProcess.DesignBtnClick lifts a room object */
+    public bool movedRoom;
+    public bool posMovementCheck;
+    public bool inRemoveOldroom;
 }

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// On "Canvas"; FoodPreparation looks it up at start and uses nothing on it.
+/// </summary>
+public class Timer : MonoBehaviour
+{
+}

@@ -1,0 +1,10 @@
+// Stand-in for the SkeletonIRVExample asset-store helper: the internet check the scripts call.
+using UnityEngine;
+
+public class SkeletonIRVExample : MonoBehaviour
+{
+    public static bool HasInternet()
+    {
+        return Application.internetReachability != NetworkReachability.NotReachable;
+    }
+}
