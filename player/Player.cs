@@ -18,8 +18,14 @@ public static class Player
     {
         Start(args.Length > 0 ? args[0] : "data");
         string line;
-        while (!Host.QuitRequested && (line = Console.ReadLine()) != null)
+        while (!Host.QuitRequested && (line = Prompt()) != null)
             Console.WriteLine(Do(line));
+    }
+
+    static string Prompt()
+    {
+        if (!Console.IsInputRedirected) Console.Write("> ");
+        return Console.ReadLine();
     }
 
     // A fresh engine on the data folder, with Splash built as the device loads it. No frame runs here:
@@ -47,7 +53,7 @@ public static class Player
         Host.Out = printed;
         string answer;
         try { answer = Run(line.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries)); }
-        catch (Exception e) { answer = "error: " + e.Message; }
+        catch (Exception e) { answer = "error: " + e.Message + " (in " + e.TargetSite?.DeclaringType?.Name + "." + e.TargetSite?.Name + ")"; }
         finally { Host.Out = old; }
         answer = (printed + answer).TrimEnd();
         return answer.Length > 0 ? answer : "ok";

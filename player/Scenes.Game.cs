@@ -6,8 +6,10 @@ using UnityEngine.UI;
 
 public static partial class Scenes
 {
-    // Grid: 25 x 25 cells named "x,y"; open floor past (15,13), the door at (24,19).
-    const int GridCells = 25;
+    // Grid: cells "x,y" for x 0..24, y 0..25. The scripts' indices call for it: the door at
+    // (24,19) in the wall column x 24, the wall row at y 25 (Dragobjects refuses row 24 and column
+    // 25), the stoves at column 24 and the chef beside the counter within gridHeight - 2.
+    const int GridWidth = 25, GridHeight = 26;
 
     // Everything is built under one inactive root and woken at once, as a loaded scene is: the
     // camera's Swipe and otherObjects' ObjectsAdding look each other up in Awake. World wakes
@@ -45,6 +47,9 @@ public static partial class Scenes
         var tiles = Obj("Tiles", root);
         var gridBox = Art("gridBox", -3.8f, 11, false, tiles);
         Add<PolygonCollider2D>(gridBox);
+        // The collider box is the cell's scale: the rectangle inside its diamond, so that a tap
+        // on a cell's centre finds that cell and no neighbour.
+        gridBox.transform.localScale = new Vector3(0.64f, 0.32f, 1);
 
         // Sprite sets: floors, walls, wall items, doors and the furniture, front and back.
         var newTile = Sprites("floor", 10);
@@ -81,8 +86,8 @@ public static partial class Scenes
         tm.Arrow2 = arrow2;
         tm.gridSize = 0.64f;
         tm.gridSize1 = 0.32f;
-        tm.gridWidth = GridCells;
-        tm.gridHeight = GridCells;
+        tm.gridWidth = GridWidth;
+        tm.gridHeight = GridHeight;
         var turn = Add<TurnToWall>(world);
         turn.Game = tm;
         var gs = Add<GameScript>(world);
@@ -270,6 +275,7 @@ public static partial class Scenes
         var mov = Add<MOvement>(customer);
         mov.customerAnimator = Add<Animator>(customer);
         mov.moveSpeed = 0.1f;
+        mov.mycb = Sprites("chairback", frontChair.Length); // the chair's back over a seated customer, by chair
         gs.Customer = customer;
 
         // The design mode huds: nine catalogues in DesignImageName order, each a strip of entries
@@ -357,9 +363,11 @@ public static partial class Scenes
         var roomButton = Obj("RoomButton", root);
         Add<RoomChange>(roomButton).AddRoomClicked = addRoom;
         var emptyTile = Obj("EmptyTile", root);
+        // Its children, each with a renderer: 1 the shadow, 2 the "selected" check, 3 the part moved
+        // forward while lifted, 4 the part hidden while lifted, 5 the grid lines.
         var board1 = Art("Whiteboard 1", 0, 0, true, emptyTile);
-        var wbParts = new[] { "WhiteboardFrame", "WhiteboardShadow", "WhiteboardCheck", "WhiteboardStand", "WhiteboardLabel", "WhiteboardGridLines" }
-            .Select(n => Art(n, 0, 0, n != "WhiteboardShadow" && n != "WhiteboardCheck" && n != "WhiteboardGridLines", board1)).ToArray();
+        var wbParts = new[] { "Frame", "Shadow", "Check", "Stand", "Label", "GridLines" }
+            .Select(n => Art("Whiteboard" + n, 0, 0, n == "Frame" || n == "Stand" || n == "Label", board1)).ToArray();
         var wbObj = Add<objectsScript>(board1);
         wbObj.oldRow = 9;
         wbObj.oldCol = 16;
@@ -377,15 +385,37 @@ public static partial class Scenes
         oa.righttxt = Label("RightText", canvas, "");
 
         root.SetActive(true);
-        // Placed after the furniture, so a name lookup finds the placed cells and stoves first.
         board1.transform.position = tm.Objects[9, 16].transform.position;
+
+        // Burners (Stove): on the stoves and kitchen tables the layout has just placed, each with
+        // an attach place that hands a tap to it; a kitchen table shows its place in the list.
+        foreach (var st in oa.AllObjectStove)
+            Add<Stove>(Child(st, "fstoveAttachPlace"));
+        for (int i = 0; i < oa.AllServingTable.Count; i++)
+        {
+            var kt = oa.AllServingTable[i];
+            Add<Stove>(Child(kt, "ktableAttachPlace"));
+            kt.GetComponent<objectsScript>().posKtable = Add<Text>(Child(kt, "ktablePos"));
+            kt.GetComponent<objectsScript>().posKtable.text = "" + i;
+        }
+        foreach (var o in oa.AllObjectStove.Concat(oa.AllServingTable)) Add<Stove>(o);
+    }
+
+    // An empty child at its parent's place.
+    static GameObject Child(GameObject parent, string name)
+    {
+        var go = Obj(name, parent);
+        go.transform.localPosition = Vector3.zero;
+        return go;
     }
 
     // A UI element: a rect transform under the canvas.
     static GameObject UI(string name, GameObject parent, bool active = true)
     {
         var go = Obj(name, parent, active);
-        Add<RectTransform>(go);
+        var rect = Add<RectTransform>(go);
+        rect.localPosition = Vector3.zero; // at the parent's anchor, in the canvas's units
+        rect.localScale = Vector3.one;
         return go;
     }
 

@@ -1,4 +1,5 @@
 // The player (the host's part): builds each scene in code with only what the scripts look up.
+using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -36,7 +37,7 @@ public static partial class Scenes
         return cam;
     }
 
-    // A sprite at a world point, inactive until a script shows it where asked.
+    // A named sprite at a world point; inactive where a script shows it later.
     static GameObject Art(string name, float x, float y, bool active = true, GameObject parent = null)
     {
         var go = Obj(name, parent, active);
@@ -79,7 +80,7 @@ public static partial class Scenes
         // message and the exit dialog's yes.
         var uiButtons = new[] { Art("StoreLink1", -3, 0, true, otherMsg), Art("StoreLink2", 0, 0, true, otherMsg),
             Art("StoreLink3", 3, 0, true, otherMsg), Art("ExitYes", 0, -1, true, exit) };
-        foreach (var go in System.Linq.Enumerable.Concat(buttons, uiButtons))
+        foreach (var go in buttons.Concat(uiButtons))
         {
             var b = Add<ButtonScript>(go);
             Add<GameManager>(go);

@@ -1,7 +1,7 @@
 // Stand-in for the SkeletonIRVExample asset-store helper: the internet check the scripts call.
 using UnityEngine;
 
-public class SkeletonIRVExample : MonoBehaviour
+public static class SkeletonIRVExample
 {
     public static bool HasInternet()
     {

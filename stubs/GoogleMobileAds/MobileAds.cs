@@ -7,8 +7,8 @@ namespace GoogleMobileAds.Api
 {
     public class MobileAds
     {
-        public static bool Initialized;
-        public static void Initialize(string appId) { Initialized = true; }
+        public static string AppId;
+        public static void Initialize(string appId) { AppId = appId; }
     }
 
     public class AdRequest
@@ -45,13 +45,6 @@ namespace GoogleMobileAds.Api
         public void Destroy() { loaded = false; }
     }
 
-    public class AdFailedToLoadEventArgs : EventArgs
-    {
-        public string Message;
-    }
-
-    public class CustomNativeEventArgs : EventArgs
-    {
-        public GoogleMobileAds.Common.ICustomNativeTemplateClient nativeAd;
-    }
+    public class AdFailedToLoadEventArgs : EventArgs { }
+    public class CustomNativeEventArgs : EventArgs { }
 }

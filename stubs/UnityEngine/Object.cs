@@ -2,7 +2,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.Linq;
 using System.Reflection;
 
 namespace UnityEngine
@@ -23,8 +22,7 @@ namespace UnityEngine
         public override int GetHashCode() { return base.GetHashCode(); }
         public override string ToString() { return name; }
 
-        public static void Destroy(Object o) { Destroy(o, 0f); }
-        public static void Destroy(Object o, float delay) { if ((object)o != null) Engine.destroys.Add((o, Engine.time + delay)); }
+        public static void Destroy(Object o) { if ((object)o != null) Engine.destroys.Add(o); }
 
         public static T Instantiate<T>(T original) where T : Object { return (T)Engine.Clone(original, null); }
         public static T Instantiate<T>(T original, Transform parent) where T : Object { return (T)Engine.Clone(original, parent); }
@@ -78,7 +76,7 @@ namespace UnityEngine
             if (c is MonoBehaviour b)
             {
                 Engine.behaviours.Add(b);
-                if (activeInHierarchy) Engine.Awake(b);
+                if (activeInHierarchy) Engine.Awake(b, true);
             }
             return c;
         }
@@ -164,7 +162,6 @@ namespace UnityEngine
         public static void print(object message) { Debug.Log(message); }
         public void Invoke(string methodName, float time) { Engine.invokes.Add(new Invocation { owner = this, method = methodName, due = Engine.time + time }); }
         public void CancelInvoke() { Engine.invokes.RemoveAll(i => ReferenceEquals(i.owner, this)); }
-        public bool IsInvoking(string methodName) { return Engine.invokes.Any(i => ReferenceEquals(i.owner, this) && i.method == methodName); }
         public Coroutine StartCoroutine(IEnumerator routine)
         {
             var c = new Coroutine { owner = this, routine = routine };
@@ -181,7 +178,7 @@ namespace UnityEngine
         internal static List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
         internal static List<Invocation> invokes = new List<Invocation>();
         internal static List<Coroutine> coroutines = new List<Coroutine>();
-        internal static List<(Object, double)> destroys = new List<(Object, double)>();
+        internal static List<Object> destroys = new List<Object>();
         internal static double time;
         internal static long serials, frame;
         internal static string sceneName = "", pendingScene;
@@ -209,12 +206,13 @@ namespace UnityEngine
         }
         internal static void Log(MonoBehaviour b, string name, Exception e) { Host.Out.WriteLine("Exception in " + b.GetType().Name + "." + name + ": " + e.Message); }
 
-        // While the host builds a scene, Awake waits until the whole scene is built (its Inspector values set), as in Unity.
+        // While the host builds a scene, a behaviour added to an active object wakes once the scene is built (its
+        // Inspector values set), as in Unity; activating an object wakes its behaviours at once.
         internal static List<MonoBehaviour> deferred;
-        internal static void Awake(MonoBehaviour b)
+        internal static void Awake(MonoBehaviour b, bool added = false)
         {
             if (b.awoken) return;
-            if (deferred != null) { deferred.Add(b); return; }
+            if (added && deferred != null) { deferred.Add(b); return; }
             b.awoken = true; Send(b, "Awake");
         }
         internal static void Build(string name)
@@ -275,9 +273,8 @@ namespace UnityEngine
             coroutines.RemoveAll(c => c.done);
             foreach (var b in behaviours.ToArray()) if (b.started && Live(b)) Send(b, "OnGUI");
             GUI.EndFrame();
-            var due = destroys.FindAll(d => d.Item2 <= time + 1e-6);
-            destroys.RemoveAll(d => d.Item2 <= time + 1e-6);
-            foreach (var d in due) Remove(d.Item1);
+            var due = destroys; destroys = new List<Object>();
+            foreach (var d in due) Remove(d);
             behaviours.RemoveAll(b => b.destroyed);
             if (pendingScene != null)
             {
