@@ -152,9 +152,9 @@ public class PasswordType : MonoBehaviour
             }
             if (stringToEdit == "<PROMO_CODE_11>")
             {
-                int code = PlayerPrefs.GetInt("promo_code9");
+                int code = PlayerPrefs.GetInt("promo_code19");
                 code += 1;
-                PlayerPrefs.SetInt("promo_code9", code);
+                PlayerPrefs.SetInt("promo_code19", code);
                 if (code == 1)
                 {
                     GameScript Utility = go.GetComponent<GameScript>();
