@@ -53,9 +53,9 @@ public class RewardAds : MonoBehaviour
     void Update()
     {
         _timeWatchAds -= Time.deltaTime;
-        // Example: 125.4 s left shows as 02:05.
-        int minutes = Mathf.FloorToInt(_timeWatchAds / 60.0F);
-        int seconds = Mathf.RoundToInt(_timeWatchAds % 60F);
+        // Rounded to whole seconds first: 125.4 s left shows as 02:05, 299.97 s as 05:00.
+        int minutes = Mathf.RoundToInt(_timeWatchAds) / 60;
+        int seconds = Mathf.RoundToInt(_timeWatchAds) % 60;
         TimeWatchAds.text = minutes.ToString("00") + ":" + seconds.ToString("00");
         // Past zero, ads are allowed again. The timer keeps falling until the next showReward
         // resets it.

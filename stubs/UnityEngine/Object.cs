@@ -233,6 +233,14 @@ namespace UnityEngine
             foreach (var t in g.transform.children.ToArray()) AwakeTree(t.gameObject);
         }
         static bool Live(MonoBehaviour b) { return !b.destroyed && b.enabled && b.gameObject.activeInHierarchy; }
+        static void StartNew()
+        {
+            for (int i = 0; i < behaviours.Count; i++)
+            {
+                var b = behaviours[i];
+                if (!b.started && Live(b)) { b.started = true; Send(b, "Start"); }
+            }
+        }
 
         internal static void Step(Coroutine c)
         {
@@ -256,12 +264,9 @@ namespace UnityEngine
             time += Host.FrameTime;
             frame++;
             Input.BeginFrame();
+            StartNew(); // as in Unity, a loaded scene's Start runs before its first input events
             Input.SendMouseEvents();
-            for (int i = 0; i < behaviours.Count; i++)
-            {
-                var b = behaviours[i];
-                if (!b.started && Live(b)) { b.started = true; Send(b, "Start"); }
-            }
+            StartNew(); // and scripts enabled by those events start before their first Update
             foreach (var b in behaviours.ToArray()) if (b.started && Live(b)) Send(b, "Update");
             foreach (var inv in invokes.ToArray())
                 if (inv.due <= time + 1e-6 && invokes.Remove(inv) && !inv.owner.destroyed) Send(inv.owner, inv.method);
