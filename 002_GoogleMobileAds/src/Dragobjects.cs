@@ -45,6 +45,7 @@ public class Dragobjects : MonoBehaviour {
 		DesignScript = GameObject.Find("World").GetComponent<DesignbuttonProcess>();
 		WallScript = GameObject.Find("WallsItems").GetComponent<AddingWallsItems>();
 		GameScripts = GameObject.Find("World").GetComponent<GameScript>();
+		LoadDataScript = GameObject.Find("World").GetComponent<LoadData>();
 		clickOnly = false;
 		r1 = 0; r2 = 0;
 		//prepared objects
@@ -259,8 +260,7 @@ public class Dragobjects : MonoBehaviour {
 									}
 								}
 							}
-							// LoadData is looked up on each release; BuyItems uses the field, so
-							// it relies on a release having set it first.
+							// LoadData is looked up again on each release.
 							LoadDataScript = GameObject.Find ("World").GetComponent<LoadData> ();
 							LoadDataScript.SaveObjects ();
 						}

@@ -86,7 +86,7 @@ public class SellItems : MonoBehaviour {
 				// An empty wall gets no new prompt text, so whatever text was there before stays
 				// shown.
 				if (obj.GetComponent<WallProper> ().oldinnerSprite != null) {
-					SellPopUP.GetComponent<Text> ().text = "Are you sure you want to sell this item for " + GameScripts.WallitemsPrice [obj.GetComponent<WallProper> ().innerarrayval]/2;
+					SellPopUP.GetComponent<Text> ().text = "Are you sure you want to sell this item for " + GameScripts.WallitemsPrice [obj.GetComponent<WallProper> ().innerarrayval - 1]/2;
 				}
 			} else {
 				for (int i = 0; i < ObjectScript.AllObjectsinGame.Count; i++) {
@@ -196,7 +196,7 @@ public class SellItems : MonoBehaviour {
 				SellObj.GetComponent<WallProper> ().ChildObj.GetComponent<SpriteRenderer> ().sprite = null;
 				SellObj.GetComponent<WallProper> ().oldinnerSprite = null;
 				Game.Objects [SellObj.GetComponent<WallProper> ().oldRow, SellObj.GetComponent<WallProper> ().oldCol].GetComponent<SpriteRenderer> ().material.color = Color.white;
-				GameScripts.scoreNum += GameScripts.WallitemsPrice [SellObj.GetComponent<WallProper> ().innerarrayval]/2;
+				GameScripts.scoreNum += GameScripts.WallitemsPrice [SellObj.GetComponent<WallProper> ().innerarrayval - 1]/2;
 				SellObj.GetComponent<WallProper> ().innerarrayval = 0;
 				DragScript.Sellbtns.SetActive (false);
 				DragScript.StoreBtns.SetActive (false);

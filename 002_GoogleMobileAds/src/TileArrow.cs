@@ -74,9 +74,9 @@ public class TileArrow : MonoBehaviour
                     Gamescripts.SaveTile();
                 }
             }
-            // Once xRow reaches 0 there is nothing left to unlock, so LevelForArrow is set out of
-            // reach; otherwise the next arrow needs three more levels.
-            if (Game.xRow == 0)
+            // After the band at yCol 1 (the 13th) there is nothing left to unlock, so LevelForArrow
+            // is set out of reach; otherwise the next arrow needs three more levels.
+            if (Game.yCol == 1)
             {
                 Gamescripts.LevelForArrow = 99999;
             }
