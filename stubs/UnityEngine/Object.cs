@@ -361,6 +361,8 @@ namespace UnityEngine
                 {
                     bool engine = t.Assembly == typeof(Object).Assembly;
                     if (f.IsDefined(typeof(NonSerializedAttribute)) || !(engine || f.IsPublic || f.IsDefined(typeof(SerializeField)))) continue;
+                    // As in Unity, a field of a plain class not marked [Serializable] keeps the clone's own initial value.
+                    if (!engine && !(f.FieldType.IsValueType || f.FieldType.IsSerializable || typeof(Object).IsAssignableFrom(f.FieldType))) continue;
                     f.SetValue(to, Remap(f.GetValue(from), map));
                 }
         }
