@@ -399,6 +399,9 @@ public static partial class Scenes
             kt.GetComponent<objectsScript>().posKtable.text = "" + i;
         }
         foreach (var o in oa.AllObjectStove.Concat(oa.AllServingTable)) Add<Stove>(o);
+        // An Inspector value nothing in the game sets, a plain pick: a kitchen table that served
+        // dish 1 (cookItemNum 1) is the one whose recipes Stove.Cook1 clears.
+        oa.noServedFood = 2;
     }
 
     // An empty child at its parent's place.

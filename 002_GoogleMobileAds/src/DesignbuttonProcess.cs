@@ -101,13 +101,8 @@ public partial class DesignbuttonProcess : MonoBehaviour
 		world = GameObject.Find ("World");
 		Game = world.GetComponent<TileManager> ();
 		DesignButtonImg = GameObject.Find ("DesignButtonImage");
-		// A room object's copy has no TapEmpty: it only answers DesignBtnClick, so design mode
-		// below and in Update runs on the design copy on "World" alone, once a tap.
-		if (TapEmpty == null)
-		{
-			enabled = false;
-			return;
-		}
+		// A room object's copy (no TapEmpty) only answers DesignBtnClick: design mode runs on World's.
+		if (TapEmpty == null) { enabled = false; return; }
 		clicknum = 0;
 		tileDone = true;
 		// These are the page targets for the catalogue strips in anchored x. Page n sits at 100 -
@@ -2801,11 +2796,11 @@ public int tar1;
 				case 1:
 					switch (gameObject.name) {
 					case "student1":
-								if (tar == 5 && tar1 == 16 || tar == 6 && tar1 == 16 || tar == 7 && tar1 == 16 
-						         || tar == 5 && tar1 == 17 || tar == 6 && tar1 == 17 || tar == 7 && tar1 == 17 
-						      		|| tar == 5 && tar1 == 18 || tar == 6 && tar1 == 18 || tar == 7 && tar1 == 18
-						      		|| tar == 5 && tar1 == 19 || tar == 6 && tar1 == 19 || tar == 7 && tar1 == 19 
-						     		 || tar == 5 && tar1 == 20 || tar == 6 && tar1 == 20 || tar == 7 && tar1 == 20)
+								if (tar == 5 && tar1 == 16 && tar == 6 && tar1 == 16 && tar == 7 && tar1 == 16 
+						         && tar == 5 && tar1 == 17 && tar == 6 && tar1 == 17 && tar == 7 && tar1 == 17 
+						      		&& tar == 5 && tar1 == 18 && tar == 6 && tar1 == 18 && tar == 7 && tar1 == 18
+						      		&& tar == 5 && tar1 == 19 && tar == 6 && tar1 == 19 && tar == 7 && tar1 == 19 
+						     		 && tar == 5 && tar1 == 20 && tar == 6 && tar1 == 20 && tar == 7 && tar1 == 20)
 						{
 							Game.NproMax = 1;
 						} else {
@@ -2814,11 +2809,11 @@ public int tar1;
 						}
 							break;
 						case "student2":
-								if (tar == 5 && tar1 == 16 || tar == 6 && tar1 == 16 || tar == 7 && tar1 == 16 
-							  || tar == 5 && tar1 == 17 || tar == 6 && tar1 == 17 || tar == 7 && tar1 == 17 
-							  || tar == 5 && tar1 == 18 || tar == 6 && tar1 == 18 || tar == 7 && tar1 == 18
-							  || tar == 5 && tar1 == 19 || tar == 6 && tar1 == 19 || tar == 7 && tar1 == 19 
-							  || tar == 5 && tar1 == 20 || tar == 6 && tar1 == 20 || tar == 7 && tar1 == 20)
+								if (tar == 5 && tar1 == 16 && tar == 6 && tar1 == 16 && tar == 7 && tar1 == 16 
+							  && tar == 5 && tar1 == 17 && tar == 6 && tar1 == 17 && tar == 7 && tar1 == 17 
+							  && tar == 5 && tar1 == 18 && tar == 6 && tar1 == 18 && tar == 7 && tar1 == 18
+							  && tar == 5 && tar1 == 19 && tar == 6 && tar1 == 19 && tar == 7 && tar1 == 19 
+							  && tar == 5 && tar1 == 20 && tar == 6 && tar1 == 20 && tar == 7 && tar1 == 20)
 						{
 							Game.NproMax = 1;
 						} else {
@@ -2830,8 +2825,8 @@ public int tar1;
 						case "Greeter2":
 
 
-							if (tar == 6 && tar1 == 21 || tar == 6 && tar1 == 22 || tar == 6 && tar1 == 23 
-							   || tar == 6 && tar1 == 24 )
+							if (tar == 6 && tar1 == 21 && tar == 6 && tar1 == 22 && tar == 6 && tar1 == 23 
+							   && tar == 6 && tar1 == 24 )
 							{
 								Game.NproMax = 1;
 							} else {
@@ -2856,7 +2851,7 @@ public int tar1;
 						case "Front Chalk Board":
 
 							
-							if (tar == 12 && tar1 ==16 || tar == 13 && tar1 ==16 ||  tar == 14 && tar1 == 16 || tar == 15 && tar1 == 16)
+							if (tar == 12 && tar1 ==16 && tar == 13 && tar1 ==16 &&  tar == 14 && tar1 == 16 && tar == 15 && tar1 == 16)
 						{
 							Game.NproMax = 1;
 						} else {
@@ -3067,8 +3062,8 @@ public int tar1;
 						break;
 
 					case "david Poster":
-						if (tar == 17 && tar1 == 29 || tar == 17 && tar1 == 30 || tar == 17 && tar1 == 31
-						   || tar == 18 && tar1 == 29 || tar == 18 && tar1 == 30 || tar == 18 && tar1 == 31)
+						if (tar == 17 && tar1 == 29 && tar == 17 && tar1 == 30 && tar == 17 && tar1 == 31
+						   && tar == 18 && tar1 == 29 && tar == 18 && tar1 == 30 && tar == 18 && tar1 == 31)
 						{
 						Game.NproMax = 1;
 						} else {
@@ -3076,8 +3071,8 @@ public int tar1;
 						}	
 						break;
 					case "piece-works Poster":
-						if (tar == 17 && tar1 == 29 || tar == 17 && tar1 == 30 || tar == 17 && tar1 == 31
-							|| tar == 18 && tar1 == 29 || tar == 18 && tar1 == 30 || tar == 18 && tar1 == 31)
+						if (tar == 17 && tar1 == 29 && tar == 17 && tar1 == 30 && tar == 17 && tar1 == 31
+							|| tar == 18 && tar1 == 29 && tar == 18 && tar1 == 30 && tar == 18 && tar1 == 31)
 						{
 						Game.NproMax = 1;
 						} else {
@@ -3085,7 +3080,7 @@ public int tar1;
 						}	
 						break;
 					case "fork Poster":
-						if (tar == 18 && tar1 == 28 || tar == 19 && tar1 == 28 || tar == 20 && tar1 == 28)
+						if (tar == 18 && tar1 == 28 && tar == 19 && tar1 == 28 && tar == 20 && tar1 == 28)
 						{
 						Game.NproMax = 1;
 						} else {

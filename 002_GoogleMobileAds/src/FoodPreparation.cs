@@ -109,8 +109,7 @@ public class FoodPreparation : MonoBehaviour
 			{
 
 				// Script.Item picks the parent slot and must be a valid index into itemImages.
-				Instantiate (menuitemgivenImg,itemImages [Script.Item].transform);
-				menuitemgivenImg.GetComponent<Image> ().sprite = Foodimages1[x];
+				Instantiate (menuitemgivenImg,itemImages [Script.Item].transform).GetComponent<Image> ().sprite = Foodimages1[x];
 
           
 

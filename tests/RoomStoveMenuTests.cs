@@ -1,0 +1,119 @@
+using System.Linq;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+// Jobs 21-23: a room object moved in design, stove burners and attach places, the chosen menu items.
+public class RoomStoveMenuTests
+{
+    const string Click = "click Whiteboard 1 DesignbuttonProcess.DesignBtnClick";
+
+    static bool Active(string name) => Player.Find(name).activeSelf;
+    static TileManager Tiles => Player.Find("World").GetComponent<TileManager>();
+
+    [Fact]
+    public void RoomObjectIsLiftedThenDroppedOnItsCell()
+    {
+        Play.ToGame();
+        Assert.Equal("ok", Play.Do(Click)); // no exception logged meanwhile
+        var board = Player.Find("Whiteboard 1");
+        Assert.True(Active("WhiteboardShadow") && Active("WhiteboardGridLines"));
+        Assert.Equal("Room 1", board.transform.parent.name);
+        Play.Do(Click);
+        Assert.Equal(1, Tiles.NproMax);
+        Assert.Equal(1, Player.Find("Room 1").GetComponent<trackObject>().NProMax[0]);
+        Assert.Equal("checkimage", Player.Find("DesignButtonImage").GetComponent<SpriteRenderer>().sprite.name);
+        Assert.False(Active("WhiteboardShadow") || Active("WhiteboardGridLines"));
+    }
+
+    // NproMax is 0 on a cell the whiteboard's list ((8..11, 16)) does not name; with
+    // the design key off and no right panel naming it, a click does nothing.
+    [Fact]
+    public void DropCellDecidesNproMaxAndOnlyTheKeyOrItsNameLetsItMove()
+    {
+        Play.ToGame();
+        var track = Player.Find("Room 1").GetComponent<trackObject>();
+        foreach (var (row, col, max) in new[] { (12, 16, 0), (9, 17, 0) })
+        {
+            track.NProw[0] = row;
+            track.NPcol[0] = col;
+            Play.Do(Click, Click);
+            Assert.Equal(max, Tiles.NproMax);
+        }
+        var process = Player.Find("Whiteboard 1").GetComponent<DesignbuttonProcess>();
+        Player.Find("DesignButtonImage").GetComponent<DesignButtonImg>().intValue = 0;
+        Play.Do(Click);
+        Assert.False(process.positionChangeClicked);
+        Player.Find("RightText").GetComponent<Text>().text = "Whiteboard 1";
+        Play.Do(Click);
+        Assert.True(process.positionChangeClicked);
+    }
+
+    [Fact]
+    public void AttachPlacesHandOnAndBurnersComeBack()
+    {
+        Play.ToGame();
+        var oa = Player.Find("otherObjects").GetComponent<ObjectsAdding>();
+        var stove = oa.AllObjectStove[0].GetComponent<objectsScript>();
+        stove.transform.GetChild(0).GetComponent<Stove>().Cook1();
+        Assert.Equal("fstoveAttachPlace", stove.Positionx);
+        Assert.False(stove.GetComponent<Collider2D>().enabled);
+        var table = oa.AllServingTable[1].GetComponent<objectsScript>();
+        table.transform.GetChild(0).GetComponent<Stove>().Cook1();
+        Assert.Equal("ktableAttachPlace", table.Positionx);
+        Assert.False(table.GetComponent<Collider2D>().enabled);
+
+        stove.GetComponent<Stove>().Cook1();
+        stove.GetComponent<Stove>().Burning();
+        Assert.Equal(1, stove.burnerCount);
+        Play.Do("wait 9");
+        Assert.Equal(1, stove.burnerCount);
+        Play.Do("wait 1.2");
+        Assert.Equal(3, stove.burnerCount);
+    }
+
+    // Only the table that holds the dish noServedFood names (dish 1) and stands last among the
+    // clients (posKtable + 1 == NoClients) has its recipes cleared.
+    [Fact]
+    public void OnlyTheLastServedTableClearsRecipes()
+    {
+        Play.ToGame();
+        var oa = Player.Find("otherObjects").GetComponent<ObjectsAdding>();
+        var game = Player.Find("World").GetComponent<GameScript>();
+        var tables = oa.AllServingTable.Select(t => t.GetComponent<objectsScript>()).ToArray();
+        foreach (var (t, dish) in new[] { (0, 2), (1, 1), (0, 1) })
+        {
+            tables[t].cookItemNum = dish;
+            game.NoClients = 1;
+            tables[t].GetComponent<Stove>().Cook1();
+            Play.Do("wait 1.2");
+            Assert.Equal(oa.AllServingTable[t], oa.tableToReceive);
+            Assert.Equal(t == 0 && dish == 1 ? 0 : dish, tables[t].cookItemNum);
+        }
+    }
+
+    static string[] MenuImages(params string[] prefs)
+    {
+        Play.Fresh();
+        Play.Do(prefs.Select(p => "prefs " + p).ToArray());
+        Play.Do("wait 9", "tap PlayBtn", "frames 2");
+        var slot = Player.Find("MenuSlot0").transform;
+        return Enumerable.Range(0, slot.childCount).Select(i => slot.GetChild(i).GetComponent<Image>().sprite.name).ToArray();
+    }
+
+    [Fact]
+    public void ChosenMenuItemsShowTheirPictures()
+    {
+        Assert.Equal(new[] { "menufood2", "menufood3", "menufood7" }, MenuImages("Store-ItemMenu 8", "Chalk-ItemMenu 3"));
+    }
+
+    // 3, 7, 8 and 9 pick 1, 1, 2 and 3 pictures, the store's from 0 and the chalk menu's from 7;
+    // nothing stored, or another value, picks none.
+    [Fact]
+    public void OnlyKnownMenuChoicesAddPictures()
+    {
+        Assert.Equal(new[] { "menufood1", "menufood11", "menufood12", "menufood13" }, MenuImages("Store-ItemMenu 7", "Chalk-ItemMenu 9"));
+        Assert.Empty(MenuImages());
+        Assert.Empty(MenuImages("Store-ItemMenu 5", "Chalk-ItemMenu 4"));
+    }
+}
