@@ -105,13 +105,14 @@ public static partial class Scenes
         awi.WallScript = turn;
 
         // The food tables: stove 6 dishes, oven 5, grill 6 (the recipe book's page sizes).
-        // Cooking time counts in minutes ("min"); a 1 min dish takes about 70 s of game time.
+        // Cooking time counts in minutes ("min"); a 1 min dish takes about 70 s of game time. The
+        // last stove dish counts in hours ("hrs").
         var cpi = Obj("CookingProcessItems", root);
         var stoveItems = Add<StoveFoodItems>(cpi);
         stoveItems.CoinsRequired = new float[] { 5, 10, 15, 20, 30, 40 };
         stoveItems.XpPoints = new float[] { 1, 2, 3, 4, 5, 6 };
-        stoveItems.Cookingtime = new float[] { 1, 1, 2, 2, 3, 3 };
-        stoveItems.CookingtimeHrs = Enumerable.Repeat("min", 6).ToArray();
+        stoveItems.Cookingtime = new float[] { 1, 1, 2, 2, 3, 2 };
+        stoveItems.CookingtimeHrs = new[] { "min", "min", "min", "min", "min", "hrs" };
         stoveItems.Serves = new float[] { 4, 5, 6, 6, 8, 8 };
         stoveItems.RateServe = new float[] { 2, 3, 4, 5, 5, 6 };
         stoveItems.Earns = new float[] { 8, 15, 24, 30, 40, 48 };

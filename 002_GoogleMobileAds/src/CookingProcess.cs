@@ -303,10 +303,16 @@ public class CookingProcess : MonoBehaviour
 		min--;
 		sec = 60;
 		}
-		// In hour mode, hr is only lowered on the exact frame where sec is 0 and min is 59.
+		// In hour mode an hour starts at 60 (then 59) minutes: hr is lowered on the frame its
+		// first minute is borrowed (sec just reset to 60, min 59); with no hour left the minute
+		// mode below finishes the dish.
 		if(TimerHr) {
-			if(sec == 0 && min == 59) {
+			if(min <= -1) {
+				min = 59;
+			}
+			if(sec == 60 && min == 59) {
 				hr--;
+				TimerHr = hr > 0;
 			}
 		}else{
 		// In minute mode, cooking ends once min has been borrowed past zero. For a 1-minute dish

@@ -1004,6 +1004,7 @@ public class ObjectsAdding : MonoBehaviour
                 XpPointsMinusVal(MessageObject);
             }
             Gamescripts.MessageBox.SetActive(false);
+            Gamescripts.LostMessageBox.SetActive(false);
 
             XpPointsMinusVal(MessageObject);
             MessageObject.GetComponent<objectsScript>().whichproduct = 0;
