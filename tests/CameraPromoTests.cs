@@ -1,13 +1,13 @@
 using System.Linq;
 using UnityEngine;
 using Xunit;
+using static Play;
 
 // Jobs 18, 19 and 24: camera pan and zoom (Swipe, ZoomIn, ZoomOut), promo codes (PasswordType), hold to slide (NextClick).
 public class CameraPromoTests
 {
     static Vector3 Cam() => Player.Find("Main Camera").transform.position;
     static float Size() => Player.Find("Main Camera").GetComponent<Camera>().orthographicSize;
-    static GameScript World() => Player.Find("World").GetComponent<GameScript>();
     static void Drags(int n, string to) => Play.Do(Enumerable.Repeat("drag 20,20 " + to, n).ToArray());
 
     [Fact]
@@ -45,12 +45,12 @@ public class CameraPromoTests
     {
         Play.ToGame();
         Vector3 start = Cam();
-        World().Paused = true;
+        Game.Paused = true;
         Play.Do("drag 20,20 -30 -2");
         Assert.Equal(start, Cam());
-        World().Paused = false;
+        Game.Paused = false;
         Play.Do("tap fstove", "tap fstove");
-        Assert.True(World().CookBookOpen);
+        Assert.True(Game.CookBookOpen);
         Play.Do("drag 20,20 -30 -2");
         Assert.Equal(start, Cam());
     }
@@ -60,12 +60,12 @@ public class CameraPromoTests
     {
         string dir = Play.ToGame();
         Play.Do("type <PROMO_CODE_1>", "gui Enter");
-        Assert.Equal(1000f, World().scoreNum);
+        Assert.Equal(1000f, Game.scoreNum);
         Play.Do("gui Enter", "type <promo_code_2>", "gui Enter", "frames 1");
-        Assert.Equal(1000f, World().scoreNum);
+        Assert.Equal(1000f, Game.scoreNum);
         Play.ToGame(dir);
         Play.Do("type <PROMO_CODE_1>", "gui Enter");
-        Assert.Equal(1000f, World().scoreNum);
+        Assert.Equal(1000f, Game.scoreNum);
     }
 
     [Fact]
@@ -74,9 +74,9 @@ public class CameraPromoTests
         Play.ToGame();
         for (int i = 1; i <= 19; i++) Play.Do("type <PROMO_CODE_" + i + ">", "gui Enter");
         // coins 1 to 3 and combos 1 to 3 in pairs; gems 1 to 3 and combos likewise; then level 100
-        Assert.Equal(500f + 4 * (500 + 1000 + 2000), World().scoreNum);
-        Assert.Equal(10f + 4 * (5 + 10 + 20), World().GemNum);
-        Assert.Equal(100f, World().LevelNum);
+        Assert.Equal(500f + 4 * (500 + 1000 + 2000), Game.scoreNum);
+        Assert.Equal(10f + 4 * (5 + 10 + 20), Game.GemNum);
+        Assert.Equal(100f, Game.LevelNum);
     }
 
     [Fact]

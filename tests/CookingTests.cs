@@ -1,14 +1,12 @@
 using System.Globalization;
 using UnityEngine;
 using Xunit;
+using static Play;
 
 // Jobs 10-12: cook and serve a dish, speed it up or recover it with gems, the kitchen table.
 public class CookingTests
 {
-    static GameScript Game => Player.Find("World").GetComponent<GameScript>();
     static string Get(string what) => Player.Do("get " + what);
-    static string Text(string name) => Player.Find(name).GetComponent<UnityEngine.UI.Text>().text;
-    static bool Active(string name) => Player.Find(name).activeSelf;
     static string Steps => Get("fstove objectsScript.steps");
     static string Msg => Get("fstove objectsScript.message");
     static string Plates => Get("fktable objectsScript.foodItemCount");

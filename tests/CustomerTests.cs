@@ -1,11 +1,11 @@
 using System.Linq;
 using UnityEngine;
 using Xunit;
+using static Play;
 
 // Job 13: customers come in at the door, walk to the counter and a chair, eat, pay and leave.
 public class CustomerTests
 {
-    static GameScript Gs => Player.Find("World").GetComponent<GameScript>();
     static string First(string member) => Play.Do("get Customer(Clone) MOvement." + member);
 
     // Frames until the object appears, at most max.
@@ -30,7 +30,7 @@ public class CustomerTests
     public void FedCustomerTakesAPlatePaysAndLeavesHappy()
     {
         Play.ToGame();
-        float coins = Gs.scoreNum;
+        float coins = Game.scoreNum;
         Play.Do("wait 2");
         Assert.Equal("CounterCheckStart", First("state"));
         var at = Player.Find("Customer(Clone)").GetComponent<MOvement>().currentGridPosition;
@@ -45,8 +45,8 @@ public class CustomerTests
         Assert.Equal(Player.Find("21,18").transform.position, cust.transform.position); // on fchair 21,18
         var coin = RunUntil("CustomerCoin(Clone)", 1500);
         Assert.NotNull(coin);
-        Assert.Equal(coins + 2, Gs.scoreNum); // RateServe of stove dish 1
-        Assert.Equal(1, Gs.HappyCount);
+        Assert.Equal(coins + 2, Game.scoreNum); // RateServe of stove dish 1
+        Assert.Equal(1, Game.HappyCount);
         Assert.NotNull(Player.Find("HappyMood(Clone)"));
         Assert.Null(Player.Find("SadMood(Clone)"));
         Play.Do("wait 1.1");
@@ -58,20 +58,20 @@ public class CustomerTests
     public void WithoutFoodOrWithoutAWayCustomersLeaveSad()
     {
         Play.ToGame();
-        Gs.HappyCount = 3;
-        float coins = Gs.scoreNum;
+        Game.HappyCount = 3;
+        float coins = Game.scoreNum;
         Assert.NotNull(RunUntil("SadMood(Clone)", 1500));
-        Assert.Equal(2, Gs.HappyCount);
-        Assert.Equal(coins, Gs.scoreNum);
+        Assert.Equal(2, Game.HappyCount);
+        Assert.Equal(coins, Game.scoreNum);
         Assert.Equal("GoBackToHome", First("state"));
 
         // The counter is reached along x = 23, but row 22 walls off every chair.
         Play.ToGame();
-        Gs.HappyCount = 3;
+        Game.HappyCount = 3;
         var tm = Player.Find("World").GetComponent<TileManager>();
         for (int y = 14; y < 25; y++) tm.addWall(22, y);
         Assert.NotNull(RunUntil("SadMood(Clone)", 300));
-        Assert.Equal(2, Gs.HappyCount);
+        Assert.Equal(2, Game.HappyCount);
         Assert.Equal("GoBackToHome", First("state"));
         Play.Do("wait 2");
         Assert.Null(Player.Find("SadMood(Clone)")); // out at the door, icon and all
@@ -81,13 +81,13 @@ public class CustomerTests
     public void DesignModeSendsCustomersAwayAndClosingBringsThemBack()
     {
         Play.ToGame();
-        Gs.levelIndices = 8;
+        Game.levelIndices = 8;
         Play.Do("wait 5", "click World DesignbuttonProcess.DesignClick");
-        Assert.All(Gs.CustomerAll, c => Assert.False(c));
+        Assert.All(Game.CustomerAll, c => Assert.False(c));
         Play.Do("wait 3");
         Assert.Null(Player.Find("Customer(Clone)"));
         Play.Do("click World DesignbuttonProcess.CloseDesignScene", "wait 2");
-        Assert.Single(Gs.CustomerAll, c => c);
+        Assert.Single(Game.CustomerAll, c => c);
         Assert.Equal("CounterCheckStart", First("state"));
     }
 
@@ -123,7 +123,7 @@ public class CustomerTests
         Assert.Same(vac.TableToCustomer[0], vac.ChairToCustomer[0].GetComponent<objectsScript>().tableName);
 
         // a flipped front chair faces (row - 1, col), where there is no table
-        Gs.levelIndices = 8;
+        Game.levelIndices = 8;
         Play.Do("click World DesignbuttonProcess.DesignClick");
         vac.ChairToCustomer[0].GetComponent<SpriteRenderer>().flipX = true;
         Play.Do("click World DesignbuttonProcess.CloseDesignScene");
@@ -137,7 +137,7 @@ public class CustomerTests
         foreach (var (happy, wait) in new[] { (0f, "100"), (25f, "80"), (80f, "80"), (90f, "50"), (100f, "30") })
         {
             Play.ToGame();
-            Gs.HappyCount = happy;
+            Game.HappyCount = happy;
             Play.Do("wait 1.5");
             Assert.Equal(wait, First("endTimer"));
         }
@@ -146,14 +146,14 @@ public class CustomerTests
         Serve(4);
         for (int i = 0; i < 1500 && Player.Find("HappyMood(Clone)") == null; i++)
         {
-            Gs.HappyCount = 100;
+            Game.HappyCount = 100;
             Play.Do("frames 1");
         }
         Assert.NotNull(Player.Find("HappyMood(Clone)"));
-        Assert.Equal(100, Gs.HappyCount);
+        Assert.Equal(100, Game.HappyCount);
 
         Play.ToGame();
         Assert.NotNull(RunUntil("SadMood(Clone)", 1500));
-        Assert.Equal(0, Gs.HappyCount);
+        Assert.Equal(0, Game.HappyCount);
     }
 }

@@ -1,16 +1,13 @@
 using System.Linq;
 using UnityEngine;
 using Xunit;
+using static Play;
 
 // Jobs 14-17: more floor, design mode, placing furniture, rotate/sell/store; and their rules.
 public class DesignTests
 {
-    static GameScript G => Player.Find("World").GetComponent<GameScript>();
-    static TileManager T => Player.Find("World").GetComponent<TileManager>();
     static ObjectsAdding O => Player.Find("otherObjects").GetComponent<ObjectsAdding>();
     static string Sprite(string name) => Player.Find(name).GetComponent<SpriteRenderer>().sprite.name;
-    static bool Active(string name) => Player.Find(name).activeSelf;
-    static string Text(string name) => Player.Find(name).GetComponent<UnityEngine.UI.Text>().text;
     static GameObject Wall(int row, int col) => Player.Find("WallsItems").GetComponent<AddingWallsItems>().WallObjects
         .First(w => w.GetComponent<WallProper>().oldRow == row && w.GetComponent<WallProper>().oldCol == col);
 
@@ -18,7 +15,7 @@ public class DesignTests
     static string Design(float step)
     {
         string dir = Play.ToGame();
-        G.levelIndices = step;
+        Game.levelIndices = step;
         Play.Do("click World DesignbuttonProcess.DesignClick");
         return dir;
     }
@@ -32,14 +29,14 @@ public class DesignTests
     {
         string dir = Play.ToGame();
         Assert.False(Active("Arrow1"));
-        G.LevelNum = 3;
+        Game.LevelNum = 3;
         Play.Do("frames 2", "tap Arrow1", "frames 2");
         // Column 15 from row 13 and row 13 from column 15: 13 + 10 tiles, the corner counted twice.
-        Assert.Equal(500 + 23 * 20, G.scoreNum);
-        Assert.Equal(6, G.LevelForArrow);
+        Assert.Equal(500 + 23 * 20, Game.scoreNum);
+        Assert.Equal(6, Game.LevelForArrow);
         Assert.True(Wall(15, 25).activeSelf && Wall(24, 13).activeSelf);
         Play.ToGame(dir);
-        Assert.Equal((14, 12, 6f), (T.xRow, T.yCol, G.LevelForArrow));
+        Assert.Equal((14, 12, 6f), (Tiles.xRow, Tiles.yCol, Game.LevelForArrow));
         Assert.Equal("floor0", Sprite("15,13"));
     }
 
@@ -47,16 +44,16 @@ public class DesignTests
     public void FloorBandsStopAtTheThirteenth()
     {
         Play.ToGame();
-        G.LevelNum = 100;
+        Game.LevelNum = 100;
         Play.Do("frames 2", "tap Arrow1");
         Assert.Equal(("floor0", "closedcell", "closedcell"), (Sprite("15,25"), Sprite("14,25"), Sprite("24,12")));
         string log = string.Join("\n", Enumerable.Range(0, 12).Select(_ => Play.Do("tap Arrow1", "frames 2")));
         Assert.DoesNotContain("Exception", log);
-        Assert.Equal((3, 1, 99999f), (T.xRow, T.yCol, G.LevelForArrow));
+        Assert.Equal((3, 1, 99999f), (Tiles.xRow, Tiles.yCol, Game.LevelForArrow));
         Assert.False(Active("Arrow1"));
-        float coins = G.scoreNum;
+        float coins = Game.scoreNum;
         Play.Do("tap Arrow1", "frames 2");
-        Assert.Equal(coins, G.scoreNum);
+        Assert.Equal(coins, Game.scoreNum);
         Assert.Equal("closedcell", Sprite("2,1"));
     }
 
@@ -64,28 +61,28 @@ public class DesignTests
     public void DesignModeBuysFloorWallDoorAndWallItem()
     {
         string dir = Design(8);
-        Assert.True(T.Design && Active("hud0"));
-        Assert.All(G.CustomerAll, c => Assert.Null(c));
+        Assert.True(Tiles.Design && Active("hud0"));
+        Assert.All(Game.CustomerAll, c => Assert.Null(c));
         Play.Do("click World DesignbuttonProcess.Hudbase 0", "click World DesignbuttonProcess.nextOnClick TileItems",
             "frames 30", "click World DesignbuttonProcess.nextOnReleaseClick");
         Assert.True(Active("TilePanel") && Active("TilePrevious") && !Active("TileNext"));
         Assert.Equal("8", Text("Tile1Price"));
         Buy(0, 1, "tap 22,20");
-        Assert.Equal(("floor1", 492f), (Sprite("22,20"), G.scoreNum));
+        Assert.Equal(("floor1", 492f), (Sprite("22,20"), Game.scoreNum));
         Buy(1, 1, "tap Wall");
-        Assert.Equal(("wall1", 484f), (Sprite("Wall"), G.scoreNum));
+        Assert.Equal(("wall1", 484f), (Sprite("Wall"), Game.scoreNum));
         Buy(5, 1, "tap 24,19");
         Buy(6, 0, "tap 24,16");
-        Assert.Equal(10 - 2 - 1, G.GemNum);
+        Assert.Equal(10 - 2 - 1, Game.GemNum);
         Assert.Equal("wallitem0", Wall(24, 16).GetComponent<WallProper>().ChildObj.GetComponent<SpriteRenderer>().sprite.name);
         // Too few coins: the entry is blocked, the pick takes nothing and the taps buy nothing.
-        G.scoreNum = 3;
+        Game.scoreNum = 3;
         Buy(0, 1, "tap 22,21");
         Assert.True(Active("Tile1Block"));
-        Assert.Equal(("floor0", 3f), (Sprite("22,21"), G.scoreNum));
+        Assert.Equal(("floor0", 3f), (Sprite("22,21"), Game.scoreNum));
         Play.Do("click World DesignbuttonProcess.CloseDesignScene");
-        Assert.False(T.Design);
-        Assert.NotNull(G.CustomerAll.Last());
+        Assert.False(Tiles.Design);
+        Assert.NotNull(Game.CustomerAll.Last());
         Play.ToGame(dir);
         Assert.Equal(("floor1", "wall1", 1), (Sprite("22,20"), Sprite("Wall"), Player.Find("WallsItems").GetComponent<AddingWallsItems>().DoorVal));
     }
@@ -97,12 +94,12 @@ public class DesignTests
         int count = O.AllObjectsinGame.Count;
         // The tutorial opens the chairs; an occupied cell (a table) takes nothing.
         Buy(3, 0, "tap 21,16");
-        Assert.Equal((count, 500f), (O.AllObjectsinGame.Count, G.scoreNum));
+        Assert.Equal((count, 500f), (O.AllObjectsinGame.Count, Game.scoreNum));
         Assert.DoesNotContain("Exception", Play.Do("tap 22,20", "tap 22,20"));
         var chair = O.AllObjectsinGame.Last();
-        Assert.Equal((count + 1, 495f, 7f), (O.AllObjectsinGame.Count, G.scoreNum, G.levelIndices));
+        Assert.Equal((count + 1, 495f, 7f), (O.AllObjectsinGame.Count, Game.scoreNum, Game.levelIndices));
         Play.Do("drag 22,20 -1.92 0.76", "frames 2");
-        Assert.Equal((23, 20, 8f), (chair.GetComponent<objectsScript>().oldRow, chair.GetComponent<objectsScript>().oldCol, G.levelIndices));
+        Assert.Equal((23, 20, 8f), (chair.GetComponent<objectsScript>().oldRow, chair.GetComponent<objectsScript>().oldCol, Game.levelIndices));
         // Moved onto the table's cell it goes back.
         Play.Do("drag 23,20 -3.2 -1.16", "frames 2");
         Assert.Equal(23, chair.GetComponent<objectsScript>().oldRow);
@@ -125,9 +122,9 @@ public class DesignTests
         Play.Do("tap 21,16", "tap SellBtn");
         Assert.Equal("Are you sure you want to sell this item for 5", Text("SellImageText"));
         Play.Do("click otherObjects SellItems.SellingItems");
-        Assert.Equal((505f, -2f, 3), (G.scoreNum, G.XpPoints, O.AllObjectsinGame.Count(o => o.name == "table")));
+        Assert.Equal((505f, -2f, 3), (Game.scoreNum, Game.XpPoints, O.AllObjectsinGame.Count(o => o.name == "table")));
         Play.Do("tap 20,24", "tap StoreBtn");
-        Assert.Equal((1, 1f, "1"), (O.AllObjectStove.Count, G.AppShpNum[0], Text("Appliance0Count")));
+        Assert.Equal((1, 1f, "1"), (O.AllObjectStove.Count, Game.AppShpNum[0], Text("Appliance0Count")));
     }
 
     [Fact]
@@ -155,13 +152,13 @@ public class DesignTests
     public void SaleIsHalfThePriceEvenForTheLastWallItem()
     {
         Design(8);
-        G.LevelNum = 5;
+        Game.LevelNum = 5;
         Buy(6, 9, "tap 24,16");
-        Assert.Equal(10 - 5, G.GemNum);
+        Assert.Equal(10 - 5, Game.GemNum);
         Play.Do("tapat -5.05 3.2", "tap SellBtn");
         Assert.Equal("Are you sure you want to sell this item for 2", Text("SellImageText"));
         Play.Do("click otherObjects SellItems.SellingItems");
-        Assert.Equal((502f, 0), (G.scoreNum, Wall(24, 16).GetComponent<WallProper>().innerarrayval));
+        Assert.Equal((502f, 0), (Game.scoreNum, Wall(24, 16).GetComponent<WallProper>().innerarrayval));
     }
 
     [Fact]
@@ -169,13 +166,13 @@ public class DesignTests
     {
         string dir = Design(8);
         Play.Do("tap 21,18", "tap StoreBtn");
-        Assert.Equal((1f, "1"), (G.chairShpNum[0], Text("Chair0Count")));
+        Assert.Equal((1f, "1"), (Game.chairShpNum[0], Text("Chair0Count")));
         Play.Do("click World DesignbuttonProcess.Hudbase 3", "click World DesignbuttonProcess.GetItem 0", "tap 22,19");
         Assert.True(Active("tapPlace") && !Active("tapAgain"));
         Play.Do("tap 22,19", "frames 2");
-        Assert.Equal((500f, 0f, "0"), (G.scoreNum, G.chairShpNum[0], Text("Chair0Count")));
+        Assert.Equal((500f, 0f, "0"), (Game.scoreNum, Game.chairShpNum[0], Text("Chair0Count")));
         Play.ToGame(dir);
         Play.Do("click World LoadData.LoadShopItem");
-        Assert.Equal(0f, G.chairShpNum[0]);
+        Assert.Equal(0f, Game.chairShpNum[0]);
     }
 }

@@ -3,11 +3,11 @@ using System.Reflection;
 using GoogleMobileAds.Api;
 using UnityEngine;
 using Xunit;
+using static Play;
 
 // Jobs 1-7: the splash, the menu's buttons and start-up scripts, the rewarded video and the interstitials.
 public class MenuTests
 {
-    static bool Active(string name) => Player.Find(name).activeSelf;
 
     static string TimerText() => Player.Find("TimeWatchAds").GetComponent<UnityEngine.UI.Text>().text;
 

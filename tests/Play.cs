@@ -24,5 +24,11 @@ static class Play
         return dir;
     }
 
+    // What the tests read off the restaurant scene.
+    public static GameScript Game => Player.Find("World").GetComponent<GameScript>();
+    public static TileManager Tiles => Player.Find("World").GetComponent<TileManager>();
+    public static bool Active(string name) => Player.Find(name).activeSelf;
+    public static string Text(string name) => Player.Find(name).GetComponent<UnityEngine.UI.Text>().text;
+
     public static string Do(params string[] lines) => string.Join("\n", lines.Select(Player.Do));
 }

@@ -2,14 +2,13 @@ using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static Play;
 
 // Jobs 21-23: a room object moved in design, stove burners and attach places, the chosen menu items.
 public class RoomStoveMenuTests
 {
     const string Click = "click Whiteboard 1 DesignbuttonProcess.DesignBtnClick";
 
-    static bool Active(string name) => Player.Find(name).activeSelf;
-    static TileManager Tiles => Player.Find("World").GetComponent<TileManager>();
 
     [Fact]
     public void RoomObjectIsLiftedThenDroppedOnItsCell()

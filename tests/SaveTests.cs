@@ -1,13 +1,12 @@
 using System.Linq;
 using UnityEngine;
 using Xunit;
+using static Play;
 
 // Jobs 8, 9 and 20: the floor and walls, the furniture layout and the progress, each saved in the
 // data folder and restored by a restart on it.
 public class SaveTests
 {
-    static GameScript Gs => Player.Find("World").GetComponent<GameScript>();
-    static TileManager Tiles => Player.Find("World").GetComponent<TileManager>();
     static string Sprite(string name) => Player.Find(name).GetComponent<SpriteRenderer>().sprite.name;
 
     static string Walls() => string.Join(" ", Player.Find("WallsItems").GetComponent<AddingWallsItems>().WallObjects
@@ -31,7 +30,7 @@ public class SaveTests
         Play.Do("tap Arrow1", "frames 2");
         Assert.Equal("closedcell", Sprite("15,20"));
         Play.Do("click World GameScript.LevelUp", "click World GameScript.LevelUp", "frames 2", "tap Arrow1", "frames 2");
-        Assert.Equal(500 + 20 * 23, Gs.scoreNum);
+        Assert.Equal(500 + 20 * 23, Game.scoreNum);
         walls = Walls();
         Play.ToGame(dir);
         Assert.Equal("floor0", Sprite("15,20"));
@@ -40,7 +39,7 @@ public class SaveTests
         Assert.True(Tiles.grid[15, 20].Visibility && !Tiles.grid[15, 20].IsWall && Tiles.grid[15, 25].IsWall);
         Assert.Equal(walls, Walls());
         Assert.Contains("15,25", walls);
-        Assert.Equal((14, 12, 6f), (Tiles.xRow, Tiles.yCol, Gs.LevelForArrow));
+        Assert.Equal((14, 12, 6f), (Tiles.xRow, Tiles.yCol, Game.LevelForArrow));
     }
 
     [Fact]
@@ -55,7 +54,7 @@ public class SaveTests
         Play.ToGame(dir);
         Assert.Equal(13, Player.Find("otherObjects").GetComponent<ObjectsAdding>().AllObjectsinGame.Count);
 
-        Gs.levelIndices = 7; // past the tutorial's first purchase: placed items can be picked
+        Game.levelIndices = 7; // past the tutorial's first purchase: placed items can be picked
         Play.Do("frames 1", "click World DesignbuttonProcess.DesignClick");
         Play.Do("drag table 0.64 -0.52"); // to cell 19,20
         Play.Do("drag table -1.92 -0.52"); // onto the chair at 21,18: it goes back
@@ -79,21 +78,21 @@ public class SaveTests
         string dir = Play.ToGame();
         // Tutorial step 1 -> 2 as the recipe book opens; dish 3 needs level 2.
         Play.Do("tap fstove", "tap fstove", "click fstove CookBook.CheckBox StoveDish1", "click fstove CookBook.clickFood 1");
-        Assert.Equal((495f, 1f, 3f), (Gs.scoreNum, Gs.XpPoints, Gs.levelIndices));
+        Assert.Equal((495f, 1f, 3f), (Game.scoreNum, Game.XpPoints, Game.levelIndices));
         Assert.True(Player.Find("StoveDish3Lock").activeSelf);
         Play.Do("click World GameScript.GemFlying", "wait 1.5"); // one gem
-        Gs.HappyCount = 30; // as customers leaving happy raise it
-        Gs.XpPoints += 49; // 50, as a dish or a purchase adds XP: level 2
+        Game.HappyCount = 30; // as customers leaving happy raise it
+        Game.XpPoints += 49; // 50, as a dish or a purchase adds XP: level 2
         Play.Do("frames 1");
         Play.ToGame(dir);
-        Assert.Equal((495f, 11f, 50f, 2f, 30f, 3f), (Gs.scoreNum, Gs.GemNum, Gs.XpPoints, Gs.LevelNum, Gs.HappyCount, Gs.levelIndices));
-        Assert.Equal((150f, 2, 3), (Gs.XpLevelPoint, Gs.LevelCnt, Gs.stoveCount));
+        Assert.Equal((495f, 11f, 50f, 2f, 30f, 3f), (Game.scoreNum, Game.GemNum, Game.XpPoints, Game.LevelNum, Game.HappyCount, Game.levelIndices));
+        Assert.Equal((150f, 2, 3), (Game.XpLevelPoint, Game.LevelCnt, Game.stoveCount));
         Assert.False(Player.Find("HelpMsg0").activeSelf);
         Play.Do("tapat 4.48 0.82", "tapat 4.48 0.82"); // the second stove's book: the first one cooks
         Assert.False(Player.Find("StoveDish3Lock").activeSelf);
         Assert.True(Player.Find("StoveDish4Lock").activeSelf);
         Assert.False(Player.Find("Arrow1").activeSelf);
-        Gs.levelIndices = 8; // past the tutorial: every catalogue opens
+        Game.levelIndices = 8; // past the tutorial: every catalogue opens
         Play.Do("click fstove CookBook.closeClick MainStove", "click World DesignbuttonProcess.DesignClick",
             "click World DesignbuttonProcess.Hudbase 3");
         Assert.True(Player.Find("Chair4Level").activeSelf); // entry 4 needs level 3
@@ -101,23 +100,23 @@ public class SaveTests
 
         // XP adds up over levels: 150 reaches level 3, which shows the floor arrow and unlocks
         // catalogue entry 4.
-        Gs.XpPoints = 150;
+        Game.XpPoints = 150;
         Play.Do("frames 2");
-        Assert.Equal((3f, 300f), (Gs.LevelNum, Gs.XpLevelPoint));
+        Assert.Equal((3f, 300f), (Game.LevelNum, Game.XpLevelPoint));
         Assert.True(Player.Find("Arrow1").activeSelf);
         Play.Do("click World DesignbuttonProcess.DesignClick", "click World DesignbuttonProcess.Hudbase 3");
         Assert.False(Player.Find("Chair4Level").activeSelf);
 
         // Every tenth level two more stoves may be placed; several levels come in one frame.
-        Gs.XpPoints = 25 * 9 * 10;
+        Game.XpPoints = 25 * 9 * 10;
         Play.Do("frames 1");
-        Assert.Equal((10f, 0, 5), (Gs.LevelNum, Gs.LevelCnt, Gs.stoveCount));
-        Gs.XpPoints = 25 * 19 * 20 - 1;
+        Assert.Equal((10f, 0, 5), (Game.LevelNum, Game.LevelCnt, Game.stoveCount));
+        Game.XpPoints = 25 * 19 * 20 - 1;
         Play.Do("frames 1");
-        Assert.Equal((19f, 9, 5), (Gs.LevelNum, Gs.LevelCnt, Gs.stoveCount));
-        Gs.XpPoints += 1;
+        Assert.Equal((19f, 9, 5), (Game.LevelNum, Game.LevelCnt, Game.stoveCount));
+        Game.XpPoints += 1;
         Play.Do("frames 1");
         Play.ToGame(dir);
-        Assert.Equal((20f, 0, 7, 25f * 20 * 21), (Gs.LevelNum, Gs.LevelCnt, Gs.stoveCount, Gs.XpLevelPoint));
+        Assert.Equal((20f, 0, 7, 25f * 20 * 21), (Game.LevelNum, Game.LevelCnt, Game.stoveCount, Game.XpLevelPoint));
     }
 }
