@@ -203,7 +203,7 @@ public static class Player
         string s = go.name + ": active=" + go.activeSelf + (go.activeSelf && !go.activeInHierarchy ? " (parent inactive)" : "")
             + " pos=" + Pos(go.transform.position);
         var r = go.GetComponent<SpriteRenderer>();
-        if (r != null) s += " sprite=" + Fmt(r.sprite) + " flipX=" + r.flipX + " color=" + Fmt(r.color);
+        if (r != null) s += " sprite=" + Fmt(r.sprite) + " flipX=" + r.flipX + " color=" + Fmt(r.material.color);
         var img = go.GetComponent<Image>();
         if (img != null) s += " image=" + Fmt(img.sprite);
         var txt = go.GetComponent<Text>();

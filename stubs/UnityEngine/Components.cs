@@ -32,7 +32,6 @@ namespace UnityEngine
     {
         public Sprite sprite;
         public bool flipX;
-        public Color color = Color.white;
     }
 
     public class Collider2D : Behaviour
