@@ -70,7 +70,7 @@ public static class Player
             case "frames": Frames(int.Parse(w[1])); return "";
             case "tap": return Tap(rest);
             case "tapat": Host.PointerDown(new Vector2(Num(w[1]), Num(w[2])), null); Frames(1); Host.PointerUp(); Frames(1); return "";
-            case "hold": { var go = Find(rest); if (go == null) return "no object " + rest; Host.PointerDown(go.transform.position, go); Frames(1); return ""; }
+            case "hold": return Hold(rest);
             case "release": Host.PointerUp(); Frames(1); return "";
             case "drag": return Drag(string.Join(" ", w.Skip(1).Take(w.Length - 3)), Num(w[w.Length - 2]), Num(w[w.Length - 1]));
             case "click": return Member(w, true);
@@ -100,12 +100,20 @@ public static class Player
         return GameObject.Find(name) ?? Host.AllObjects().FirstOrDefault(o => o.name == name);
     }
 
-    static string Tap(string name)
+    // Touch down on the object, as the target of the touch, for one frame.
+    static string Hold(string name)
     {
         var go = Find(name);
         if (go == null) return "no object " + name;
         Host.PointerDown(go.transform.position, go);
         Frames(1);
+        return "";
+    }
+
+    static string Tap(string name)
+    {
+        string answer = Hold(name);
+        if (answer.Length > 0) return answer;
         Host.PointerUp();
         Frames(1);
         return "";
