@@ -90,27 +90,35 @@ public class DesignTests
     [Fact]
     public void DraggedFurnitureIsBoughtPlacedAndMoved()
     {
-        string dir = Design(4);
+        string dir = Play.ToGame();
+        Play.Do("tap fstove", "tap fstove", "click fstove CookBook.CheckBox StoveDish1", "click fstove CookBook.clickFood 1", "frames 60");
+        Game.levelIndices = 4;
+        Play.Do("click World DesignbuttonProcess.DesignClick");
         int count = O.AllObjectsinGame.Count;
         // The tutorial opens the chairs; an occupied cell (a table) takes nothing.
         Buy(3, 0, "tap 21,16");
-        Assert.Equal((count, 500f), (O.AllObjectsinGame.Count, Game.scoreNum));
+        Assert.Equal((count, 495f), (O.AllObjectsinGame.Count, Game.scoreNum));
         Assert.DoesNotContain("Exception", Play.Do("tap 22,20", "tap 22,20"));
         var chair = O.AllObjectsinGame.Last();
-        Assert.Equal((count + 1, 495f, 7f), (O.AllObjectsinGame.Count, Game.scoreNum, Game.levelIndices));
+        Assert.Equal((count + 1, 490f, 7f), (O.AllObjectsinGame.Count, Game.scoreNum, Game.levelIndices));
         Play.Do("drag 22,20 -1.92 0.76", "frames 2");
         Assert.Equal((23, 20, 8f), (chair.GetComponent<objectsScript>().oldRow, chair.GetComponent<objectsScript>().oldCol, Game.levelIndices));
         // Moved onto the table's cell it goes back.
         Play.Do("drag 23,20 -3.2 -1.16", "frames 2");
         Assert.Equal(23, chair.GetComponent<objectsScript>().oldRow);
-        Play.ToGame(dir);
+        // A kitchen table and a stove bought after cooking: the next start loads the plates and the stoves' progress.
+        Buy(4, 0, "tap 22,22");
+        Buy(7, 0, "tap 22,24");
+        Player.Start(dir);
+        Assert.DoesNotContain("Exception", Play.Do("wait 9", "tap PlayBtn", "frames 2"));
         Assert.Contains(O.AllObjectChair, c => c.GetComponent<objectsScript>().oldRow == 23 && c.GetComponent<objectsScript>().oldCol == 20);
+        Assert.Equal((3, 3, true, "1"), (O.AllServingTable.Count, O.AllObjectStove.Count, Active("Hero"), Player.Do("get fstove objectsScript.steps")));
     }
 
     [Fact]
     public void RotateSellAndStoreAPickedItem()
     {
-        Design(8);
+        string dir = Design(8);
         Play.Do("tap 20,24");
         var stove = Player.Find("otherObjects").GetComponent<Dragobjects>().obj;
         string states = string.Join(" ", Enumerable.Range(0, 4).Select(_ =>
@@ -125,6 +133,10 @@ public class DesignTests
         Assert.Equal((505f, -2f, 3), (Game.scoreNum, Game.XpPoints, O.AllObjectsinGame.Count(o => o.name == "table")));
         Play.Do("tap 20,24", "tap StoreBtn");
         Assert.Equal((1, 1f, "1"), (O.AllObjectStove.Count, Game.AppShpNum[0], Text("Appliance0Count")));
+        // After a restart the sold table's and the stored stove's cells take an item again.
+        Play.ToGame(dir);
+        Play.Do("click World DesignbuttonProcess.DesignClick", "drag 21,18 -3.2 -1.16", "drag 18,18 2.56 1.08", "frames 2");
+        Assert.Equal(2, O.AllObjectChair.Count(c => c.GetComponent<objectsScript>() is { oldRow: 21, oldCol: 16 } or { oldRow: 20, oldCol: 24 }));
     }
 
     [Fact]

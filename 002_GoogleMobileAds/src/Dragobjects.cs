@@ -623,8 +623,12 @@ public class Dragobjects : MonoBehaviour {
 			GameScripts.HelpMsg [7].SetActive (true);
 			GameScripts.levelIndices = 7;
 		}
-		// The purchase is saved straight away, after the pack count was saved above.
+		// The purchase is saved straight away, after the pack count was saved above, with the
+		// kitchen tables' food and the stoves' progress, which the next start loads for every table
+		// and stove.
 		LoadDataScript.SaveObjects ();
+		LoadDataScript.SaveKTableFood ();
+		LoadDataScript.SaveKichenFood ();
 	}
 	//used for toplace the objects on the game scene after drag and click few times.
 	void toplaceObjfromDrag() {

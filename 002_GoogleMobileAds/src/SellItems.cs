@@ -226,6 +226,7 @@ public class SellItems : MonoBehaviour {
 			DragScript.Rotatebtns.SetActive(false);
 			DragScript.StoreBtns.SetActive(false);
 			DragScript.Sellbtns.SetActive(false);
+			GameScripts.SaveTile ();
 			Destroy (SellObj);
 		}
 	}

@@ -233,6 +233,7 @@ public class StoreScript : MonoBehaviour
             DragScript.Rotatebtns.SetActive(false);
             DragScript.Sellbtns.SetActive(false);
             DragScript.StoreBtns.SetActive(false);
+            GameScripts.SaveTile();
             Destroy(obj);
         }
         else
