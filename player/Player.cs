@@ -94,10 +94,11 @@ public static class Player
         for (int i = 0; i < n && !Host.QuitRequested; i++) Host.Frame();
     }
 
-    // Active objects first, then inactive ones.
-    public static GameObject Find(string name)
+    // Active objects first, then inactive ones; with a type, one that has that component.
+    public static GameObject Find(string name, Type has = null)
     {
-        return GameObject.Find(name) ?? Host.AllObjects().FirstOrDefault(o => o.name == name);
+        return Host.AllObjects().Where(o => o.name == name && (has == null || o.GetComponent(has) != null))
+            .OrderBy(o => !o.activeInHierarchy).FirstOrDefault();
     }
 
     // Touch down on the object, as the target of the touch, for one frame.
@@ -139,9 +140,9 @@ public static class Player
         if (i < 0) return "usage: " + w[0] + " NAME Comp." + (call ? "Method [ARG]" : "member");
         string name = string.Join(" ", w.Skip(1).Take(i - 1)), arg = string.Join(" ", w.Skip(i + 1));
         string[] cm = w[i].Split('.');
-        var go = Find(name);
-        if (go == null) return "no object " + name;
         var type = ComponentType(cm[0]);
+        var go = Find(name, type) ?? Find(name);
+        if (go == null) return "no object " + name;
         object target = cm[0] == "GameObject" ? go : type != null ? go.GetComponent(type) : null;
         if (target == null) return name + " has no " + cm[0];
         if (!call)

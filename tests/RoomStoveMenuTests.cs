@@ -57,6 +57,8 @@ public class RoomStoveMenuTests
         stove.transform.GetChild(0).GetComponent<Stove>().Cook1();
         Assert.Equal("fstoveAttachPlace", stove.Positionx);
         Assert.False(stove.GetComponent<Collider2D>().enabled);
+        Play.Do("tap fstove"); // the stove takes no taps now
+        Assert.False(Active("MessageTapToCook"));
         var table = oa.AllServingTable[1].GetComponent<objectsScript>();
         table.transform.GetChild(0).GetComponent<Stove>().Cook1();
         Assert.Equal("ktableAttachPlace", table.Positionx);

@@ -44,7 +44,8 @@ namespace UnityEngine
             }
         }
 
-        // OnMouseDown / OnMouseUp, sent to every behaviour on the object under the pointer, as Unity does.
+        // OnMouseDown / OnMouseUp, sent to every behaviour on the object under the pointer, as Unity does:
+        // only an object whose 2D collider is on gets them.
         internal static void SendMouseEvents()
         {
             if (down)
@@ -57,7 +58,7 @@ namespace UnityEngine
         }
         static void Send(GameObject g, string message)
         {
-            if (g == null || !g.activeInHierarchy) return;
+            if (g == null || !g.activeInHierarchy || !(g.GetComponent<Collider2D>() is Collider2D col && col.enabled)) return;
             foreach (var c in g.comps.ToArray()) if (c is MonoBehaviour b && !b.destroyed) Engine.Send(b, message);
         }
 
