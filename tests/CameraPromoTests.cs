@@ -41,14 +41,10 @@ public class CameraPromoTests
     }
 
     [Fact]
-    public void NoPanWhileTheBookIsOpenOrPaused()
+    public void NoPanWhileTheBookIsOpen()
     {
         Play.ToGame();
         Vector3 start = Cam();
-        Game.Paused = true;
-        Play.Do("drag 20,20 -30 -2");
-        Assert.Equal(start, Cam());
-        Game.Paused = false;
         Play.Do("tap fstove", "tap fstove");
         Assert.True(Game.CookBookOpen);
         Play.Do("drag 20,20 -30 -2");

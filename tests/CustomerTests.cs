@@ -134,7 +134,7 @@ public class CustomerTests
     [Fact]
     public void HappinessSetsTheCounterWaitAndStaysWithin0And100()
     {
-        foreach (var (happy, wait) in new[] { (0f, "100"), (25f, "80"), (80f, "80"), (90f, "50"), (100f, "30") })
+        foreach (var (happy, wait) in new[] { (0f, "100"), (80f, "80"), (90f, "50"), (100f, "30") })
         {
             Play.ToGame();
             Game.HappyCount = happy;

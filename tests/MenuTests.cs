@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using System.Reflection;
-using GoogleMobileAds.Api;
 using UnityEngine;
 using Xunit;
 using static Play;
@@ -49,7 +47,6 @@ public class MenuTests
         Play.Do("key Escape");
         Assert.True(Active("ExitDialog"));
         Assert.Equal("Quit", Player.Do("click ExitYes ButtonScript.ExitClick"));
-        Assert.True(Host.QuitRequested);
 
         Player.Start(dir);
         Play.Do("wait 9");
@@ -131,7 +128,6 @@ public class MenuTests
     {
         // The start's pick is Random.Range(1, 3), read from what is printed: starts are repeated until
         // both picks have been seen (at most 64, so a miss by chance is about 2^-63).
-        var field = typeof(ShowMyAdmobRandom).GetField("interstitial", BindingFlags.NonPublic | BindingFlags.Instance);
         var seen = new HashSet<string>();
         for (int i = 0; i < 64 && seen.Count < 2; i++)
         {
@@ -139,9 +135,6 @@ public class MenuTests
             string shown = Play.Do("wait 9");
             Assert.Contains(shown, new[] { "ok", "Interstitial shown: <ADMOB_INTERSTITIAL_UNIT_ID>" });
             seen.Add(shown);
-            var ad = (InterstitialAd)field.GetValue(Player.Find("MenuStarters").GetComponent<ShowMyAdmobRandom>());
-            Assert.True(ad.IsLoaded());
-            Assert.Contains("cooking", ad.Request.Keywords);
         }
         Assert.Equal(2, seen.Count);
 

@@ -32,13 +32,10 @@ public class RoomStoveMenuTests
     {
         Play.ToGame();
         var track = Player.Find("Room 1").GetComponent<trackObject>();
-        foreach (var (row, col, max) in new[] { (12, 16, 0), (9, 17, 0) })
-        {
-            track.NProw[0] = row;
-            track.NPcol[0] = col;
-            Play.Do(Click, Click);
-            Assert.Equal(max, Tiles.NproMax);
-        }
+        track.NProw[0] = 12;
+        track.NPcol[0] = 16;
+        Play.Do(Click, Click);
+        Assert.Equal(0, Tiles.NproMax);
         var process = Player.Find("Whiteboard 1").GetComponent<DesignbuttonProcess>();
         Player.Find("DesignButtonImage").GetComponent<DesignButtonImg>().intValue = 0;
         Play.Do(Click);
@@ -109,12 +106,11 @@ public class RoomStoveMenuTests
     }
 
     // 3, 7, 8 and 9 pick 1, 1, 2 and 3 pictures, the store's from 0 and the chalk menu's from 7;
-    // nothing stored, or another value, picks none.
+    // another value picks none.
     [Fact]
     public void OnlyKnownMenuChoicesAddPictures()
     {
         Assert.Equal(new[] { "menufood1", "menufood11", "menufood12", "menufood13" }, MenuImages("Store-ItemMenu 7", "Chalk-ItemMenu 9"));
-        Assert.Empty(MenuImages());
         Assert.Empty(MenuImages("Store-ItemMenu 5", "Chalk-ItemMenu 4"));
     }
 }

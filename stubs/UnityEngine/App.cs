@@ -6,7 +6,7 @@ using System.Linq;
 namespace UnityEngine
 {
     public enum RuntimePlatform { Android }
-    public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
+    public enum NetworkReachability { NotReachable, ReachableViaLocalAreaNetwork }
 
     public static class Application
     {
@@ -49,12 +49,10 @@ namespace UnityEngine
 
 namespace UnityEngine.SceneManagement
 {
-    public struct Scene { public string name; }
     public static class SceneManager
     {
         // Takes effect at the end of the frame: the scene's objects go, then the host builds the named scene.
         public static void LoadScene(string sceneName) { Engine.pendingScene = sceneName; }
-        public static Scene GetActiveScene() { return new Scene { name = Engine.sceneName }; }
     }
 }
 

@@ -16,7 +16,7 @@ namespace UnityEngine
         public static void Reset(string dataPath)
         {
             Engine.Clear();
-            Engine.time = 0; Engine.frame = 0; Engine.sceneName = "";
+            Engine.time = 0; Engine.frame = 0;
             DataPath = dataPath;
             PlayerPrefs.Load();
             Online = true; QuitRequested = false;

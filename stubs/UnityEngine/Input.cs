@@ -3,9 +3,9 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public enum KeyCode { None, Escape }
-    public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
-    public struct Touch { public TouchPhase phase; public Vector2 position; public int fingerId; }
+    public enum KeyCode { Escape }
+    public enum TouchPhase { Began, Moved, Stationary, Ended }
+    public struct Touch { public TouchPhase phase; public Vector2 position; }
 
     public static class Input
     {
@@ -65,7 +65,6 @@ namespace UnityEngine
         public static Vector3 mousePosition { get { return pointer; } }
         public static bool GetMouseButtonDown(int button) { return button == 0 && down; }
         public static bool GetMouseButtonUp(int button) { return button == 0 && up; }
-        public static bool GetMouseButton(int button) { return button == 0 && held; }
         public static int touchCount { get { return held || up ? 1 : 0; } }
         public static Touch GetTouch(int index)
         {
@@ -101,7 +100,7 @@ namespace UnityEngine
         }
     }
 
-    public struct LayerMask { public int value; }
+    public struct LayerMask { }
 
     public struct RaycastHit2D
     {

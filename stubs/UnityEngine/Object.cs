@@ -181,7 +181,7 @@ namespace UnityEngine
         internal static List<Object> destroys = new List<Object>();
         internal static double time;
         internal static long serials, frame;
-        internal static string sceneName = "", pendingScene;
+        internal static string pendingScene;
 
         static Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
         internal static MethodInfo Method(Type t, string name)
@@ -217,7 +217,6 @@ namespace UnityEngine
         }
         internal static void Build(string name)
         {
-            sceneName = name;
             deferred = new List<MonoBehaviour>();
             try { Host.BuildScene?.Invoke(name); }
             finally
