@@ -11,10 +11,11 @@ public class DesignTests
     static GameObject Wall(int row, int col) => Player.Find("WallsItems").GetComponent<AddingWallsItems>().WallObjects
         .First(w => w.GetComponent<WallProper>().oldRow == row && w.GetComponent<WallProper>().oldCol == col);
 
-    // The restaurant at a tutorial step, in design mode.
-    static string Design(float step)
+    // The restaurant at a tutorial step, in design mode, after the given commands.
+    static string Design(float step, params string[] first)
     {
         string dir = Play.ToGame();
+        Play.Do(first);
         Game.levelIndices = step;
         Play.Do("click World DesignbuttonProcess.DesignClick");
         return dir;
@@ -90,10 +91,7 @@ public class DesignTests
     [Fact]
     public void DraggedFurnitureIsBoughtPlacedAndMoved()
     {
-        string dir = Play.ToGame();
-        Play.Do("tap fstove", "tap fstove", "click fstove CookBook.CheckBox StoveDish1", "click fstove CookBook.clickFood 1", "frames 60");
-        Game.levelIndices = 4;
-        Play.Do("click World DesignbuttonProcess.DesignClick");
+        string dir = Design(4, "tap fstove", "tap fstove", "click fstove CookBook.CheckBox StoveDish1", "click fstove CookBook.clickFood 1", "frames 60");
         int count = O.AllObjectsinGame.Count;
         // The tutorial opens the chairs; an occupied cell (a table) takes nothing.
         Buy(3, 0, "tap 21,16");
