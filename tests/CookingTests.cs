@@ -150,7 +150,8 @@ public class CookingTests
         float xp = Game.XpPoints;
         Play.Do(Oa + "clearAllStoveItems");
         Assert.Equal((false, "0", "nill"), (Active("LostMessageBox"), Steps, Msg));
-        Assert.True(Game.XpPoints < xp && Player.Find("fstove").GetComponent<CookingProcess>() == null);
+        Assert.Equal(xp - Player.Find("CookingProcessItems").GetComponent<StoveFoodItems>().XpPoints[0], Game.XpPoints);
+        Assert.Null(Player.Find("fstove").GetComponent<CookingProcess>());
         Play.Do("tap fstove");
         Assert.True(Active("MessageTapToCook"));
     }

@@ -75,6 +75,16 @@ public class CustomerTests
         Assert.Equal("GoBackToHome", First("state"));
         Play.Do("wait 2");
         Assert.Null(Player.Find("SadMood(Clone)")); // out at the door, icon and all
+        Assert.Equal(4, Player.Find("World").GetComponent<VacancyScript>().ChairToCustomer.Count); // no chair is lost
+
+        // A chair with no free tile beside it is passed over for the next one, and stays in the queue.
+        Play.ToGame();
+        foreach (var (r, c) in new[] { (22, 18), (22, 19), (20, 18), (20, 19), (21, 19) }) Tiles.addWall(r, c);
+        string log = string.Join("", Enumerable.Range(0, 500).TakeWhile(_ => First("state") != "WaitingForFood").Select(_ => Play.Do("frames 1")));
+        Assert.DoesNotContain("Exception", log);
+        Play.Do("frames 4");
+        Assert.Equal(Player.Find("18,18").transform.position, Player.Find("Customer(Clone)").transform.position);
+        Assert.Contains(Player.Find("World").GetComponent<VacancyScript>().ChairToCustomer, ch => ch.GetComponent<objectsScript>() is { oldRow: 21, oldCol: 18 });
     }
 
     [Fact]
@@ -107,6 +117,9 @@ public class CustomerTests
             Assert.False(path[i].IsWall);
             Assert.Equal(1, System.Math.Max(System.Math.Abs(path[i].X - path[i - 1].X), System.Math.Abs(path[i].Y - path[i - 1].Y)));
         }
+        // Straight and diagonal steps cost their length, so an open grid gives a shortest path.
+        grid[2, 0].IsWall = grid[2, 1].IsWall = grid[2, 2].IsWall = grid[2, 3].IsWall = false;
+        Assert.Equal(6, new MOvement.MySolver<MyPathNode, object>(grid).Search(new Vector2(0, 0), new Vector2(5, 3), null).Count);
         grid[3, 0].IsWall = grid[3, 1].IsWall = grid[4, 1].IsWall = grid[5, 1].IsWall = true;
         Assert.Null(new MOvement.MySolver<MyPathNode, object>(grid).Search(new Vector2(0, 0), new Vector2(4, 0), null));
     }

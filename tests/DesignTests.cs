@@ -70,8 +70,15 @@ public class DesignTests
         Assert.Equal("8", Text("Tile1Price"));
         Buy(0, 1, "tap 22,20");
         Assert.Equal(("floor1", 492f), (Sprite("22,20"), Game.scoreNum));
+        // A replaced tile or wall goes into stock, and the next one of its kind is taken from there.
+        Buy(0, 0, "tap 22,20");
+        Buy(0, 1, "tap 22,20");
+        Assert.Equal(("floor1", 492f, "1", "0"), (Sprite("22,20"), Game.scoreNum, Text("Tile0Count"), Text("Tile1Count")));
         Buy(1, 1, "tap Wall");
-        Assert.Equal(("wall1", 484f), (Sprite("Wall"), Game.scoreNum));
+        Assert.Equal(("wall1", 484f, "1"), (Sprite("Wall"), Game.scoreNum, Text("Wall0Count")));
+        Buy(1, 1, "tap 24,17");
+        Buy(1, 0, "tap 24,17"); // through the cell of a wall whose catalogue index is 1
+        Assert.Equal(("wall0", 476f, "1"), (Wall(24, 17).GetComponent<SpriteRenderer>().sprite.name, Game.scoreNum, Text("Wall0Count")));
         Buy(5, 1, "tap 24,19");
         Buy(6, 0, "tap 24,16");
         Assert.Equal(10 - 2 - 1, Game.GemNum);
@@ -81,9 +88,13 @@ public class DesignTests
         Buy(0, 1, "tap 22,21");
         Assert.True(Active("Tile1Block"));
         Assert.Equal(("floor0", 3f), (Sprite("22,21"), Game.scoreNum));
-        Play.Do("click World DesignbuttonProcess.CloseDesignScene");
+        // A preview not bought is undone on leaving, and the stove takes taps again after the wall item.
+        Game.scoreNum = 500;
+        Play.Do("click World DesignbuttonProcess.Hudbase 0", "click World DesignbuttonProcess.GetItem 1", "tap 23,21",
+            "click World DesignbuttonProcess.CloseDesignScene", "tap fstove");
         Assert.False(Tiles.Design);
         Assert.NotNull(Game.CustomerAll.Last());
+        Assert.True(Sprite("23,21") == "floor0" && Active("MessageTapToCook"));
         Play.ToGame(dir);
         Assert.Equal(("floor1", "wall1", 1), (Sprite("22,20"), Sprite("Wall"), Player.Find("WallsItems").GetComponent<AddingWallsItems>().DoorVal));
     }

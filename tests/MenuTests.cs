@@ -133,7 +133,8 @@ public class MenuTests
         {
             Play.Fresh();
             string shown = Play.Do("wait 9");
-            Assert.Contains(shown, new[] { "ok", "Interstitial shown: <ADMOB_INTERSTITIAL_UNIT_ID>" });
+            // The load is asked for at start and finishes a frame later, when the ad is shown.
+            Assert.Contains(shown, new[] { "ok", "Interstitial is not ready yet\nInterstitial shown: <ADMOB_INTERSTITIAL_UNIT_ID>" });
             seen.Add(shown);
         }
         Assert.Equal(2, seen.Count);

@@ -45,6 +45,32 @@ public class RoomStoveMenuTests
         Assert.True(process.positionChangeClicked);
     }
 
+    // Each object's own cells in the current room's RoomNum, the current room not being the first.
+    [Fact]
+    public void EachRoomObjectCountsOnItsCellsInTheCurrentRoom()
+    {
+        Play.ToGame();
+        var board = Player.Find("Whiteboard 1");
+        var room = Player.Find("Room 1");
+        var track = room.GetComponent<trackObject>();
+        var first = new GameObject("Room 0");
+        first.AddComponent<EnableAndDisableObject>().RoomNum = 5;
+        Tiles.Room.Insert(0, first);
+        Tiles.CurRoomNum = 1;
+        Player.Find("otherObjects").GetComponent<ObjectsAdding>().GameObjectinRoom = new[] { first, room };
+        foreach (var (name, num, row, col) in new[] { ("student1", 1, 6, 18), ("student2", 1, 7, 20), ("greeter", 1, 6, 22),
+            ("Front Chalk Board", 1, 13, 16), ("Display Cabinet2", 0, 12, 13), ("david Poster", 0, 18, 30),
+            ("piece-works Poster", 0, 18, 29), ("fork Poster", 0, 19, 28) })
+        {
+            board.name = track.Np[0] = name;
+            (track.NProw[0], track.NPcol[0], Tiles.NproMax) = (row, col, 0);
+            room.GetComponent<EnableAndDisableObject>().RoomNum = num;
+            string click = "click " + name + " DesignbuttonProcess.DesignBtnClick";
+            Play.Do(click, click);
+            Assert.True(Tiles.NproMax == 1, name);
+        }
+    }
+
     [Fact]
     public void AttachPlacesHandOnAndBurnersComeBack()
     {

@@ -264,7 +264,7 @@ public class CookingProcess : MonoBehaviour
 
 		//-----------------------
 	void Clearchop() {
-		Destroy(chopsnd);
+		Destroy(chopsnd.gameObject);
 	}
 
 	/// <summary>

@@ -403,10 +403,25 @@ public partial class DesignbuttonProcess : MonoBehaviour
 				{
 					WallScript.WallObjects[i].GetComponent<BoxCollider2D>().enabled = false;
 				}
-				// Undoes the 0.1 and 0.8 fades applied by GetItem.
+				// Undoes the 0.1 and 0.8 fades applied by GetItem, and gives back the colliders
+				// that furniture and decoration picks turned off.
 				for (int i = 0; i < ObjectScript.AllObjectsinGame.Count; i++)
 				{
 					iTween.FadeTo(ObjectScript.AllObjectsinGame[i], iTween.Hash("alpha",1));
+					ObjectScript.AllObjectsinGame[i].GetComponent<PolygonCollider2D>().enabled = true;
+				}
+				// A preview that was not bought is undone: the tile gets back its own sprite and
+				// every wall its committed sprites.
+				if (tileSprite != null)
+				{
+					oldtile.GetComponent<SpriteRenderer>().sprite = tileSprite;
+					tileSprite = null;
+					oldtile = null;
+				}
+				for (int i = 0; i < WallScript.WallObjects.Count; i++)
+				{
+					WallScript.WallObjects[i].GetComponent<SpriteRenderer>().sprite = WallScript.WallObjects[i].GetComponent<WallProper>().oldSprite;
+					WallScript.WallObjects[i].GetComponent<WallProper>().ChildObj.GetComponent<SpriteRenderer>().sprite = WallScript.WallObjects[i].GetComponent<WallProper>().oldinnerSprite;
 				}
 				// Clears the green tints left by wall, decoration and door previews.
 				for (int i = 0; i < Game.gridWidth; i++)
@@ -1693,10 +1708,9 @@ public partial class DesignbuttonProcess : MonoBehaviour
 						{
 							if (Input.GetTouch(i).phase == TouchPhase.Began)
 							{
-								// The direction is Vector2.one, unlike the mouse path's
-								// Vector2.zero. If no collider contains the touch point, the ray
-								// can return one further along the diagonal.
-								hit = Physics2D.Raycast(Camera.main.ScreenToWorldPoint(Input.GetTouch(i).position), Vector2.one);
+								// A zero direction, as on the mouse path, finds only the collider
+								// under the touch point.
+								hit = Physics2D.Raycast(Camera.main.ScreenToWorldPoint(Input.GetTouch(i).position), Vector2.zero);
 								TapEmpty.SetActive(false);
 								TapEmpty.transform.position = new Vector2(tapx, TapEmpty.transform.position.y);
 
@@ -1753,10 +1767,15 @@ public partial class DesignbuttonProcess : MonoBehaviour
 									HudClick = false;
 									tileDone = false;
 								}
-								// Release after a confirmed wall or decoration purchase. Door
+								// Release after a confirmed wall or decoration purchase: the
+								// colliders a decoration pick turned off come back. Door
 								// purchases end inside DoorBuying.
 								if (otherwallFinish == true)
 								{
+									for (int k = 0; k < ObjectScript.AllObjectsinGame.Count; k++)
+									{
+										ObjectScript.AllObjectsinGame[k].GetComponent<PolygonCollider2D>().enabled = true;
+									}
 									DragSprite = null;
 									HudClick = false;
 									otherwallFinish = false;
@@ -1821,6 +1840,10 @@ public partial class DesignbuttonProcess : MonoBehaviour
 							}
 							if (otherwallFinish == true)
 							{
+								for (int j = 0; j < ObjectScript.AllObjectsinGame.Count; j++)
+								{
+									ObjectScript.AllObjectsinGame[j].GetComponent<PolygonCollider2D>().enabled = true;
+								}
 								DragSprite = null;
 								HudClick = false;
 								otherwallFinish = false;
@@ -1910,11 +1933,12 @@ public partial class DesignbuttonProcess : MonoBehaviour
 						break;
 					}
 				}
-				// Stock is spent before coins. A nonzero count drops by one and is written to
+				// Stock is spent before coins. A nonzero count drops by one in the label and in
 				// tileShpNum; only at zero is the price taken from scoreNum.
 				if (Texts != 0)
 				{
 					Texts -= 1;
+					ChildNum1.GetComponent<Text>().text = string.Empty + Texts;
 					CustScript.tileShpNum[arrayCountVal] = Texts;
 				}
 				else
@@ -2259,9 +2283,9 @@ public partial class DesignbuttonProcess : MonoBehaviour
 		{
 			if (WallScript.WallObjects[i].GetComponent<WallProper>().oldRow == r1 && WallScript.WallObjects[i].GetComponent<WallProper>().oldCol == r2)
 			{
-				// Wall objects at the cell whose arrayValue equals objectVal - 1 are skipped and
-				// the search goes on. That value is 1 for walls and 6 for decorations.
-				if (WallScript.WallObjects[i].GetComponent<WallProper>().arrayValue == objectVal - 1)
+				// A wall object at the cell that already is the picked wall type is skipped and
+				// the search goes on.
+				if (WallScript.WallObjects[i].GetComponent<WallProper>().arrayValue == arrayCountVal)
 				{
 					continue;
 				}
@@ -2293,8 +2317,8 @@ public partial class DesignbuttonProcess : MonoBehaviour
 		{
 			if ((DragScript.tapAgain.activeSelf && DragScript.tapAgain.GetComponent<SpriteRenderer>().sortingOrder == Wall.GetComponent<SpriteRenderer>().sortingOrder) || (DragScript.tapPlace.activeSelf && DragScript.tapPlace.GetComponent<SpriteRenderer>().sortingOrder == Wall.GetComponent<SpriteRenderer>().sortingOrder))
 			{
-				// Finds the catalogue entry of the wall type being replaced and shows its count
-				// and child 5.
+				// The wall type being replaced goes back into stock: its catalogue count rises by
+				// one, and the count and child 5 are shown.
 				for (int i = 0; i < WallScript.Walls.Length; i++)
 				{
 					if (WallScript.Walls[i] == Wall.GetComponent<WallProper>().oldSprite)
@@ -2304,6 +2328,7 @@ public partial class DesignbuttonProcess : MonoBehaviour
 						GameObject Child2 = val1.transform.GetChild(5).gameObject;
 						float numberShop = float.Parse(Child1.GetComponent<Text>().text);
 						numberShop += 1;
+						Child1.GetComponent<Text>().text = string.Empty + numberShop;
 
 						Child1.SetActive(true);
 						Child2.SetActive(true);
@@ -2337,11 +2362,12 @@ public partial class DesignbuttonProcess : MonoBehaviour
 					iTween.FadeTo(ObjectScript.AllObjectsinGame[i], iTween.Hash("alpha", 1));
 				}
 				Game.Objects[Wall.GetComponent<WallProper>().oldRow, Wall.GetComponent<WallProper>().oldCol].GetComponent<SpriteRenderer>().material.color = Color.white;
-				// Stock comes first. A nonzero count drops by one into WallShpNum; at zero, the
-				// price comes out of scoreNum.
+				// Stock comes first. A nonzero count drops by one in the label and in WallShpNum;
+				// at zero, the price comes out of scoreNum.
 				if (Texts1 != 0)
 				{
 					Texts1 -= 1;
+					ChildNum2.GetComponent<Text>().text = string.Empty + Texts1;
 					CustScript.WallShpNum[arrayCountVal] = Texts1;
 				}
 				else
@@ -2381,7 +2407,8 @@ public partial class DesignbuttonProcess : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Cell route for decorations, with the same skip rule as Wallplacing.
+	/// Cell route for decorations, with the same skip rule as Wallplacing: a wall object that
+	/// already holds the picked decoration (innerarrayval is its index + 1) is passed over.
 	/// </summary>
 	void WallObjectPlacing()
 	{
@@ -2397,7 +2424,7 @@ public partial class DesignbuttonProcess : MonoBehaviour
 		{
 			if (WallScript.WallObjects[i].GetComponent<WallProper>().oldRow == r1 && WallScript.WallObjects[i].GetComponent<WallProper>().oldCol == r2)
 			{
-				if (WallScript.WallObjects[i].GetComponent<WallProper>().arrayValue == objectVal - 1)
+				if (WallScript.WallObjects[i].GetComponent<WallProper>().innerarrayval == arrayCountVal + 1)
 				{
 					continue;
 				}
@@ -2531,10 +2558,14 @@ public partial class DesignbuttonProcess : MonoBehaviour
 	/// <summary>
 	/// Shows the purchase star at the bought object, on its sorting order in the DragItems layer,
 	/// and removes it one second later. FinishedAnimBuy destroys whatever MoneyObject refers to at
-	/// the moment it fires.
+	/// the moment it fires, so a star still up from an earlier purchase goes first.
 	/// </summary>
 	public void MoneyVisiForBuy(GameObject MainObject)
 	{
+		if (MoneyObject != null)
+		{
+			Destroy(MoneyObject);
+		}
 		MoneyObject = Instantiate(CustScript.Star);
 		MoneyObject.GetComponent<SpriteRenderer>().sortingOrder = MainObject.GetComponent<SpriteRenderer>().sortingOrder;
 		MoneyObject.transform.position = new Vector2(MainObject.transform.position.x, MainObject.transform.position.y);
@@ -2643,7 +2674,7 @@ public int tar1;
                     SelObjCheckImg.SetActive(true);
                 }
                 // row and col start from the object's last saved cell. The tracker loop further
-                // down may replace Script.row and Script.col with the tracked cell.
+                // down may replace them with the tracked cell.
                 row = gameObject.GetComponent<objectsScript>().oldRow;
 				col = gameObject.GetComponent<objectsScript>().oldCol;
 				oldRow = gameObject.GetComponent<objectsScript>().oldRow;
@@ -2715,13 +2746,17 @@ public int tar1;
 				//For removing from old room and adding in new room
 				if ( Game.changeTheOldRoom == true && Game.oldRoomRemove==true) 
 				{
-					// Entries for this object's name are taken out of the old room's tracker, but
-					// only when both changeTheOldRoom and oldRoomRemove are set.
+					// Entries for this object's name are taken out of the old room's tracker, with
+					// their cells, but only when both changeTheOldRoom and oldRoomRemove are set.
 					this.gameObject.GetComponent<objectsScript>().inRemoveOldroom=true;
 					//Game.OldRoomNum is the Old Room
 					for (int j = 0; j < Script.GameObjectinRoom[Game.OldRoomNum].GetComponent<trackObject> ().Np.Count; j++) {
 						if (gameObject.name ==	Script.GameObjectinRoom [Game.OldRoomNum].GetComponent<trackObject> ().Np [j]) {
 							Script.GameObjectinRoom [Game.OldRoomNum].GetComponent<trackObject> ().Np.RemoveAt (j);
+							Script.GameObjectinRoom [Game.OldRoomNum].GetComponent<trackObject> ().NProw.RemoveAt (j);
+							Script.GameObjectinRoom [Game.OldRoomNum].GetComponent<trackObject> ().NPcol.RemoveAt (j);
+							// The next entry has moved into slot j, so j is looked at again.
+							j--;
 						}	
 
 					}
@@ -2739,8 +2774,8 @@ public int tar1;
 					// must have at least that many entries. The last matching entry sets the cell.
 					if(gameObject.name == Script.GameObjectinRoom[Game.CurRoomNum].GetComponent<trackObject>().Np[i])
 					{
-						Script.col=Script.GameObjectinRoom[Game.CurRoomNum].GetComponent<trackObject>().NPcol[i];
-						Script.row=Script.GameObjectinRoom[Game.CurRoomNum].GetComponent<trackObject>().NProw[i];
+						col=Script.GameObjectinRoom[Game.CurRoomNum].GetComponent<trackObject>().NPcol[i];
+						row=Script.GameObjectinRoom[Game.CurRoomNum].GetComponent<trackObject>().NProw[i];
 					} 
 
 				}
@@ -2783,24 +2818,24 @@ public int tar1;
 				}
 
 					
-				// The unconditional break at the end of the loop body means only Room[0] is
-				// checked, and its RoomNum picks the set of cells.
+				// The unconditional break at the end of the loop body means the body runs once; the
+				// current room's RoomNum picks the set of cells.
 				for(int j=0;j<Game.Room.Count;j++)
 				{		
 
 				// Each case sets NproMax to 1 when the cell is in that object's list and to 0
 				// otherwise. Names with no case leave NproMax as it was.
-				switch (Game.Room [j].GetComponent<EnableAndDisableObject> ().RoomNum) {
+				switch (Game.Room [Game.CurRoomNum].GetComponent<EnableAndDisableObject> ().RoomNum) {
 					
 				
 				case 1:
 					switch (gameObject.name) {
 					case "student1":
-								if (tar == 5 && tar1 == 16 && tar == 6 && tar1 == 16 && tar == 7 && tar1 == 16 
-						         && tar == 5 && tar1 == 17 && tar == 6 && tar1 == 17 && tar == 7 && tar1 == 17 
-						      		&& tar == 5 && tar1 == 18 && tar == 6 && tar1 == 18 && tar == 7 && tar1 == 18
-						      		&& tar == 5 && tar1 == 19 && tar == 6 && tar1 == 19 && tar == 7 && tar1 == 19 
-						     		 && tar == 5 && tar1 == 20 && tar == 6 && tar1 == 20 && tar == 7 && tar1 == 20)
+								if (tar == 5 && tar1 == 16 || tar == 6 && tar1 == 16 || tar == 7 && tar1 == 16 
+						         || tar == 5 && tar1 == 17 || tar == 6 && tar1 == 17 || tar == 7 && tar1 == 17 
+						      		|| tar == 5 && tar1 == 18 || tar == 6 && tar1 == 18 || tar == 7 && tar1 == 18
+						      		|| tar == 5 && tar1 == 19 || tar == 6 && tar1 == 19 || tar == 7 && tar1 == 19 
+						     		 || tar == 5 && tar1 == 20 || tar == 6 && tar1 == 20 || tar == 7 && tar1 == 20)
 						{
 							Game.NproMax = 1;
 						} else {
@@ -2809,11 +2844,11 @@ public int tar1;
 						}
 							break;
 						case "student2":
-								if (tar == 5 && tar1 == 16 && tar == 6 && tar1 == 16 && tar == 7 && tar1 == 16 
-							  && tar == 5 && tar1 == 17 && tar == 6 && tar1 == 17 && tar == 7 && tar1 == 17 
-							  && tar == 5 && tar1 == 18 && tar == 6 && tar1 == 18 && tar == 7 && tar1 == 18
-							  && tar == 5 && tar1 == 19 && tar == 6 && tar1 == 19 && tar == 7 && tar1 == 19 
-							  && tar == 5 && tar1 == 20 && tar == 6 && tar1 == 20 && tar == 7 && tar1 == 20)
+								if (tar == 5 && tar1 == 16 || tar == 6 && tar1 == 16 || tar == 7 && tar1 == 16 
+							  || tar == 5 && tar1 == 17 || tar == 6 && tar1 == 17 || tar == 7 && tar1 == 17 
+							  || tar == 5 && tar1 == 18 || tar == 6 && tar1 == 18 || tar == 7 && tar1 == 18
+							  || tar == 5 && tar1 == 19 || tar == 6 && tar1 == 19 || tar == 7 && tar1 == 19 
+							  || tar == 5 && tar1 == 20 || tar == 6 && tar1 == 20 || tar == 7 && tar1 == 20)
 						{
 							Game.NproMax = 1;
 						} else {
@@ -2825,8 +2860,8 @@ public int tar1;
 						case "Greeter2":
 
 
-							if (tar == 6 && tar1 == 21 && tar == 6 && tar1 == 22 && tar == 6 && tar1 == 23 
-							   && tar == 6 && tar1 == 24 )
+							if (tar == 6 && tar1 == 21 || tar == 6 && tar1 == 22 || tar == 6 && tar1 == 23 
+							   || tar == 6 && tar1 == 24 )
 							{
 								Game.NproMax = 1;
 							} else {
@@ -2851,7 +2886,7 @@ public int tar1;
 						case "Front Chalk Board":
 
 							
-							if (tar == 12 && tar1 ==16 && tar == 13 && tar1 ==16 &&  tar == 14 && tar1 == 16 && tar == 15 && tar1 == 16)
+							if (tar == 12 && tar1 ==16 || tar == 13 && tar1 ==16 ||  tar == 14 && tar1 == 16 || tar == 15 && tar1 == 16)
 						{
 							Game.NproMax = 1;
 						} else {
@@ -2883,7 +2918,7 @@ public int tar1;
 						break;
 					case "Display Cabinet2":
 						if ((tar == 9 && tar1 == 12) || (tar == 9 && tar1 == 13) || (tar == 10 && tar1 == 12) || (tar == 10 && tar1 == 13)
-							   || (tar == 11 && tar1 == 12) || (tar == 11 && tar1 == 13) || (tar == 12 && tar1 == 12) || (tar == 10 && tar1 == 13))
+							   || (tar == 11 && tar1 == 12) || (tar == 11 && tar1 == 13) || (tar == 12 && tar1 == 12) || (tar == 12 && tar1 == 13))
 						{
 							Gamecripts.tableshop=0;
 							Game.NproMax=1;
@@ -3062,8 +3097,8 @@ public int tar1;
 						break;
 
 					case "david Poster":
-						if (tar == 17 && tar1 == 29 && tar == 17 && tar1 == 30 && tar == 17 && tar1 == 31
-						   && tar == 18 && tar1 == 29 && tar == 18 && tar1 == 30 && tar == 18 && tar1 == 31)
+						if (tar == 17 && tar1 == 29 || tar == 17 && tar1 == 30 || tar == 17 && tar1 == 31
+						   || tar == 18 && tar1 == 29 || tar == 18 && tar1 == 30 || tar == 18 && tar1 == 31)
 						{
 						Game.NproMax = 1;
 						} else {
@@ -3071,8 +3106,8 @@ public int tar1;
 						}	
 						break;
 					case "piece-works Poster":
-						if (tar == 17 && tar1 == 29 && tar == 17 && tar1 == 30 && tar == 17 && tar1 == 31
-							|| tar == 18 && tar1 == 29 && tar == 18 && tar1 == 30 && tar == 18 && tar1 == 31)
+						if (tar == 17 && tar1 == 29 || tar == 17 && tar1 == 30 || tar == 17 && tar1 == 31
+							|| tar == 18 && tar1 == 29 || tar == 18 && tar1 == 30 || tar == 18 && tar1 == 31)
 						{
 						Game.NproMax = 1;
 						} else {
@@ -3080,7 +3115,7 @@ public int tar1;
 						}	
 						break;
 					case "fork Poster":
-						if (tar == 18 && tar1 == 28 && tar == 19 && tar1 == 28 && tar == 20 && tar1 == 28)
+						if (tar == 18 && tar1 == 28 || tar == 19 && tar1 == 28 || tar == 20 && tar1 == 28)
 						{
 						Game.NproMax = 1;
 						} else {
@@ -3120,8 +3155,8 @@ public int tar1;
 					}
 					break;
 				}
-					// Child 3 is moved +1.12 on z when the object is dropped.
-					this.gameObject.transform.GetChild(3).transform.Translate(0,0,+1.12f);
+					// Child 3 is moved back the 2 units on z it was moved on pick-up.
+					this.gameObject.transform.GetChild(3).transform.Translate(0,0,+2f);
 					break;	
 				}
 					// The same NproMax is written to every tracked slot in the current room, so

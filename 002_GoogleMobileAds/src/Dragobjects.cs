@@ -274,9 +274,9 @@ public class Dragobjects : MonoBehaviour {
 						
 						Vector2 Pos1=new Vector2(Input.mousePosition.x,Input.mousePosition.y);
 
-						// The desktop path raycasts with a direction of Vector2.one and no range
-						// limit, while the touch path uses Vector2.zero.
-						hit = Physics2D.Raycast (Camera.main.ScreenToWorldPoint (Pos1), UnityEngine.Vector2.one);
+						// A zero direction, as on the touch path, finds only the collider under the
+						// pointer.
+						hit = Physics2D.Raycast (Camera.main.ScreenToWorldPoint (Pos1), UnityEngine.Vector2.zero);
 						if (hit != null && hit.transform != null)
 						if (hit.transform.gameObject.tag != "pularii") {
 						if (hit.transform.gameObject != Rotatebtns && hit.transform.gameObject != StoreBtns && hit.transform.gameObject != Sellbtns) {
@@ -422,6 +422,7 @@ public class Dragobjects : MonoBehaviour {
 												dragob.GetComponent<objectsScript> ().message = "still";
 												dragob.GetComponent<SpriteRenderer> ().sprite = null;
 												tapAgain.SetActive (false);
+												tapPlace.SetActive (false);
 												if ((r1==23)&&(r2==22)) {
 													Game.Objects [r1, r2].GetComponent<SpriteRenderer> ().material.color = Color.red;
 												}

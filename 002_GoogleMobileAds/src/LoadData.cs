@@ -75,7 +75,9 @@ public class LoadData : MonoBehaviour
 			BinaryFormatter bf=new BinaryFormatter();
 			bf.Binder = new PlayerDataBinder();
 			FileStream file=File.Open( Application.persistentDataPath+"/GameSaved1.dat",FileMode.Open);
-			PlayerData data=(PlayerData)bf.Deserialize(file);
+			PlayerData data;
+			// The file is closed once read, so one that fails to read or to fit is not left open.
+			try { data=(PlayerData)bf.Deserialize(file); } finally { file.Close (); }
             Gamescripts.scoreNum = data.score;
 			Gamescripts.LevelNum = data.LevelNum;
 			Gamescripts.LevelForArrow = data.LevelForArrow;
@@ -89,7 +91,6 @@ public class LoadData : MonoBehaviour
             Gamescripts.XpPoints = data.XpPoints;
             Gamescripts.levelIndices = data.levelIndices;
 
-			file.Close ();
 		}
 	}
 
@@ -132,7 +133,9 @@ public class LoadData : MonoBehaviour
 			BinaryFormatter bf=new BinaryFormatter();
 			bf.Binder = new PlayerDataBinder();
 			FileStream file=File.Open( Application.persistentDataPath+"/GameSaved2.dat",FileMode.Open);
-			PlayerData data=(PlayerData)bf.Deserialize(file);
+			PlayerData data;
+			// The file is closed once read, so one that fails to read or to fit is not left open.
+			try { data=(PlayerData)bf.Deserialize(file); } finally { file.Close (); }
 
 			for(int i=0;i<Game.gridWidth;i++)
 			{
@@ -147,7 +150,6 @@ public class LoadData : MonoBehaviour
 			}
 
 
-			file.Close ();
 		}
 	}
 	//Object Manager
@@ -191,7 +193,9 @@ public class LoadData : MonoBehaviour
             BinaryFormatter bf = new BinaryFormatter();
             bf.Binder = new PlayerDataBinder();
             FileStream file = File.Open(Application.persistentDataPath + "/GameSaved3.dat", FileMode.Open);
-            PlayerData data = (PlayerData)bf.Deserialize(file);
+            PlayerData data;
+            // The file is closed once read, so one that fails to read or to fit is not left open.
+            try { data=(PlayerData)bf.Deserialize(file); } finally { file.Close (); }
 
 			// An empty save is handled like a missing file by calling NotLoad. The loop below then
 			// runs zero times.
@@ -251,7 +255,6 @@ public class LoadData : MonoBehaviour
 
 
 			}
-            file.Close();
         }
 		else
 		{
@@ -290,7 +293,9 @@ public class LoadData : MonoBehaviour
 			BinaryFormatter bf=new BinaryFormatter();
 			bf.Binder = new PlayerDataBinder();
 			FileStream file=File.Open( Application.persistentDataPath+"/GameSaved4.dat",FileMode.Open);
-			PlayerData data=(PlayerData)bf.Deserialize(file);
+			PlayerData data;
+			// The file is closed once read, so one that fails to read or to fit is not left open.
+			try { data=(PlayerData)bf.Deserialize(file); } finally { file.Close (); }
 
 			// Loading only assigns to existing wall objects, so WallObjects must already hold at
 			// least wallLength entries.
@@ -301,7 +306,6 @@ public class LoadData : MonoBehaviour
 				WallScript.WallObjects[j].GetComponent<WallProper>().active=data.active[j] ;
 			}
 
-			file.Close ();
 
 
 		}
@@ -383,7 +387,9 @@ public class LoadData : MonoBehaviour
 			BinaryFormatter bf=new BinaryFormatter();
 			bf.Binder = new PlayerDataBinder();
 			FileStream file=File.Open( Application.persistentDataPath+"/GameSaved5.dat",FileMode.Open);
-			PlayerData data=(PlayerData)bf.Deserialize(file);
+			PlayerData data;
+			// The file is closed once read, so one that fails to read or to fit is not left open.
+			try { data=(PlayerData)bf.Deserialize(file); } finally { file.Close (); }
 			
 			for (int i = 0; i < Gamescripts.tileShpNum.Length;i++)
 			{
@@ -423,7 +429,6 @@ public class LoadData : MonoBehaviour
 				Gamescripts.OtherItemShpNum[i] = data.OtherItemShpNum1[i];
 			}
 			
-			file.Close ();
 		}
 	}
 	////////////////////////////////////////Each Object Script
@@ -460,7 +465,9 @@ public class LoadData : MonoBehaviour
             BinaryFormatter bf=new BinaryFormatter();
             bf.Binder = new PlayerDataBinder();
             FileStream file = File.Open(Application.persistentDataPath + "/GameSaved6.dat", FileMode.Open);
-			PlayerData data=(PlayerData)bf.Deserialize(file);
+			PlayerData data;
+			// The file is closed once read, so one that fails to read or to fit is not left open.
+			try { data=(PlayerData)bf.Deserialize(file); } finally { file.Close (); }
 
 			for (int i = 0; i < ObjectScript.AllServingTable.Count; i++)
 			{
@@ -468,7 +475,6 @@ public class LoadData : MonoBehaviour
                 ObjectScript.AllServingTable[i].GetComponent<objectsScript>().cookItemNum = data.tablecookitem[i];
                 ObjectScript.AllServingTable[i].GetComponent<objectsScript>().foodItemCount = data.tablefoodcnt[i];
             }
-            file.Close ();
 
 
         }
@@ -519,7 +525,9 @@ public class LoadData : MonoBehaviour
 			BinaryFormatter bf=new BinaryFormatter();
 			bf.Binder = new PlayerDataBinder();
 			FileStream file=File.Open( Application.persistentDataPath+"/GameSaved7.dat",FileMode.Open);
-			PlayerData data=(PlayerData)bf.Deserialize(file);
+			PlayerData data;
+			// The file is closed once read, so one that fails to read or to fit is not left open.
+			try { data=(PlayerData)bf.Deserialize(file); } finally { file.Close (); }
 			
 			for (int i = 0; i < ObjectScript.AllObjectStove.Count; i++)
 			{
@@ -537,7 +545,6 @@ public class LoadData : MonoBehaviour
 			} 
 			
 			
-			file.Close ();
 			
 			
 		}

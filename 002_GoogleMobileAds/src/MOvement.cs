@@ -498,9 +498,16 @@ public class MOvement : MonoBehaviour
                 }
             }
         }
+        // With no free tile beside the chair, the goal is the chair's own tile, which no path
+        // enters, so findUpdatedPath goes on as for a chair that no path reaches.
+        if (ArrayForPlaceCountRow.Count == 0)
+        {
+            ArrayForPlaceCountRow.Add(ScriptVac.ChairToCustomer[0].GetComponent<objectsScript>().oldRow);
+            ArrayForPlaceCountCol.Add(ScriptVac.ChairToCustomer[0].GetComponent<objectsScript>().oldCol);
+        }
         // The chair and table are taken out of the vacancy queues here, before any path is known,
-        // and they go back only in gotoOut. The two queues are popped together, so the chair and
-        // table at the same index stay paired.
+        // and they go back in gotoOut, or in findUpdatedPath when no path reaches the chair. The
+        // two queues are popped together, so the chair and table at the same index stay paired.
         chairName = ScriptVac.ChairToCustomer[0];
         ScriptVac.ChairToCustomer.Remove(ScriptVac.ChairToCustomer[0]);
         Tablename = ScriptVac.TableToCustomer[0];
@@ -1319,12 +1326,12 @@ public class MOvement : MonoBehaviour
             else return System.Math.Abs(inStart.X - inEnd.X) + System.Math.Abs(inStart.Y - inEnd.Y); // manhattan
         }
         /// <summary>
-        /// The step cost reuses the heuristic, so each move between neighbours is priced with the
-        /// same Min(dx, dy) figure as the estimate.
+        /// A step costs its length: 1 straight and the square root of 2 diagonally. Min(dx, dy)
+        /// never overestimates that, so the path found is a shortest one.
         /// </summary>
         protected override double NeighborDistance(PathNode inStart, PathNode inEnd)
         {
-            return Heuristic(inStart, inEnd);
+            return base.Heuristic(inStart, inEnd);
         }
     }
 
@@ -1364,10 +1371,15 @@ public class MOvement : MonoBehaviour
                     {
                         // With no candidates left, the flag is cleared so that CounterCheckStart
                         // may run a fresh seat search. That search takes the next chair in the
-                        // queue, or sends the customer home when the queue is empty.
+                        // queue, or sends the customer home when the queue is empty. The chair
+                        // and table no path reached go back in the queues after it.
+                        GameObject chair = chairName;
+                        GameObject table = Tablename;
                         CheckboolForChair = false;
                         state = "CounterCheckStart";
                         timerReachedChecking();
+                        ScriptVac.ChairToCustomer.Add(chair);
+                        ScriptVac.TableToCustomer.Add(table);
                     }
                 }
                 else if (whichstate == "Chair" || whichstate == "toCounter")

@@ -335,16 +335,17 @@ public class ObjectsAdding : MonoBehaviour
         }
     }
     /// <summary>
-    /// The chef is always drawn one column past the counter, even when the counter is flipped and
-    /// the free tile checked was the previous row.
+    /// The chef is drawn on the free tile HeroAdded checked: one column past an unflipped counter,
+    /// one row before a flipped one.
     /// </summary>
     void HeroShowing(GameObject obj)
     {
+        int flip = obj.GetComponent<SpriteRenderer>().flipX ? 1 : 0;
         Hero.SetActive(true);
         Hero.GetComponent<SpriteRenderer>().sortingLayerName = "InsideObjs";
-        Hero.GetComponent<SpriteRenderer>().sortingOrder = Game.getSort(obj.GetComponent<objectsScript>().oldRow, obj.GetComponent<objectsScript>().oldCol + 1);
-        float xpo1 = obj.GetComponent<objectsScript>().oldRow;
-        float ypo1 = obj.GetComponent<objectsScript>().oldCol + 1;
+        Hero.GetComponent<SpriteRenderer>().sortingOrder = Game.getSort(obj.GetComponent<objectsScript>().oldRow - flip, obj.GetComponent<objectsScript>().oldCol + 1 - flip);
+        float xpo1 = obj.GetComponent<objectsScript>().oldRow - flip;
+        float ypo1 = obj.GetComponent<objectsScript>().oldCol + 1 - flip;
         // Grid cells are found by their object name "row,col"; a missing cell makes Pos null and
         // the position lookup fails.
         GameObject Pos = GameObject.Find(xpo1 + "," + ypo1);
@@ -997,12 +998,6 @@ public class ObjectsAdding : MonoBehaviour
             RestrictClick = false;
             SwipeScript.CameraMove = true;
 
-            // XpPointsMinusVal runs again below without a check, so XP is taken twice while the
-            // lost-dish box is showing.
-            if (Gamescripts.LostMessageBox.activeSelf)
-            {
-                XpPointsMinusVal(MessageObject);
-            }
             Gamescripts.MessageBox.SetActive(false);
             Gamescripts.LostMessageBox.SetActive(false);
 
@@ -1027,6 +1022,8 @@ public class ObjectsAdding : MonoBehaviour
     }
     public void CustomerHappyMoney(GameObject tables)
     {
+        // A coin sound still playing from an earlier payout goes before coinobj is replaced.
+        FinishedCoinSnd();
         // Each coin pop-up is kept in CustMoney and rises 1.5 units above the table.
         GameObject Price = (GameObject)Instantiate(Gamescripts.CustPriceMoney);
         Price.GetComponent<SpriteRenderer>().sortingOrder = tables.GetComponent<SpriteRenderer>().sortingOrder;
@@ -1034,13 +1031,15 @@ public class ObjectsAdding : MonoBehaviour
         Price.GetComponent<SpriteRenderer>().sortingLayerName = "DragItems";
         CustMoney.Add(Price);
         coinobj = (AudioSource)Instantiate(Gamescripts.CoinSnd);
-        // The sound copy is destroyed after 0.9 s; coinobj is a single field, so a second payout
-        // inside that time replaces it before the first is destroyed.
+        // The sound copy is destroyed after 0.9 s.
         Invoke("FinishedCoinSnd", 0.9f);
     }
     void FinishedCoinSnd()
     {
-        Destroy(coinobj);
+        if (coinobj != null)
+        {
+            Destroy(coinobj.gameObject);
+        }
     }
     /// <summary>
     /// A burner of stove ind (its index in AllObjectStove) that Stove has spent burns for 10 s,
@@ -1076,11 +1075,12 @@ public class ObjectsAdding : MonoBehaviour
         return All[r];
     }
     /// <summary>
-    /// Only the last star is kept in MoneyObject, so a newer star replaces an older one before it
-    /// is destroyed.
+    /// Only the last star and its sound are kept, so a star still up from an earlier reward is
+    /// destroyed before a newer one replaces it.
     /// </summary>
     public void MoneyVisible(GameObject MainObject, float xpos, float ypos)
     {
+        FinishedAnim();
         MoneyObject = (GameObject)Instantiate(Gamescripts.Star);
         Gamescripts.Star.SetActive(true);
         MoneyObject.GetComponent<SpriteRenderer>().sortingOrder = MainObject.GetComponent<SpriteRenderer>().sortingOrder;
@@ -1092,7 +1092,11 @@ public class ObjectsAdding : MonoBehaviour
     }
     void FinishedAnim()
     {
-        Destroy(MoneyObject);
+        if (MoneyObject != null)
+        {
+            Destroy(MoneyObject);
+            Destroy(starsnds.gameObject);
+        }
     }
     /// <summary>
     /// The index in otherObjects of the object with this name, or -1.

@@ -71,6 +71,7 @@ public class RotationObj : MonoBehaviour {
 					obj.GetComponent<SpriteRenderer>().sprite = ObjectScript.AllFrontArr[i];
 					obj.GetComponent<objectsScript>().Pos = "front";
 					obj.GetComponent <objectsScript>().name = ObjectScript.AllArrFrontNames[i];
+					obj.GetComponent<SpriteRenderer> ().flipX = false;
 					LoadDataScript.SaveObjects ();
 					dragScript.Rotatebtns.SetActive (true);
 					dragScript.Sellbtns.SetActive (true);

@@ -13,7 +13,6 @@ public class ShowMyAdmobRandom : MonoBehaviour
         string adUnitId = "<ADMOB_INTERSTITIAL_UNIT_ID>";
         // Initialize the Google Mobile Ads SDK.
         MobileAds.Initialize(appId);
-        InterstitialAd initialAd = new InterstitialAd(adUnitId);
         if (interstitial != null)
         {
             interstitial.Destroy();
@@ -29,8 +28,7 @@ public class ShowMyAdmobRandom : MonoBehaviour
 
         if (randomAd == 2)
         {
-            // Show is called only if the ad reports loaded at this moment. Otherwise nothing is
-            // shown this start.
+            // The load above has only been asked for, so the ad is shown once it has loaded.
             if (this.interstitial.IsLoaded())
             {
                 this.interstitial.Show();
@@ -38,6 +36,7 @@ public class ShowMyAdmobRandom : MonoBehaviour
             else
             {
                 print("Interstitial is not ready yet");
+                this.interstitial.OnAdLoaded += (sender, args) => this.interstitial.Show();
             }
         }
     }

@@ -13,7 +13,6 @@ public class ShowMyAdmobTimer : MonoBehaviour {
 		string adMobAppId = "ca-app-pub-0000000000000000~0000000000";
 		string adMobAppIdInter = "ca-app-pub-0000000000000000/0000000000";
 		MobileAds.Initialize(adMobAppId);
-		InterstitialAd unusedAd = new InterstitialAd(adMobAppIdInter);
 		if (interstitial != null)
 		{
 			interstitial.Destroy();
@@ -44,6 +43,8 @@ public class ShowMyAdmobTimer : MonoBehaviour {
         if (interstitial.IsLoaded())
         {
             interstitial.Show();
+            // An interstitial shows once: Start replaces it with a new one and loads that.
+            Start();
         }
         else
         {

@@ -215,7 +215,8 @@ public class StoreScript : MonoBehaviour
                         = Color.white;
 
                     // The wall itself stays in the scene, so check is set to keep it from being
-                    // destroyed even though the light was stored.
+                    // destroyed, and the method ends here: the light was stored, so the refusal
+                    // message is not shown.
                     check = true;
                     obj.GetComponent<WallProper>().innerarrayval = 0;
 
@@ -223,7 +224,7 @@ public class StoreScript : MonoBehaviour
                     DragScript.StoreBtns.SetActive(false);
                     LoadDataScript.SaveWallObjects();
                     LoadDataScript.SaveShopItem();
-                    break;
+                    return;
                 }
             }
         }

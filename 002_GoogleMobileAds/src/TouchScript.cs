@@ -65,6 +65,10 @@ public class TouchScript : MonoBehaviour
                 Gamescripts.Topbox.SetActive(false);
                 ObjectScript.checkingInKTable(gameObject);
             }
+            else if (gameObject.name == "fstove" || gameObject.name == "bstove")
+            {
+                // A busy stove: the tap leaves everything as it is.
+            }
             else
             {
 

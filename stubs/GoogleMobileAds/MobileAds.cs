@@ -29,12 +29,35 @@ namespace GoogleMobileAds.Api
     {
         string adUnitId;
         bool loaded;
+        public event EventHandler<EventArgs> OnAdLoaded;
         public InterstitialAd(string adUnitId) { this.adUnitId = adUnitId; }
-        // Loads a blank interstitial: there is no ad network, so it is ready at once.
-        public void LoadAd(AdRequest request) { loaded = true; }
+        // Loads a blank interstitial in the background, as the SDK does: there is no ad network,
+        // so it is ready on the next frame, and OnAdLoaded is raised then.
+        public void LoadAd(AdRequest request) { new GameObject("AdLoad").AddComponent<AdLoad>().ad = this; }
+        internal void Loaded()
+        {
+            loaded = true;
+            if (OnAdLoaded != null) OnAdLoaded(this, EventArgs.Empty);
+        }
         public bool IsLoaded() { return loaded; }
-        public void Show() { if (loaded) Host.Out.WriteLine("Interstitial shown: " + adUnitId); }
+        // An interstitial shows once; another needs a new load.
+        public void Show()
+        {
+            if (loaded) Host.Out.WriteLine("Interstitial shown: " + adUnitId);
+            loaded = false;
+        }
         public void Destroy() { loaded = false; }
+    }
+
+    // Finishes a load on the frame after it was asked for.
+    class AdLoad : MonoBehaviour
+    {
+        public InterstitialAd ad;
+        void Update()
+        {
+            ad.Loaded();
+            Destroy(gameObject);
+        }
     }
 
     public class AdFailedToLoadEventArgs : EventArgs { }

@@ -137,16 +137,19 @@ namespace SettlersEngine
         /// <param name="item">The changed object.</param>
         public void Update(T item)
         {
-            // Reorders only by comparing adjacent slots (Index - 1 and Index + 1), not parent and
-            // child.
-            int p = InnerList.Count;
-            while (item.Index - 1 >= 0 && OnCompare(item.Index - 1, item.Index) > 0)
+            // Sifts the item up past greater parents, then down past smaller children.
+            int p = InnerList.Count, c;
+            while (item.Index > 0 && OnCompare((item.Index - 1) / 2, item.Index) > 0)
             {
-                SwitchElements(item.Index - 1, item.Index);
+                SwitchElements((item.Index - 1) / 2, item.Index);
             }
-            while (item.Index + 1 < p && OnCompare(item.Index + 1, item.Index) < 0)
+            while ((c = 2 * item.Index + 1) < p)
             {
-                SwitchElements(item.Index + 1, item.Index);
+                if (c + 1 < p && OnCompare(c + 1, c) < 0)
+                    c++;
+                if (OnCompare(c, item.Index) >= 0)
+                    break;
+                SwitchElements(c, item.Index);
             }
         }
 
