@@ -90,7 +90,7 @@ public class AddingWallsItems : MonoBehaviour {
 	/// Expects a grid tile named "rows,cols" to exist; GameObject.Find returns null otherwise and
 	/// the next line throws.
 	/// </summary>
-	public void AddtoWallGamePlace(int rows, int cols, Sprite spriteName, string names, int arrayVal, bool fliptype)
+	public void AddtoWallGamePlace(int rows, int cols, Sprite sprite, string names, int arrayVal, bool fliptype)
 	{
 		GameObject gamePlace = GameObject.Find (rows + "," + cols);
 		float posX = gamePlace.transform.position.x;
@@ -99,7 +99,7 @@ public class AddingWallsItems : MonoBehaviour {
 		
 		instantiatedImage.AddComponent<SpriteRenderer>();
 		instantiatedImage.GetComponent<SpriteRenderer> ().flipX = fliptype;
-		instantiatedImage.GetComponent<SpriteRenderer> ().sprite = spriteName;
+		instantiatedImage.GetComponent<SpriteRenderer> ().sprite = sprite;
 		instantiatedImage.GetComponent<SpriteRenderer> ().sortingLayerName = "WallDepth";
 		instantiatedImage.GetComponent<SpriteRenderer> ().sortingOrder = Game.getSort (rows, cols);
 		instantiatedImage.AddComponent<BoxCollider2D> ();
@@ -139,7 +139,7 @@ public class AddingWallsItems : MonoBehaviour {
 		instantiatedImage.GetComponent<WallProper> ().arrayValue = arrayVal;
 		instantiatedImage.GetComponent<WallProper> ().childPlaced = false;
 		instantiatedImage.GetComponent<WallProper> ().childname = "nill";
-		instantiatedImage.GetComponent<WallProper> ().oldSprite = spriteName;
+		instantiatedImage.GetComponent<WallProper> ().oldSprite = sprite;
 		instantiatedImage.GetComponent<WallProper> ().newSprite = null;
 		instantiatedImage.GetComponent<WallProper> ().innerarrayval = 0;
 		// The child holds the wall item or door on its own sorting layer, sharing the wall's sort

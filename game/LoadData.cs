@@ -113,7 +113,7 @@ public class LoadData : MonoBehaviour
 			for(int j=0;j<Game.gridHeight;j++)
 			{
 
-				data.tileSpriteNum[i,j]=Game.grid[i,j].spriteName;
+				data.tileSpriteNum[i,j]=Game.grid[i,j].spriteNum;
 				data.tileWalkNum[i,j]=Game.grid[i,j].IsWall;
 				data.tileVisibleNum[i,j]=Game.grid[i,j].Visibility;
 			}
@@ -142,7 +142,7 @@ public class LoadData : MonoBehaviour
 				for(int j=0;j<Game.gridHeight;j++)
 				{
 
-					Game.grid[i,j].spriteName=data.tileSpriteNum[i,j];
+					Game.grid[i,j].spriteNum=data.tileSpriteNum[i,j];
 					Game.grid[i,j].IsWall=data.tileWalkNum[i,j];
 					Game.grid[i,j].Visibility=data.tileVisibleNum[i,j];
 				}

@@ -7,7 +7,7 @@ public class MyPathNode : IPathNode<System.Object>
     public int Y { get; set; }
     public bool IsWall { get; set; }
     public int Order { get; set; }
-    public int spriteName { get; set; }
+    public int spriteNum { get; set; }
     public bool Visibility { get; set; }
     public string Names { get; set; }
 

@@ -3,7 +3,7 @@ using UnityEngine;
 public class NextClick : MonoBehaviour
 {
     public GameObject stoveimg;
-    bool clicks;
+    bool held;
     RectTransform obj;
 
     void OnMouseDown()
@@ -13,13 +13,13 @@ public class NextClick : MonoBehaviour
        
         // Update keeps shifting one unit per frame until release, so speed follows frame rate.
         obj.anchoredPosition = new Vector2(obj.anchoredPosition.x - 1, obj.anchoredPosition.y);
-        clicks = true;
+        held = true;
 
     }
 
     void OnMouseUp()
     {
-        clicks = false;
+        held = false;
         
     }
 
@@ -28,7 +28,7 @@ public class NextClick : MonoBehaviour
     void Update()
     {
         
-        if (clicks) {
+        if (held) {
             obj.anchoredPosition = new Vector2(obj.anchoredPosition.x - 1, obj.anchoredPosition.y);
         }
 

@@ -11,14 +11,14 @@ public class ShowMyAdmobTimer : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		string adMobAppId = "ca-app-pub-0000000000000000~0000000000";
-		string adMobAppIdInter = "ca-app-pub-0000000000000000/0000000000";
+		string adUnitId = "ca-app-pub-0000000000000000/0000000000";
 		MobileAds.Initialize(adMobAppId);
 		if (interstitial != null)
 		{
 			interstitial.Destroy();
 		}
 		// Initialize an InterstitialAd.
-		interstitial = new InterstitialAd(adMobAppIdInter);
+		interstitial = new InterstitialAd(adUnitId);
 
 		// Load an interstitial ad.
 		interstitial.LoadAd(this.CreateAdRequest());

@@ -18,7 +18,7 @@ public class Swipe : MonoBehaviour
     private bool isHold;
     private Vector3 startPos;
     private Vector3 endPos;
-    private Vector3 vectro_m;
+    private Vector3 moveDirection;
     public float limit_x;
     public float limit_y;
     public float limit_xn;
@@ -113,7 +113,7 @@ public class Swipe : MonoBehaviour
                                     if (cameraM.transform.position.x > limit_xn)
                                     {
 
-                                        vectro_m = Vr;
+                                        moveDirection = Vr;
                                         moveCamera();
                                     }
                                 }
@@ -121,7 +121,7 @@ public class Swipe : MonoBehaviour
                                 {
                                     if (cameraM.transform.position.x < limit_x)
                                     {
-                                        vectro_m = Vl;
+                                        moveDirection = Vl;
                                         moveCamera();
                                     }
                                 }
@@ -133,7 +133,7 @@ public class Swipe : MonoBehaviour
                                     if (cameraM.transform.position.y > limit_yn)
                                     {
 
-                                        vectro_m = Vu;
+                                        moveDirection = Vu;
                                         moveCamera();
                                     }
 
@@ -142,7 +142,7 @@ public class Swipe : MonoBehaviour
                                 {
                                     if (cameraM.transform.position.y < limit_y)
                                     {
-                                        vectro_m = Vd;
+                                        moveDirection = Vd;
                                         moveCamera();
                                     }
 
@@ -159,7 +159,7 @@ public class Swipe : MonoBehaviour
                                 if (cameraM.transform.position.x < limit_x)
                                 {
 
-                                    vectro_m = Vr;
+                                    moveDirection = Vr;
                                     moveCamera();
                                 }
 
@@ -169,7 +169,7 @@ public class Swipe : MonoBehaviour
                                 if (cameraM.transform.position.x > limit_xn)
                                 {
 
-                                    vectro_m = Vl;
+                                    moveDirection = Vl;
                                     moveCamera();
                                 }
                             }
@@ -181,7 +181,7 @@ public class Swipe : MonoBehaviour
                                 if (cameraM.transform.position.y < limit_y)
                                 {
 
-                                    vectro_m = Vu;
+                                    moveDirection = Vu;
                                     moveCamera();
                                 }
 
@@ -191,7 +191,7 @@ public class Swipe : MonoBehaviour
                                 if (cameraM.transform.position.y > limit_yn)
                                 {
 
-                                    vectro_m = Vd;
+                                    moveDirection = Vd;
                                     moveCamera();
                                 }
 
@@ -213,7 +213,7 @@ public class Swipe : MonoBehaviour
     }
 
     /// <summary>
-    /// Each call moves by exactly speed1 or speed along vectro_m per frame, independent of frame
+    /// Each call moves by exactly speed1 or speed along moveDirection per frame, independent of frame
     /// time; e.g. speed 0.01 gives 0.6 units per second at 60 fps.
     /// </summary>
     void moveCamera()
@@ -221,11 +221,11 @@ public class Swipe : MonoBehaviour
 
         if (Game.Design == true && isitemDrag == true)
         {
-            cameraM.transform.position = cameraM.transform.position - (vectro_m * speed1);
+            cameraM.transform.position = cameraM.transform.position - (moveDirection * speed1);
         }
         else
         {
-            cameraM.transform.position = cameraM.transform.position + (vectro_m * speed);
+            cameraM.transform.position = cameraM.transform.position + (moveDirection * speed);
         }
 
     }

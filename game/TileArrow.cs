@@ -36,7 +36,7 @@ public class TileArrow : MonoBehaviour
                 Game.Objects[Game.xRow, i].gameObject.GetComponent<SpriteRenderer>().sprite = Game.gridBox1;
                 Game.grid[Game.xRow, i].Visibility = true;
                 Game.grid[Game.xRow, i].IsWall = false;
-                Game.grid[Game.xRow, i].spriteName = 0;
+                Game.grid[Game.xRow, i].spriteNum = 0;
                 // Each revealed tile adds 20 score, so a band of n tiles adds 20 times n; the
                 // corner tile is counted in both loops.
                 Gamescripts.scoreNum += 20;
@@ -47,7 +47,7 @@ public class TileArrow : MonoBehaviour
                 Game.Objects[i, Game.yCol].gameObject.GetComponent<SpriteRenderer>().sprite = Game.gridBox1;
                 Game.grid[i,Game.yCol].Visibility = true;
                 Game.grid[i, Game.yCol].IsWall = false;
-                Game.grid[i, Game.yCol].spriteName = 0;
+                Game.grid[i, Game.yCol].spriteNum = 0;
                 Gamescripts.scoreNum += 20;
                 Gamescripts.SaveTile();
             }

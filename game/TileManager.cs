@@ -48,19 +48,19 @@ for (int x = 0; x < gridWidth; x++)
 {
 for (int y = 0; y < gridHeight; y++)
 {
-bool tru=false;
+bool visible=false;
 bool wall = false;
 int sprite =10;
 // Only cells past both xRow and yCol start as open floor with sprite 0. Every other cell starts as
 // a wall with sprite code 10.
 if (x>xRow && y>yCol)
 {
-tru = true;
+visible = true;
 sprite = 0;
 }
 else
 {
-tru = false;
+visible = false;
 wall = true;
 sprite = 10;
 }
@@ -70,7 +70,7 @@ if(x==gridWidth-1 && y>yCol)
 wall = true;
 }
 grid[x, y] = new MyPathNode() { IsWall = wall,Order=sortZ,
-    Visibility = tru, spriteName = sprite, X = x, Y = y, Names="tiles"};
+    Visibility = visible, spriteNum = sprite, X = x, Y = y, Names="tiles"};
 sortZ--;
 }
 }
@@ -85,32 +85,32 @@ for (int x = 0; x < gridWidth; x++)
 {
 for (int y = 0; y < gridHeight; y++)
 {
- GameObject Game= Instantiate(gridBox);
+ GameObject cell= Instantiate(gridBox);
  // Isometric placement: each step in y moves right and up, each step in x moves left and up, by
  // gridSize across and gridSize1 up.
- Game.transform.position = new Vector2(gridBox.transform.position.x +3.8f +((y*gridSize) -  (gridSize*x)), gridBox.transform.position.y-24.0f+(gridSize1*y + gridSize1*x));
+ cell.transform.position = new Vector2(gridBox.transform.position.x +3.8f +((y*gridSize) -  (gridSize*x)), gridBox.transform.position.y-24.0f+(gridSize1*y + gridSize1*x));
  // Cells are named "x,y". ArrowVisible finds cells by this name.
- Game.name = x + "," + y;
- Game.gameObject.transform.parent = gridBox.transform.parent;
+ cell.name = x + "," + y;
+ cell.transform.parent = gridBox.transform.parent;
  // These starting sprites are replaced in the loop below once LoadTile has run.
- if (x>15 && y>13)
+ if (x>xRow && y>yCol)
  { 
-    Game.gameObject.GetComponent<SpriteRenderer>().sprite = gridBox1;
+    cell.GetComponent<SpriteRenderer>().sprite = gridBox1;
  }
  else
  {
-    Game.gameObject.GetComponent<SpriteRenderer>().sprite = gridBox3;
+    cell.GetComponent<SpriteRenderer>().sprite = gridBox3;
  }
 
  tileSortVal[x, y] = sortZ;
 sortZ--;
-    Game.gameObject.GetComponent<PolygonCollider2D>().enabled = false;
-Game.SetActive(true);
-Objects[x, y] = Game;
+    cell.GetComponent<PolygonCollider2D>().enabled = false;
+cell.SetActive(true);
+Objects[x, y] = cell;
 }
 }
 // LoadTile runs only after every cell object exists, and sprites are applied only after it, from
-// the spriteName values then in the grid.
+// the spriteNum values then in the grid.
 LoadDataScript = GameObject.Find("World").GetComponent<LoadData>();
 LoadDataScript.LoadTile();
 WallScript = GameObject.Find("WallsItems").GetComponent<AddingWallsItems>();
@@ -120,10 +120,10 @@ for (int x1 = 0; x1 < gridWidth; x1++)
     {
         // Code 10 means a wall cell and uses gridBox3. Any other value indexes WallScript.NewTile,
         // so it must lie within that array.
-        if(grid[x1,y1].spriteName==10)
+        if(grid[x1,y1].spriteNum==10)
              Objects[x1, y1].gameObject.GetComponent<SpriteRenderer>().sprite = gridBox3;
         else
-        Objects[x1,y1].gameObject.GetComponent<SpriteRenderer>().sprite = WallScript.NewTile[grid[x1,y1].spriteName];
+        Objects[x1,y1].gameObject.GetComponent<SpriteRenderer>().sprite = WallScript.NewTile[grid[x1,y1].spriteNum];
     }
 }
 }
@@ -194,7 +194,7 @@ return grid[x, y].IsWall;
 }
 public void setNum(int x, int y,int num)
 {
-grid[x,y].spriteName = num;
+grid[x,y].spriteNum = num;
 }
 public void removeWall(int x, int y)
 {

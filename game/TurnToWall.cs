@@ -12,11 +12,11 @@ public void setColor(int row, int column)
 this.GetComponent<Renderer>().material.color = Color.red;
 }
 /// <summary>
-/// setsvars true marks the cell as a wall; false clears it.
+/// isWall true marks the cell as a wall; false clears it.
 /// </summary>
-public void setWall(int row, int column, bool setsvars)
+public void setWall(int row, int column, bool isWall)
 {
-if(setsvars)
+if(isWall)
 {
 Game.addWall(row, column);
 }
@@ -30,9 +30,9 @@ public void setVisibility(int row, int column)
 {
 Game.addSetVisible(row, column);
 }
-public void setNames(int row, int column, string namesd)
+public void setNames(int row, int column, string names)
 {
-Game.addSetNames(row, column, namesd);
+Game.addSetNames(row, column, names);
 }
 	
 }
