@@ -152,8 +152,7 @@ public class MOvement : MonoBehaviour
 
     Color getRandomColor()
     {
-        Color c = new Color(Random.Range(0.0f, 1.0f), Random.Range(0.0f, 1.0f), Random.Range(0.0f, 1.0f));
-        return c;
+        return new Color(Random.Range(0.0f, 1.0f), Random.Range(0.0f, 1.0f), Random.Range(0.0f, 1.0f));
     }
     // Update is called once per frame
     void Update()
@@ -326,13 +325,11 @@ public class MOvement : MonoBehaviour
             {
                 if (row < (Game.gridWidth - 1))
                 {
-                    bool value = Game.getWall(row + 1, col);
-                    if (value == true)
+                    if (Game.getWall(row + 1, col) == true)
                     {
                         if (col < (Game.gridHeight - 1))
                         {
-                            bool changeValue = Game.getWall(row + 1, col + 1);
-                            if (changeValue == false)
+                            if (Game.getWall(row + 1, col + 1) == false)
                             {
                                 ArrayForPlaceCountRow.Add(row + 1);
                                 ArrayForPlaceCountCol.Add(col + 1);
@@ -347,13 +344,11 @@ public class MOvement : MonoBehaviour
                 }
                 if (row != 0)
                 {
-                    bool value1 = Game.getWall(row - 1, col);
-                    if (value1 == true)
+                    if (Game.getWall(row - 1, col) == true)
                     {
                         if (col < (Game.gridHeight - 1))
                         {
-                            bool changeValue1 = Game.getWall(row - 1, col + 1);
-                            if (changeValue1 == false)
+                            if (Game.getWall(row - 1, col + 1) == false)
                             {
                                 ArrayForPlaceCountRow.Add(row - 1);
                                 ArrayForPlaceCountCol.Add(col + 1);
@@ -368,8 +363,7 @@ public class MOvement : MonoBehaviour
                 }
                 if (col < (Game.gridHeight - 1))
                 {
-                    bool value2 = Game.getWall(row, col + 1);
-                    if (value2 == false)
+                    if (Game.getWall(row, col + 1) == false)
                     {
                         ArrayForPlaceCountRow.Add(row);
                         ArrayForPlaceCountCol.Add(col + 1);
@@ -380,8 +374,7 @@ public class MOvement : MonoBehaviour
             {
                 if (row < (Game.gridWidth - 1))
                 {
-                    bool value = Game.getWall(row + 1, col);
-                    if (value == false)
+                    if (Game.getWall(row + 1, col) == false)
                     {
                         ArrayForPlaceCountRow.Add(row + 1);
                         ArrayForPlaceCountCol.Add(col);
@@ -389,8 +382,7 @@ public class MOvement : MonoBehaviour
                 }
                 if (col != 0)
                 {
-                    bool value1 = Game.getWall(row, col - 1);
-                    if (value1 == false)
+                    if (Game.getWall(row, col - 1) == false)
                     {
                         ArrayForPlaceCountRow.Add(row);
                         ArrayForPlaceCountCol.Add(col - 1);
@@ -399,8 +391,7 @@ public class MOvement : MonoBehaviour
                 }
                 if (col < (Game.gridHeight - 1))
                 {
-                    bool value2 = Game.getWall(row, col + 1);
-                    if (value2 == false)
+                    if (Game.getWall(row, col + 1) == false)
                     {
                         ArrayForPlaceCountRow.Add(row);
                         ArrayForPlaceCountCol.Add(col + 1);
@@ -417,13 +408,11 @@ public class MOvement : MonoBehaviour
             {
                 if (row < (Game.gridWidth - 1))
                 {
-                    bool value = Game.getWall(row + 1, col);
-                    if (value == true)
+                    if (Game.getWall(row + 1, col) == true)
                     {
                         if (col != 0)
                         {
-                            bool changeValue = Game.getWall(row + 1, col - 1);
-                            if (changeValue == false)
+                            if (Game.getWall(row + 1, col - 1) == false)
                             {
                                 ArrayForPlaceCountRow.Add(row + 1);
                                 ArrayForPlaceCountCol.Add(col - 1);
@@ -438,8 +427,7 @@ public class MOvement : MonoBehaviour
                 }
                 if (col != 0)
                 {
-                    bool value2 = Game.getWall(row, col - 1);
-                    if (value2 == false)
+                    if (Game.getWall(row, col - 1) == false)
                     {
                         ArrayForPlaceCountRow.Add(row);
                         ArrayForPlaceCountCol.Add(col - 1);
@@ -447,13 +435,11 @@ public class MOvement : MonoBehaviour
                 }
                 if (row != 0)
                 {
-                    bool value1 = Game.getWall(row - 1, col);
-                    if (value1 == true)
+                    if (Game.getWall(row - 1, col) == true)
                     {
                         if (col != 0)
                         {
-                            bool changeValue1 = Game.getWall(row - 1, col - 1);
-                            if (changeValue1 == false)
+                            if (Game.getWall(row - 1, col - 1) == false)
                             {
                                 ArrayForPlaceCountRow.Add(row - 1);
                                 ArrayForPlaceCountCol.Add(col - 1);
@@ -471,8 +457,7 @@ public class MOvement : MonoBehaviour
             {
                 if (col < (Game.gridHeight - 1))
                 {
-                    bool value = Game.getWall(row, col + 1);
-                    if (value == false)
+                    if (Game.getWall(row, col + 1) == false)
                     {
                         ArrayForPlaceCountRow.Add(row);
                         ArrayForPlaceCountCol.Add(col + 1);
@@ -480,8 +465,7 @@ public class MOvement : MonoBehaviour
                 }
                 if (row != 0)
                 {
-                    bool value1 = Game.getWall(row - 1, col);
-                    if (value1 == false)
+                    if (Game.getWall(row - 1, col) == false)
                     {
                         ArrayForPlaceCountRow.Add(row - 1);
                         ArrayForPlaceCountCol.Add(col);
@@ -489,8 +473,7 @@ public class MOvement : MonoBehaviour
                 }
                 if (col != 0)
                 {
-                    bool value2 = Game.getWall(row, col - 1);
-                    if (value2 == false)
+                    if (Game.getWall(row, col - 1) == false)
                     {
                         ArrayForPlaceCountRow.Add(row);
                         ArrayForPlaceCountCol.Add(col - 1);
@@ -1345,9 +1328,9 @@ public class MOvement : MonoBehaviour
             if (path != null)
             {
                 // Nodes are appended to arraypath, which is only emptied on arrival at the goal.
-                foreach (MyPathNode ve in path)
+                foreach (MyPathNode node in path)
                 {
-                    arraypath.Add(ve);
+                    arraypath.Add(node);
                 }
                 getPath();
             }
