@@ -14,13 +14,13 @@ public class Dragobjects : MonoBehaviour {
 	private Vector2 offset;
 	public Swipe SwipeScript;
 	private Vector2 currentPoint;
-	private Vector2 currentPoint1;
+	private Vector2 pressPoint;
 	public ObjectsAdding ObjectScript;
 	DesignbuttonProcess DesignScript;
 	AddingWallsItems WallScript;
 	GameScript GameScripts;
 	private Vector2 originalPoint;
-	float x1, x2;
+	float tileX, tileY;
 	int row, column;
 	public GameObject obj;
 	public GameObject dragob;
@@ -88,7 +88,7 @@ public class Dragobjects : MonoBehaviour {
 								}
 							}
 							if (GameScripts.levelIndices >= 7 && hit.transform.gameObject.tag == "objects" &&hit.transform.gameObject.name!="fcounter") {
-								currentPoint1 = Camera.main.ScreenToWorldPoint (Input.mousePosition);
+								pressPoint = Camera.main.ScreenToWorldPoint (Input.mousePosition);
 								obj = hit.transform.gameObject;
 								dragob.SetActive (false);
 								clickOnly = true;
@@ -157,7 +157,7 @@ public class Dragobjects : MonoBehaviour {
 									for (int k = 0; k < ObjectScript.AllObjectsinGame.Count; k++) {
 										if (GameScripts.levelIndices >= 7) {
 											if (ObjectScript.AllObjectsinGame [k].GetComponent<objectsScript> ().oldRow == r1 && ObjectScript.AllObjectsinGame [k].GetComponent<objectsScript> ().oldCol == r2 && ObjectScript.AllObjectsinGame [k].name != "fcounter") {
-												currentPoint1 = Camera.main.ScreenToWorldPoint (Input.mousePosition);
+												pressPoint = Camera.main.ScreenToWorldPoint (Input.mousePosition);
 												obj = ObjectScript.AllObjectsinGame [k];
 												clickOnly = true;
 												dragob.SetActive (false);
@@ -208,7 +208,7 @@ public class Dragobjects : MonoBehaviour {
 												ObjectScript.SellMsg.SetActive (false);
 												ObjectScript.StoreMsg.SetActive (false);
 												cnt = 0;
-												currentPoint1 = Camera.main.ScreenToWorldPoint (Input.mousePosition);
+												pressPoint = Camera.main.ScreenToWorldPoint (Input.mousePosition);
 												// A second tap only counts when it lands on the tile
 												// recorded by the first; a tap on any other visible
 												// tile starts over as a new first click.
@@ -291,7 +291,7 @@ public class Dragobjects : MonoBehaviour {
 					
 					
 							if (hit.transform.gameObject.tag == "objects"&&hit.transform.gameObject.name!="fcounter") {
-								currentPoint1 = Camera.main.ScreenToWorldPoint (Input.mousePosition);
+								pressPoint = Camera.main.ScreenToWorldPoint (Input.mousePosition);
 								obj = hit.transform.gameObject;
 								dragob.SetActive (false);
 								clickOnly = true;
@@ -353,7 +353,7 @@ public class Dragobjects : MonoBehaviour {
 								if (check) {
 									for (int k = 0; k < ObjectScript.AllObjectsinGame.Count; k++) {
 										if (ObjectScript.AllObjectsinGame [k].GetComponent<objectsScript> ().oldRow == r1 && ObjectScript.AllObjectsinGame [k].GetComponent<objectsScript> ().oldCol == r2 && ObjectScript.AllObjectsinGame [k].name != "fcounter") {
-											currentPoint1 = Camera.main.ScreenToWorldPoint (Input.mousePosition);
+											pressPoint = Camera.main.ScreenToWorldPoint (Input.mousePosition);
 											obj = ObjectScript.AllObjectsinGame [k];
 											clickOnly = true;
 											dragob.SetActive (false);
@@ -400,7 +400,7 @@ public class Dragobjects : MonoBehaviour {
 												ObjectScript.SellMsg.SetActive (false);
 												ObjectScript.StoreMsg.SetActive (false);
 												cnt = 0;
-												currentPoint1 = Camera.main.ScreenToWorldPoint (Input.mousePosition);
+												pressPoint = Camera.main.ScreenToWorldPoint (Input.mousePosition);
 												// Same two-tap rule as the touch branch:
 												// "secondclick" needs the previous tap on this very
 												// tile, otherwise the state goes back to
@@ -463,7 +463,7 @@ public class Dragobjects : MonoBehaviour {
 			currentPoint = Camera.main.ScreenToWorldPoint (Input.mousePosition);
 			// The tiles are checked again only after the pointer has moved from where the pick
 			// happened.
-			if (currentPoint1 != currentPoint) {
+			if (pressPoint != currentPoint) {
 
 				SwipeScript.isitemDrag = true;
 				currentPoint = Camera.main.ScreenToWorldPoint (Input.mousePosition);
@@ -483,7 +483,7 @@ public class Dragobjects : MonoBehaviour {
 				tapPlace.SetActive (false);
 				// Movement under 0.5 world units is treated as a tap, so small jitter keeps cnt at
 				// 0 and a second tap can still buy.
-				if (Vector2.Distance (currentPoint1, currentPoint) > 0.5) {
+				if (Vector2.Distance (pressPoint, currentPoint) > 0.5) {
 					SwipeScript.isitemDrag = true;
 					// Any real drag makes cnt non-zero, which blocks BuyItems on release until the
 					// next tap resets it.
@@ -503,9 +503,9 @@ public class Dragobjects : MonoBehaviour {
 	//used for showing down the objects on the game scene after buying
 	void AddedGameObjects(int rows,int cols)
 	{
-		GameObject obje=GameObject.Find(rows+","+cols);	
-		float xs=obje.transform.position.x;
-		float ys=obje.transform.position.y;
+		GameObject tile=GameObject.Find(rows+","+cols);	
+		float xs=tile.transform.position.x;
+		float ys=tile.transform.position.y;
 		dragob.GetComponent<SpriteRenderer>().sprite = DesignScript.DragSprite;
 		dragob.GetComponent<SpriteRenderer>().sortingLayerName = "InsideObjs";
 		dragob.GetComponent<SpriteRenderer>().sortingOrder = Game.getSort(rows,cols);
@@ -634,26 +634,26 @@ public class Dragobjects : MonoBehaviour {
 	//used for toplace the objects on the game scene after drag and click few times.
 	void toplaceObjfromDrag() {
 		
-		GameObject gameObjects;
+		GameObject tile;
 		GameObject[,] Objs =Game.Objects;
-        int gridHieghtLen = Objs.GetLength(0);
-        int gridWidth = Objs.GetLength(1);
+        int rowCount = Objs.GetLength(0);
+        int columnCount = Objs.GetLength(1);
 		// The distance test is not left at the first match, so the last tile within 0.5 units
 		// wins; if none is close, row and column keep their earlier values.
-		for (int i = 0; i < gridHieghtLen; i++)
+		for (int i = 0; i < rowCount; i++)
 			{
-				for (int j = 0; j < gridWidth; j++)
+				for (int j = 0; j < columnCount; j++)
 				{  
-					gameObjects = Objs[i, j];
+					tile = Objs[i, j];
 					// 0.5 is the snap radius in world units; a point between tiles matches
 					// nothing.
-					if(Vector2.Distance(currentPoint,gameObjects.transform.position)<0.5)
+					if(Vector2.Distance(currentPoint,tile.transform.position)<0.5)
 					{
-						string[] col_row = gameObjects.gameObject.name.Split(new string[]{","},StringSplitOptions.None);
-						row =int.Parse(col_row[0]);
-						column =int.Parse(col_row[1]);
-						x1=GameObject.Find(row+","+column).transform.position.x;
-						x2=GameObject.Find(row+","+column).transform.position.y;
+						string[] rowCol = tile.name.Split(new string[]{","},StringSplitOptions.None);
+						row =int.Parse(rowCol[0]);
+						column =int.Parse(rowCol[1]);
+						tileX=GameObject.Find(row+","+column).transform.position.x;
+						tileY=GameObject.Find(row+","+column).transform.position.y;
 
 					}
 				}
@@ -710,26 +710,26 @@ public class Dragobjects : MonoBehaviour {
 	//used for place ths  click objects on the scene directly.
 	void toplaceObj()
 	{
-		GameObject gameObjects;
+		GameObject tile;
 
 		// Only placed items are moved here; while a buy is in progress DragSprite is set and this
 		// does nothing.
 		if (DesignScript.DragSprite == null && hit.transform.gameObject.tag != "pularii") {
 			GameObject[,] Objs =Game.Objects;
-            int gridHieghtLen = Objs.GetLength(0);
-            int gridWidth = Objs.GetLength(1);
-			for (int i =0; i < gridHieghtLen; i++)
+            int rowCount = Objs.GetLength(0);
+            int columnCount = Objs.GetLength(1);
+			for (int i =0; i < rowCount; i++)
 			{
-				for (int j = 0; j < gridWidth; j++)
+				for (int j = 0; j < columnCount; j++)
 				{  
-					gameObjects = Objs[i, j];
-					if(Vector2.Distance(currentPoint,gameObjects.transform.position)<0.5)
+					tile = Objs[i, j];
+					if(Vector2.Distance(currentPoint,tile.transform.position)<0.5)
 					{
-						string[] col_row = gameObjects.gameObject.name.Split(new string[]{","},StringSplitOptions.None);
-						row =int.Parse(col_row[0]);
-						column =int.Parse(col_row[1]);
-						x1=GameObject.Find(row+","+column).transform.position.x;
-						x2=GameObject.Find(row+","+column).transform.position.y;
+						string[] rowCol = tile.name.Split(new string[]{","},StringSplitOptions.None);
+						row =int.Parse(rowCol[0]);
+						column =int.Parse(rowCol[1]);
+						tileX=GameObject.Find(row+","+column).transform.position.x;
+						tileY=GameObject.Find(row+","+column).transform.position.y;
 					}
 				}
 			}
@@ -760,7 +760,7 @@ public class Dragobjects : MonoBehaviour {
 			
 
 					Game.Objects [row, column].GetComponent<SpriteRenderer> ().material.color = Color.green;
-					obj.transform.position = new Vector2(x1, x2+0.7f);
+					obj.transform.position = new Vector2(tileX, tileY+0.7f);
 					obj.GetComponent<SpriteRenderer> ().sortingOrder = Game.getSort (row, column);
 					// The new tile is marked taken before the old one is freed; when the item is
 					// dropped back on its own tile the second call frees it again.
@@ -795,22 +795,22 @@ public class Dragobjects : MonoBehaviour {
 //checking the tile positions before placing the objects on that particular positions are occupied or not.
 	void checkingTiles() {
 		if (DesignScript.DragSprite == null && hit.transform.gameObject.tag != "pularii") {
-			GameObject gameObjects;
+			GameObject tile;
 			GameObject[,] Objs =Game.Objects;
-            int gridHieghtLen = Objs.GetLength(0);
-            int gridWidth = Objs.GetLength(1);
-			for (int i =0; i < gridHieghtLen; i++)
+            int rowCount = Objs.GetLength(0);
+            int columnCount = Objs.GetLength(1);
+			for (int i =0; i < rowCount; i++)
 			{
-				for (int j = 0; j < gridWidth; j++)
+				for (int j = 0; j < columnCount; j++)
 				{  
-					gameObjects = Objs[i, j];
-					if(Vector2.Distance(currentPoint,gameObjects.transform.position)<0.5)
+					tile = Objs[i, j];
+					if(Vector2.Distance(currentPoint,tile.transform.position)<0.5)
 					{
-						string[] col_row = gameObjects.gameObject.name.Split(new string[]{","},StringSplitOptions.None);
-						row =int.Parse(col_row[0]);
-						column =int.Parse(col_row[1]);
-						x1=GameObject.Find(row+","+column).transform.position.x;
-						x2=GameObject.Find(row+","+column).transform.position.y;
+						string[] rowCol = tile.name.Split(new string[]{","},StringSplitOptions.None);
+						row =int.Parse(rowCol[0]);
+						column =int.Parse(rowCol[1]);
+						tileX=GameObject.Find(row+","+column).transform.position.x;
+						tileY=GameObject.Find(row+","+column).transform.position.y;
 					}
 				}
 			}
@@ -835,7 +835,7 @@ public class Dragobjects : MonoBehaviour {
 					Game.Objects [row, column].GetComponent<SpriteRenderer> ().material.color = Color.red;
 				}
 
-				obj.transform.position = new Vector2(x1, x2+0.7f);
+				obj.transform.position = new Vector2(tileX, tileY+0.7f);
 				// While it is dragged the item is drawn on "DragItems", above the placed items; it
 				// goes back to "InsideObjs" on drop.
 				obj.GetComponent<SpriteRenderer> ().sortingLayerName = "DragItems";

@@ -200,9 +200,9 @@ public class StoreScript : MonoBehaviour
 
                     // The label text is the count itself, so it must parse as a number or
                     // float.Parse throws.
-                    float otherlt_num = float.Parse(textObj.GetComponent<Text>().text);
-                    otherlt_num++;
-                    textObj.GetComponent<Text>().text = "" + otherlt_num;
+                    float lightCount = float.Parse(textObj.GetComponent<Text>().text);
+                    lightCount++;
+                    textObj.GetComponent<Text>().text = "" + lightCount;
                     // innerarrayval is one-based here, so 0 means no light; it is reset to 0 below
                     // after the light is removed.
                     GameScripts.lightShpNum[obj.GetComponent<WallProper>().innerarrayval-1]++;
@@ -255,9 +255,9 @@ public class StoreScript : MonoBehaviour
         GameObject objects_img = DesignScript.DesignMainImages[num].transform.GetChild(obj.GetComponent<objectsScript>().arrayValue).gameObject;
         GameObject textObj = objects_img.transform.GetChild(4).gameObject;
 
-        float tableNum = float.Parse(textObj.GetComponent<Text>().text);
-        tableNum += 1;
-        textObj.GetComponent<Text>().text = "" + tableNum;
+        float itemCount = float.Parse(textObj.GetComponent<Text>().text);
+        itemCount += 1;
+        textObj.GetComponent<Text>().text = "" + itemCount;
 
 
         LoadDataScript.SaveShopItem();
