@@ -121,8 +121,7 @@ public class AllCook : MonoBehaviour {
 		else if(num == 2 || num == 5 || num == 8 || num == 11|| num == 14|| num == 17|| num == 20)
 		{
 			int lastpoint = 5;
-			GameObject AppliImage =	MaingameScript.ovenImage;
-			SettingText(lastpoint,AppliImage, num);
+			SettingText(lastpoint,MaingameScript.ovenImage, num);
 
 		}
 		else if(num == 3 || num == 6 || num == 9 || num == 12|| num == 15|| num == 18|| num == 21)
@@ -148,8 +147,8 @@ public class AllCook : MonoBehaviour {
 		{
 			GameObject pointPanel =	AppliImage.transform.GetChild(0).gameObject;
 			GameObject	pointImage = pointPanel.transform.GetChild(i).gameObject;
-			GameObject	pointType = pointImage.transform.GetChild(0).gameObject;
-			GameObject	pointEarn = pointImage.transform.GetChild(1).gameObject;
+			GameObject	pointCost = pointImage.transform.GetChild(0).gameObject;
+			GameObject	pointXp = pointImage.transform.GetChild(1).gameObject;
 			GameObject	pointCoin = pointImage.transform.GetChild(2).gameObject;
 			GameObject	pointTime = pointImage.transform.GetChild(3).gameObject;
 			GameObject	pointServe = pointImage.transform.GetChild(4).gameObject;
@@ -172,8 +171,8 @@ public class AllCook : MonoBehaviour {
 			if(num == 1 || num == 4 || num == 7|| num == 10|| num == 13|| num == 16|| num == 19)
 			{
 			
-				pointType.GetComponent<Text>().text = "" + StoveItemScript.CoinsRequired[i];
-				pointEarn.GetComponent<Text>().text = "" + StoveItemScript.XpPoints[i]; 
+				pointCost.GetComponent<Text>().text = "" + StoveItemScript.CoinsRequired[i];
+				pointXp.GetComponent<Text>().text = "" + StoveItemScript.XpPoints[i]; 
 				pointCoin.GetComponent<Text>().text = "" + StoveItemScript.Earns[i]; 
 				// Time is shown as two values joined without a separator, for example 5 and "m"
 				// giving "5m".
@@ -193,8 +192,8 @@ public class AllCook : MonoBehaviour {
 			}
 			else if(num == 2 || num == 5 || num == 8 || num == 11|| num == 14|| num == 17|| num == 20)
 			{
-				pointType.GetComponent<Text>().text = "" + OvenItemScript.CoinsRequired[i];
-				pointEarn.GetComponent<Text>().text = "" + OvenItemScript.XpPoints[i]; 
+				pointCost.GetComponent<Text>().text = "" + OvenItemScript.CoinsRequired[i];
+				pointXp.GetComponent<Text>().text = "" + OvenItemScript.XpPoints[i]; 
 				pointCoin.GetComponent<Text>().text = "" + OvenItemScript.Earns[i]; 
 				pointTime.GetComponent<Text>().text = "" + OvenItemScript.Cookingtime[i] + "" + OvenItemScript.CookingtimeHrs[i];
 				pointServe.GetComponent<Text>().text = "" + OvenItemScript.Serves[i]; 
@@ -209,8 +208,8 @@ public class AllCook : MonoBehaviour {
 			}
 			else if(num == 3 || num == 6 || num == 9 || num == 12|| num == 15|| num == 18|| num == 21)
 			{
-				pointType.GetComponent<Text>().text = "" + GrillItemScript.CoinsRequired[i];
-				pointEarn.GetComponent<Text>().text = "" + GrillItemScript.XpPoints[i]; 
+				pointCost.GetComponent<Text>().text = "" + GrillItemScript.CoinsRequired[i];
+				pointXp.GetComponent<Text>().text = "" + GrillItemScript.XpPoints[i]; 
 				pointCoin.GetComponent<Text>().text = "" + GrillItemScript.Earns[i]; 
 				pointTime.GetComponent<Text>().text = "" + GrillItemScript.Cookingtime[i] + "" + GrillItemScript.CookingtimeHrs[i];
 				pointServe.GetComponent<Text>().text = "" + GrillItemScript.Serves[i]; 

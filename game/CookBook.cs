@@ -12,11 +12,11 @@ public class CookBook : MonoBehaviour {
 	AllCook AllCookScript;
 	GameScript Gamescripts;
 	GameObject MainItem;
-	bool clicks;
+	bool nextHeld;
 	bool boxVisibility;
 	bool levelVisibility;
-	bool preclicks;
-	RectTransform me;
+	bool previousHeld;
+	RectTransform stripRect;
 
 	int typeOfProduct;
 	int numfProduct;
@@ -100,26 +100,26 @@ public class CookBook : MonoBehaviour {
 		{
 			if (typeOfProduct == 0 || typeOfProduct == 3 || typeOfProduct == 6 || typeOfProduct == 9 || typeOfProduct == 12 || typeOfProduct == 15 || typeOfProduct == 18) {
 			
-				me = MainItem.GetComponent<RectTransform> ();
+				stripRect = MainItem.GetComponent<RectTransform> ();
 			} else if (typeOfProduct == 1 || typeOfProduct == 4 || typeOfProduct == 7 || typeOfProduct == 10 || typeOfProduct == 13 || typeOfProduct == 16 || typeOfProduct == 19) {
 			
-				me = MainItem.GetComponent<RectTransform> ();
+				stripRect = MainItem.GetComponent<RectTransform> ();
 			} else if (typeOfProduct == 2 || typeOfProduct == 5 || typeOfProduct == 8 || typeOfProduct == 11 || typeOfProduct == 14 || typeOfProduct == 17 || typeOfProduct == 20) {
 			
-				me = MainItem.GetComponent<RectTransform> ();
+				stripRect = MainItem.GetComponent<RectTransform> ();
 			}
 			// Scrolling left stops once the page strip reaches x -953; Update moves it 100 units
 			// per frame while held.
-			if (me.anchoredPosition.x > -953) {
-				clicks = true;
-				preclicks = false;
+			if (stripRect.anchoredPosition.x > -953) {
+				nextHeld = true;
+				previousHeld = false;
 			}
 		}
 	}
 	public void nextOnReleaseClick()
 	{
-		clicks = false;
-		preclicks = false;
+		nextHeld = false;
+		previousHeld = false;
 	}
 	public void previousOnClick(GameObject MainItem)
 	{
@@ -128,18 +128,18 @@ public class CookBook : MonoBehaviour {
 		{
 			if (typeOfProduct == 0 || typeOfProduct == 3 || typeOfProduct == 6 || typeOfProduct == 9 || typeOfProduct == 12 || typeOfProduct == 15 || typeOfProduct == 18) {
 			
-				me = MainItem.GetComponent<RectTransform> ();
+				stripRect = MainItem.GetComponent<RectTransform> ();
 			} else if (typeOfProduct == 1 || typeOfProduct == 4 || typeOfProduct == 7 || typeOfProduct == 10 || typeOfProduct == 13 || typeOfProduct == 16 || typeOfProduct == 19) {
 			
-				me = MainItem.GetComponent<RectTransform> ();
+				stripRect = MainItem.GetComponent<RectTransform> ();
 			} else if (typeOfProduct == 2 || typeOfProduct == 5 || typeOfProduct == 8 || typeOfProduct == 11 || typeOfProduct == 14 || typeOfProduct == 17 || typeOfProduct == 20) {
 			
-				me = MainItem.GetComponent<RectTransform> ();
+				stripRect = MainItem.GetComponent<RectTransform> ();
 			}
 			// Scrolling right stops at x -95; the same bounds are rechecked each frame in Update.
-			if (me.anchoredPosition.x < -95) {
-				preclicks = true;
-				clicks = false;
+			if (stripRect.anchoredPosition.x < -95) {
+				previousHeld = true;
+				nextHeld = false;
 			}
 		}
 	}
@@ -147,8 +147,8 @@ public class CookBook : MonoBehaviour {
 	
 	public void previousOnReleaseClick()
 	{
-		preclicks = false;
-		clicks = false;
+		previousHeld = false;
+		nextHeld = false;
 	}
 	/// <summary>
 	/// Both flags are checked every frame, so holding a button scrolls continuously until release
@@ -159,16 +159,16 @@ public class CookBook : MonoBehaviour {
 		MaingameScript = GameObject.Find ("World").GetComponent<GameScript> ();
 		if(!MaingameScript.Paused)
 		{
-			if (clicks) {
+			if (nextHeld) {
 			
-				if (me.anchoredPosition.x > -953) {
-					me.anchoredPosition = new Vector2 (me.anchoredPosition.x - 100, me.anchoredPosition.y);
+				if (stripRect.anchoredPosition.x > -953) {
+					stripRect.anchoredPosition = new Vector2 (stripRect.anchoredPosition.x - 100, stripRect.anchoredPosition.y);
 				}
 			}
-			if (preclicks) {
+			if (previousHeld) {
 			
-				if (me.anchoredPosition.x < -95) {
-					me.anchoredPosition = new Vector2 (me.anchoredPosition.x + 100, me.anchoredPosition.y);
+				if (stripRect.anchoredPosition.x < -95) {
+					stripRect.anchoredPosition = new Vector2 (stripRect.anchoredPosition.x + 100, stripRect.anchoredPosition.y);
 				}
 			}
 		}

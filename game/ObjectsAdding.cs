@@ -344,11 +344,11 @@ public class ObjectsAdding : MonoBehaviour
         Hero.SetActive(true);
         Hero.GetComponent<SpriteRenderer>().sortingLayerName = "InsideObjs";
         Hero.GetComponent<SpriteRenderer>().sortingOrder = Game.getSort(obj.GetComponent<objectsScript>().oldRow - flip, obj.GetComponent<objectsScript>().oldCol + 1 - flip);
-        float xpo1 = obj.GetComponent<objectsScript>().oldRow - flip;
-        float ypo1 = obj.GetComponent<objectsScript>().oldCol + 1 - flip;
+        float heroRow = obj.GetComponent<objectsScript>().oldRow - flip;
+        float heroCol = obj.GetComponent<objectsScript>().oldCol + 1 - flip;
         // Grid cells are found by their object name "row,col"; a missing cell makes Pos null and
         // the position lookup fails.
-        GameObject Pos = GameObject.Find(xpo1 + "," + ypo1);
+        GameObject Pos = GameObject.Find(heroRow + "," + heroCol);
         float xpos = Pos.transform.position.x;
         float ypos = Pos.transform.position.y;
         Hero.transform.position = new Vector2(xpos, ypos);
@@ -358,7 +358,7 @@ public class ObjectsAdding : MonoBehaviour
     /// the tiles, and files the object into the list for its kind. The helper objects are made
     /// before newObject so they exist when they are attached further down.
     /// </summary>
-    public void AddtoGamePlace(int rows, int cols, Sprite spriteName, string names, int arrayVal, bool flips, string Pos)
+    public void AddtoGamePlace(int rows, int cols, Sprite sprite, string names, int arrayVal, bool flips, string Pos)
     {
         GameObject obj = GameObject.Find(rows + "," + cols);
         float xpos = obj.transform.position.x;
@@ -397,7 +397,7 @@ public class ObjectsAdding : MonoBehaviour
         GameObject newObject = new GameObject();
         newObject.AddComponent<SpriteRenderer>();
         newObject.tag = "objects";
-        newObject.GetComponent<SpriteRenderer>().sprite = spriteName;
+        newObject.GetComponent<SpriteRenderer>().sprite = sprite;
         newObject.GetComponent<SpriteRenderer>().sortingLayerName = "InsideObjs";
         newObject.GetComponent<SpriteRenderer>().sortingOrder = Game.getSort(rows,cols);
         newObject.GetComponent<SpriteRenderer>().flipX = flips;
@@ -458,7 +458,7 @@ public class ObjectsAdding : MonoBehaviour
         }
         if (newObject.name == "fstove" || newObject.name == "bstove")
         {
-            newObject.GetComponent<objectsScript>().recipe = (GameObject)Instantiate(Gamescripts.recipeBook);
+            newObject.GetComponent<objectsScript>().recipe = Instantiate(Gamescripts.recipeBook);
             // The recipe icon stays hidden in design mode and shows during play.
             if (!Game.Design)
             {
@@ -587,13 +587,13 @@ public class ObjectsAdding : MonoBehaviour
                          
                         if (hit && hit.transform != null)
                         {
-                            bool ake = false;
+                            bool hitStoveOrKTable = false;
                             
                             // Stoves and kitchen tables keep their selection, since their own tap
                             // handlers run; a tap on anything else clears it.
                             if (hit.transform.gameObject.name == "fstove" || hit.transform.gameObject.name == "bstove" || hit.transform.gameObject.name == "fktable" || hit.transform.gameObject.name == "bktable")
                             {
-                                ake = true;
+                                hitStoveOrKTable = true;
  
                             }
                             else
@@ -603,7 +603,7 @@ public class ObjectsAdding : MonoBehaviour
                                     selectedObj.GetComponent<objectsScript>().selected = false;
                                 }
                             }
-                            if(!ake)
+                            if(!hitStoveOrKTable)
                             {
                                 if (selectedObj != null)
                                 {
@@ -746,10 +746,10 @@ public class ObjectsAdding : MonoBehaviour
                 Gamescripts.KTableMessageBox.SetActive(false);
                 messagePos1(Gamescripts.CounterBox, gameobjs);
                 messagePos(Gamescripts.MessageTapToManage, gameobjs);
-                GameObject temp = Gamescripts.CounterBox.transform.GetChild(0).gameObject;
-                temp.GetComponent<UnityEngine.UI.Text>().text = string.Empty;
+                GameObject countLabel = Gamescripts.CounterBox.transform.GetChild(0).gameObject;
+                countLabel.GetComponent<UnityEngine.UI.Text>().text = string.Empty;
                 // Shows the count, e.g. foodItemCount 4 gives "4 plates left".
-                temp.GetComponent<UnityEngine.UI.Text>().text = gameobjs.GetComponent<objectsScript>().foodItemCount + " plates left";
+                countLabel.GetComponent<UnityEngine.UI.Text>().text = gameobjs.GetComponent<objectsScript>().foodItemCount + " plates left";
                 gameobjs.GetComponent<objectsScript>().message = "showingmessagetip";
             }
             else if(gameobjs.GetComponent<objectsScript>().message == "showingmessagetip")
@@ -844,19 +844,19 @@ public class ObjectsAdding : MonoBehaviour
         Gamescripts.MessageBox.SetActive(true);
         // Child 5 holds the price text, which fastCookingMessage parses back, so it must stay
         // plain numeric text.
-        GameObject Back = Gamescripts.MessageBox.transform.GetChild(5).gameObject;
+        GameObject priceLabel = Gamescripts.MessageBox.transform.GetChild(5).gameObject;
 
         if (MessageObject.GetComponent<objectsScript>().whichproduct == 0 || MessageObject.GetComponent<objectsScript>().whichproduct == 3 || MessageObject.GetComponent<objectsScript>().whichproduct == 6 || MessageObject.GetComponent<objectsScript>().whichproduct == 9 || MessageObject.GetComponent<objectsScript>().whichproduct == 12 || MessageObject.GetComponent<objectsScript>().whichproduct == 15 || MessageObject.GetComponent<objectsScript>().whichproduct == 18)
         {
-            Back.GetComponent<UnityEngine.UI.Text>().text = string.Empty + StoveItemScript.GemReq[MessageObject.GetComponent<objectsScript>().cookItemNum - 1];
+            priceLabel.GetComponent<UnityEngine.UI.Text>().text = string.Empty + StoveItemScript.GemReq[MessageObject.GetComponent<objectsScript>().cookItemNum - 1];
         }
         if (MessageObject.GetComponent<objectsScript>().whichproduct == 1 || MessageObject.GetComponent<objectsScript>().whichproduct == 4 || MessageObject.GetComponent<objectsScript>().whichproduct == 7 || MessageObject.GetComponent<objectsScript>().whichproduct == 10 || MessageObject.GetComponent<objectsScript>().whichproduct == 13 || MessageObject.GetComponent<objectsScript>().whichproduct == 16 || MessageObject.GetComponent<objectsScript>().whichproduct == 19)
         {
-            Back.GetComponent<UnityEngine.UI.Text>().text = string.Empty + OvenItemScript.GemReq[MessageObject.GetComponent<objectsScript>().cookItemNum - 1];
+            priceLabel.GetComponent<UnityEngine.UI.Text>().text = string.Empty + OvenItemScript.GemReq[MessageObject.GetComponent<objectsScript>().cookItemNum - 1];
         }
         if (MessageObject.GetComponent<objectsScript>().whichproduct == 2 || MessageObject.GetComponent<objectsScript>().whichproduct == 5 || MessageObject.GetComponent<objectsScript>().whichproduct == 8 || MessageObject.GetComponent<objectsScript>().whichproduct == 11 || MessageObject.GetComponent<objectsScript>().whichproduct == 14 || MessageObject.GetComponent<objectsScript>().whichproduct == 17 || MessageObject.GetComponent<objectsScript>().whichproduct == 20)
         {
-            Back.GetComponent<UnityEngine.UI.Text>().text = string.Empty + GrillItemScript.GemReq[MessageObject.GetComponent<objectsScript>().cookItemNum - 1];
+            priceLabel.GetComponent<UnityEngine.UI.Text>().text = string.Empty + GrillItemScript.GemReq[MessageObject.GetComponent<objectsScript>().cookItemNum - 1];
         }
     }
     /// <summary>
@@ -870,18 +870,18 @@ public class ObjectsAdding : MonoBehaviour
         SwipeScript.CameraMove = false;
         messageExit();
         Gamescripts.LostMessageBox.SetActive(true);
-        GameObject Back = Gamescripts.LostMessageBox.transform.GetChild(5).gameObject;
+        GameObject priceLabel = Gamescripts.LostMessageBox.transform.GetChild(5).gameObject;
         if (MessageObject.GetComponent<objectsScript>().whichproduct == 0 || MessageObject.GetComponent<objectsScript>().whichproduct == 3 || MessageObject.GetComponent<objectsScript>().whichproduct == 6 || MessageObject.GetComponent<objectsScript>().whichproduct == 9 || MessageObject.GetComponent<objectsScript>().whichproduct == 12 || MessageObject.GetComponent<objectsScript>().whichproduct == 15 || MessageObject.GetComponent<objectsScript>().whichproduct == 18)
         {
-            Back.GetComponent<UnityEngine.UI.Text>().text = string.Empty + StoveItemScript.GemReq[MessageObject.GetComponent<objectsScript>().cookItemNum - 1];
+            priceLabel.GetComponent<UnityEngine.UI.Text>().text = string.Empty + StoveItemScript.GemReq[MessageObject.GetComponent<objectsScript>().cookItemNum - 1];
         }
         if (MessageObject.GetComponent<objectsScript>().whichproduct == 1 || MessageObject.GetComponent<objectsScript>().whichproduct == 4 || MessageObject.GetComponent<objectsScript>().whichproduct == 7 || MessageObject.GetComponent<objectsScript>().whichproduct == 10 || MessageObject.GetComponent<objectsScript>().whichproduct == 13 || MessageObject.GetComponent<objectsScript>().whichproduct == 16 || MessageObject.GetComponent<objectsScript>().whichproduct == 19)
         {
-            Back.GetComponent<UnityEngine.UI.Text>().text = string.Empty + OvenItemScript.GemReq[MessageObject.GetComponent<objectsScript>().cookItemNum - 1];
+            priceLabel.GetComponent<UnityEngine.UI.Text>().text = string.Empty + OvenItemScript.GemReq[MessageObject.GetComponent<objectsScript>().cookItemNum - 1];
         }
         if (MessageObject.GetComponent<objectsScript>().whichproduct == 2 || MessageObject.GetComponent<objectsScript>().whichproduct == 5 || MessageObject.GetComponent<objectsScript>().whichproduct == 8 || MessageObject.GetComponent<objectsScript>().whichproduct == 11 || MessageObject.GetComponent<objectsScript>().whichproduct == 14 || MessageObject.GetComponent<objectsScript>().whichproduct == 17 || MessageObject.GetComponent<objectsScript>().whichproduct == 20)
         {
-            Back.GetComponent<UnityEngine.UI.Text>().text = string.Empty + GrillItemScript.GemReq[MessageObject.GetComponent<objectsScript>().cookItemNum - 1];
+            priceLabel.GetComponent<UnityEngine.UI.Text>().text = string.Empty + GrillItemScript.GemReq[MessageObject.GetComponent<objectsScript>().cookItemNum - 1];
         }
     }
     public void closeKitchenBox()
@@ -911,37 +911,37 @@ public class ObjectsAdding : MonoBehaviour
     /// </summary>
     public void fastCookingMessage()// fast cooking message of stove in gamescene
     {
-        GameObject Back = Gamescripts.MessageBox.transform.GetChild(5).gameObject;
+        GameObject priceLabel = Gamescripts.MessageBox.transform.GetChild(5).gameObject;
         // float.Parse throws if the price text is empty or not a number.
-        float hmm = float.Parse(Back.GetComponent<UnityEngine.UI.Text>().text);
-        if (hmm <= Gamescripts.GemNum)
+        float price = float.Parse(priceLabel.GetComponent<UnityEngine.UI.Text>().text);
+        if (price <= Gamescripts.GemNum)
         {
             SwipeScript.CameraMove = true;
             MessageObject.GetComponent<objectsScript>().selected = true;
             Gamescripts.MessageBox.SetActive(false);
             MessageObject.GetComponent<objectsScript>().message = "RecoverDish";
             MessageObject.GetComponent<objectsScript>().tookCooking = false;
-            Gamescripts.GemNum -= hmm;
+            Gamescripts.GemNum -= price;
         }
-        else if(hmm > Gamescripts.GemNum)
+        else if(price > Gamescripts.GemNum)
         {
             BuyGems.SetActive(false);
         }
     }
     public void recoverDish()//gets back in a message of lostdish text based on gem number
     {
-        GameObject Back = Gamescripts.LostMessageBox.transform.GetChild(5).gameObject;
-        float hmm = float.Parse(Back.GetComponent<UnityEngine.UI.Text>().text);
-        if (hmm <= Gamescripts.GemNum)
+        GameObject priceLabel = Gamescripts.LostMessageBox.transform.GetChild(5).gameObject;
+        float price = float.Parse(priceLabel.GetComponent<UnityEngine.UI.Text>().text);
+        if (price <= Gamescripts.GemNum)
         {
             SwipeScript.CameraMove = true;
             MessageObject.GetComponent<objectsScript>().selected = true;
             Gamescripts.LostMessageBox.SetActive(false);
             MessageObject.GetComponent<objectsScript>().message = "RecoverDish";
             MessageObject.GetComponent<objectsScript>().tookCooking = false;
-            Gamescripts.GemNum -= hmm;
+            Gamescripts.GemNum -= price;
         }
-        else if(hmm > Gamescripts.GemNum)
+        else if(price > Gamescripts.GemNum)
         {
             BuyGems.SetActive(false);
         }
@@ -1025,12 +1025,12 @@ public class ObjectsAdding : MonoBehaviour
         // A coin sound still playing from an earlier payout goes before coinobj is replaced.
         FinishedCoinSnd();
         // Each coin pop-up is kept in CustMoney and rises 1.5 units above the table.
-        GameObject Price = (GameObject)Instantiate(Gamescripts.CustPriceMoney);
+        GameObject Price = Instantiate(Gamescripts.CustPriceMoney);
         Price.GetComponent<SpriteRenderer>().sortingOrder = tables.GetComponent<SpriteRenderer>().sortingOrder;
         Price.transform.position = new Vector2(tables.transform.position.x - 0.1f, tables.transform.position.y + 1.5f);
         Price.GetComponent<SpriteRenderer>().sortingLayerName = "DragItems";
         CustMoney.Add(Price);
-        coinobj = (AudioSource)Instantiate(Gamescripts.CoinSnd);
+        coinobj = Instantiate(Gamescripts.CoinSnd);
         // The sound copy is destroyed after 0.9 s.
         Invoke("FinishedCoinSnd", 0.9f);
     }
@@ -1055,24 +1055,24 @@ public class ObjectsAdding : MonoBehaviour
     /// </summary>
     public GameObject RandomVal()
     {
-        List<GameObject> All = new List<GameObject>();
-        int ipso = 0;
-        while (ipso < AllServingTable.Count)
+        List<GameObject> platedTables = new List<GameObject>();
+        int i = 0;
+        while (i < AllServingTable.Count)
         {
-            if(AllServingTable[ipso].GetComponent<objectsScript>().tableInItem.GetComponent<SpriteRenderer>().sprite != null)
+            if(AllServingTable[i].GetComponent<objectsScript>().tableInItem.GetComponent<SpriteRenderer>().sprite != null)
             {
-                All.Add(AllServingTable[ipso]);
+                platedTables.Add(AllServingTable[i]);
             }
         
-            ipso++;
+            i++;
         }
-        if (All.Count == 0)
+        if (platedTables.Count == 0)
         {
             return null;
         }
         // Random.Range with int bounds leaves out the top value, so r stays a valid index.
-        int r = UnityEngine.Random.Range(0, All.Count);
-        return All[r];
+        int r = UnityEngine.Random.Range(0, platedTables.Count);
+        return platedTables[r];
     }
     /// <summary>
     /// Only the last star and its sound are kept, so a star still up from an earlier reward is
@@ -1081,12 +1081,12 @@ public class ObjectsAdding : MonoBehaviour
     public void MoneyVisible(GameObject MainObject, float xpos, float ypos)
     {
         FinishedAnim();
-        MoneyObject = (GameObject)Instantiate(Gamescripts.Star);
+        MoneyObject = Instantiate(Gamescripts.Star);
         Gamescripts.Star.SetActive(true);
         MoneyObject.GetComponent<SpriteRenderer>().sortingOrder = MainObject.GetComponent<SpriteRenderer>().sortingOrder;
         MoneyObject.transform.position = new Vector2(xpos, ypos);
         MoneyObject.GetComponent<SpriteRenderer>().sortingLayerName = "DragItems";
-        starsnds = (AudioSource)Instantiate(Gamescripts.StarSnd);
+        starsnds = Instantiate(Gamescripts.StarSnd);
         Invoke("FinishedAnim", 0.9f);
 
     }
