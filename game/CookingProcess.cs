@@ -18,9 +18,9 @@ public class CookingProcess : MonoBehaviour
 		public bool TimerHr ;
 		float TimerCount;
 		public bool meterMove;
-		float nums;
-		int productCount;
-		int itemCount;
+		float meterFill;
+		int productNum;
+		int itemNum;
 		float TimerEnd;
 		public float hr;
 		public float min;
@@ -39,20 +39,16 @@ public class CookingProcess : MonoBehaviour
 		countForTableChecking = 0;
 		TimerHr = false ;
 		MainObject = this.transform.gameObject;
-		GameObject GameControllerObject = GameObject.Find("World");
-		Game = GameControllerObject.GetComponent<TileManager>();
-		GameObject Objects = GameObject.Find("otherObjects");
-		ObjectScript = Objects.GetComponent<ObjectsAdding>();
-		GameObject World = GameObject.Find("World");
-		Gamescripts = World.GetComponent<GameScript>();
+		Game = GameObject.Find("World").GetComponent<TileManager>();
+		ObjectScript = GameObject.Find("otherObjects").GetComponent<ObjectsAdding>();
+		Gamescripts = GameObject.Find("World").GetComponent<GameScript>();
 		GameObject Controller = GameObject.Find("CookingProcessItems");
 		StoveItemScript = Controller.GetComponent<StoveFoodItems>();
 		OvenItemScript = Controller.GetComponent<OvenFoodItems>();
 		GrillItemScript = Controller.GetComponent<GrillFoodItems>();
-		productCount = MainObject.GetComponent<objectsScript>().whichproduct;
-		itemCount = MainObject.GetComponent<objectsScript>().cookItemNum;
-		GameObject LoadDataObject = GameObject.Find("World");
-		LoadDataScript = LoadDataObject.GetComponent<LoadData>();
+		productNum = MainObject.GetComponent<objectsScript>().whichproduct;
+		itemNum = MainObject.GetComponent<objectsScript>().cookItemNum;
+		LoadDataScript = GameObject.Find("World").GetComponent<LoadData>();
 			// The coins and experience are charged only when a new cooking order starts at step 0.
 			// A station restored at a later step skips the meter and the charge, so reloading does
 			// not bill the player twice.
@@ -73,26 +69,26 @@ public class CookingProcess : MonoBehaviour
 		public void XpPointsPlusVal() {
 			// The product number decides the station by its remainder mod 3: 0, 3 … 18 use the
 			// stove tables, 1, 4 … 19 the oven tables, and 2, 5 … 20 the grill tables. A value
-			// outside 0–20 matches no branch and awards nothing. itemCount is 1-based, so it must
+			// outside 0–20 matches no branch and awards nothing. itemNum is 1-based, so it must
 			// be at least 1 or the index below goes negative.
-			if(productCount == 0 || productCount == 3 || productCount == 6 || productCount == 9 || productCount == 12 || productCount == 15 || productCount == 18 ) {
-					Gamescripts.XpPoints += StoveItemScript.XpPoints[(int)itemCount - 1];
-			}else if (productCount == 1 || productCount == 4 || productCount == 7 || productCount == 10 || productCount == 13 || productCount == 16 || productCount == 19 ) {
-					Gamescripts.XpPoints += OvenItemScript.XpPoints[(int)itemCount - 1];
-			}else if(productCount == 2 || productCount == 5 || productCount == 8 || productCount == 11 || productCount == 14 || productCount == 17 || productCount == 20 ) {
-					Gamescripts.XpPoints += GrillItemScript.XpPoints[(int)itemCount - 1];
+			if(productNum == 0 || productNum == 3 || productNum == 6 || productNum == 9 || productNum == 12 || productNum == 15 || productNum == 18 ) {
+					Gamescripts.XpPoints += StoveItemScript.XpPoints[itemNum - 1];
+			}else if (productNum == 1 || productNum == 4 || productNum == 7 || productNum == 10 || productNum == 13 || productNum == 16 || productNum == 19 ) {
+					Gamescripts.XpPoints += OvenItemScript.XpPoints[itemNum - 1];
+			}else if(productNum == 2 || productNum == 5 || productNum == 8 || productNum == 11 || productNum == 14 || productNum == 17 || productNum == 20 ) {
+					Gamescripts.XpPoints += GrillItemScript.XpPoints[itemNum - 1];
 			}
 	}
 		//-------------
 		public void ScoreDecrease() {
-			if(productCount == 0 || productCount == 3 || productCount == 6 || productCount == 9 || productCount == 12 || productCount == 15 || productCount == 18 ) {
-					Gamescripts.scoreNum -= StoveItemScript.CoinsRequired[(int)itemCount - 1];
+			if(productNum == 0 || productNum == 3 || productNum == 6 || productNum == 9 || productNum == 12 || productNum == 15 || productNum == 18 ) {
+					Gamescripts.scoreNum -= StoveItemScript.CoinsRequired[itemNum - 1];
 					
-			}else if (productCount == 1 || productCount == 4 || productCount == 7 || productCount == 10 || productCount == 13 || productCount == 16 || productCount == 19 ) {
-					Gamescripts.scoreNum -= OvenItemScript.CoinsRequired[(int)itemCount - 1];
+			}else if (productNum == 1 || productNum == 4 || productNum == 7 || productNum == 10 || productNum == 13 || productNum == 16 || productNum == 19 ) {
+					Gamescripts.scoreNum -= OvenItemScript.CoinsRequired[itemNum - 1];
 					
-			}else if(productCount == 2 || productCount == 5 || productCount == 8 || productCount == 11 || productCount == 14 || productCount == 17 || productCount == 20 ) {
-					Gamescripts.scoreNum -= GrillItemScript.CoinsRequired[(int)itemCount - 1];
+			}else if(productNum == 2 || productNum == 5 || productNum == 8 || productNum == 11 || productNum == 14 || productNum == 17 || productNum == 20 ) {
+					Gamescripts.scoreNum -= GrillItemScript.CoinsRequired[itemNum - 1];
 					
 			}
 			// Coins never go below zero. A dish costing more than the balance still starts and
@@ -105,12 +101,12 @@ public class CookingProcess : MonoBehaviour
 	//------------------
 		//----------------------
 		public void XpPointsMinusVal() {
-			if(productCount == 0 || productCount == 3 || productCount == 6 || productCount == 9 || productCount == 12 || productCount == 15 || productCount == 18 ) {
-					Gamescripts.XpPoints -= StoveItemScript.XpPoints[(int)itemCount - 1];
-			}else if (productCount == 1 || productCount == 4 || productCount == 7 || productCount == 10 || productCount == 13 || productCount == 16 || productCount == 19 ) {
-					Gamescripts.XpPoints -= OvenItemScript.XpPoints[(int)itemCount - 1];
-			}else if(productCount == 2 || productCount == 5 || productCount == 8 || productCount == 11 || productCount == 14 || productCount == 17 || productCount == 20 ) {
-					Gamescripts.XpPoints -= GrillItemScript.XpPoints[(int)itemCount - 1];
+			if(productNum == 0 || productNum == 3 || productNum == 6 || productNum == 9 || productNum == 12 || productNum == 15 || productNum == 18 ) {
+					Gamescripts.XpPoints -= StoveItemScript.XpPoints[itemNum - 1];
+			}else if (productNum == 1 || productNum == 4 || productNum == 7 || productNum == 10 || productNum == 13 || productNum == 16 || productNum == 19 ) {
+					Gamescripts.XpPoints -= OvenItemScript.XpPoints[itemNum - 1];
+			}else if(productNum == 2 || productNum == 5 || productNum == 8 || productNum == 11 || productNum == 14 || productNum == 17 || productNum == 20 ) {
+					Gamescripts.XpPoints -= GrillItemScript.XpPoints[itemNum - 1];
 			}
 			// Experience is clamped at zero in the same way.
 			if(Gamescripts.XpPoints <= 0) {
@@ -131,8 +127,8 @@ public class CookingProcess : MonoBehaviour
 		ObjectScript.MeterBar.transform.position = new Vector2(MainObject.transform.position.x - 0.65f,MainObject.transform.position.y);
 		MainObject.GetComponent<objectsScript>().MetersBar = ObjectScript.MeterBar;
 		MainObject.GetComponent<objectsScript>().Meters = ObjectScript.MeterBar ;
-		// nums must restart at 0, or a reused meter would finish at once.
-		nums = 0f;
+		// meterFill must restart at 0, or a reused meter would finish at once.
+		meterFill = 0f;
 		ObjectScript.meterCheck = true;
 		meterMove = true ;
 	}
@@ -148,14 +144,14 @@ public class CookingProcess : MonoBehaviour
 			if(meterMove) {
 				// The meter grows by a fixed 0.02 per frame, not per second, so it fills after 50
 				// frames whatever the frame rate. At 60 fps that is about 0.83 s.
-				nums += 0.02f;
-				ObjectScript.MeterBar.transform.localScale = new Vector2(nums, 1) ;
-				if(nums >= 1.0f) {
+				meterFill += 0.02f;
+				ObjectScript.MeterBar.transform.localScale = new Vector2(meterFill, 1) ;
+				if(meterFill >= 1.0f) {
 				ObjectScript.MeterBar.SetActive(false);
 				ObjectScript.Meter.SetActive(false);
 				meterMove = false ;
 				ObjectScript.meterCheck = false;
-				chopsnd = Instantiate(Gamescripts.ChopSnd) as AudioSource ;
+				chopsnd = Instantiate(Gamescripts.ChopSnd) ;
 				// The chop sound is a fresh instance each time. Clearchop destroys it half a
 				// second later so the instances do not pile up.
 				Invoke("Clearchop",0.5f);
@@ -192,12 +188,12 @@ public class CookingProcess : MonoBehaviour
 			Gamescripts.Topbox.SetActive(true);
 			messagePos(Gamescripts.MessageTapToManage);
 			MainObject.GetComponent<objectsScript>().tookCooking = true;
-			int b = (int)sec ;
+			int secsLeft = (int)sec ;
 			GameObject messages = Gamescripts.Topbox.transform.GetChild (0).gameObject;
 			if(hr != 0){
 			messages.GetComponent<Text>().text = hr + " hour " + min + " minutes left" ;
 			}else{
-			messages.GetComponent<Text>().text = min + " minute "  + b + " sec left" ;
+			messages.GetComponent<Text>().text = min + " minute "  + secsLeft + " sec left" ;
 			}
 			MainObject.GetComponent<objectsScript>().message = "AskMessage";
 
@@ -211,15 +207,15 @@ public class CookingProcess : MonoBehaviour
 				Gamescripts.HelpMsg[3].SetActive(true);
 				Gamescripts.levelIndices = 31;
 				}
-				int b = (int)sec ;
+				int secsLeft = (int)sec ;
 				GameObject messages = Gamescripts.Topbox.transform.GetChild (0).gameObject;
 				if(hr != 0){
 				messages.GetComponent<Text>().text = hr + " hour " + min + " minutes left" ;
 				}
 				else if(hr == 0 && min == 0) {
-					messages.GetComponent<Text>().text = b + " seconds left" ;
+					messages.GetComponent<Text>().text = secsLeft + " seconds left" ;
 				}else{
-				messages.GetComponent<Text>().text = min + " minute "  + b + " seconds left" ;
+				messages.GetComponent<Text>().text = min + " minute "  + secsLeft + " seconds left" ;
 				}
 
 			}
@@ -274,14 +270,14 @@ public class CookingProcess : MonoBehaviour
 	void goForLostItem() {
 		messageExit();
 		MainObject.GetComponent<objectsScript>().steps++ ;
-		if(productCount == 0 || productCount == 3 || productCount == 6 || productCount == 9 || productCount == 12 || productCount == 15 || productCount == 18 ) {
-			MainObject.GetComponent<objectsScript>().stoveItemObj.GetComponent<SpriteRenderer>().sprite = StoveItemScript.Food7[itemCount - 1] ;
+		if(productNum == 0 || productNum == 3 || productNum == 6 || productNum == 9 || productNum == 12 || productNum == 15 || productNum == 18 ) {
+			MainObject.GetComponent<objectsScript>().stoveItemObj.GetComponent<SpriteRenderer>().sprite = StoveItemScript.Food7[itemNum - 1] ;
 		}
-		if(productCount == 1 || productCount == 4 || productCount == 7 || productCount == 10 || productCount == 13 || productCount == 16 || productCount == 19 ) {
-			MainObject.GetComponent<objectsScript>().stoveItemObj.GetComponent<SpriteRenderer>().sprite = OvenItemScript.Food7[itemCount - 1] ;
+		if(productNum == 1 || productNum == 4 || productNum == 7 || productNum == 10 || productNum == 13 || productNum == 16 || productNum == 19 ) {
+			MainObject.GetComponent<objectsScript>().stoveItemObj.GetComponent<SpriteRenderer>().sprite = OvenItemScript.Food7[itemNum - 1] ;
 		}
-		if(productCount == 2 || productCount == 5 || productCount == 8 || productCount == 11 || productCount == 14 || productCount == 17 || productCount == 20 ) {
-			MainObject.GetComponent<objectsScript>().stoveItemObj.GetComponent<SpriteRenderer>().sprite = GrillItemScript.Food7[itemCount - 1] ;
+		if(productNum == 2 || productNum == 5 || productNum == 8 || productNum == 11 || productNum == 14 || productNum == 17 || productNum == 20 ) {
+			MainObject.GetComponent<objectsScript>().stoveItemObj.GetComponent<SpriteRenderer>().sprite = GrillItemScript.Food7[itemNum - 1] ;
 		}
 		MainObject.GetComponent<objectsScript>().popVisible  = false;
 		MainObject.GetComponent<objectsScript>().objectVisible = false;
@@ -368,13 +364,13 @@ public class CookingProcess : MonoBehaviour
 	void ItemOnStoveGrillOven() {
 		// Stove and grill dishes are prepared on the cutting board. Oven dishes use a bowl chosen
 		// by item number: 1 and 3 have their own bowls, and every other item uses the egg bowl.
-		if(productCount == 0 || productCount == 3 || productCount == 6 || productCount == 9 || productCount == 12 || productCount == 15 || productCount == 18 || 
-			productCount == 2 || productCount == 5 || productCount == 8 || productCount == 11 || productCount == 14 || productCount == 17 || productCount == 20) {
+		if(productNum == 0 || productNum == 3 || productNum == 6 || productNum == 9 || productNum == 12 || productNum == 15 || productNum == 18 || 
+			productNum == 2 || productNum == 5 || productNum == 8 || productNum == 11 || productNum == 14 || productNum == 17 || productNum == 20) {
 		MainObject.GetComponent<objectsScript>().stoveItemObj.GetComponent<SpriteRenderer>().sprite = Gamescripts.cuttingBoard;
-		}else if(productCount == 1 || productCount == 4 || productCount == 7 || productCount == 10 || productCount == 13 || productCount == 16 || productCount == 19 ) {
-			if(itemCount == 1) {
+		}else if(productNum == 1 || productNum == 4 || productNum == 7 || productNum == 10 || productNum == 13 || productNum == 16 || productNum == 19 ) {
+			if(itemNum == 1) {
 			MainObject.GetComponent<objectsScript>().stoveItemObj.GetComponent<SpriteRenderer>().sprite = Gamescripts.bowleithicebag;	
-			}else if(itemCount == 3) {
+			}else if(itemNum == 3) {
 			MainObject.GetComponent<objectsScript>().stoveItemObj.GetComponent<SpriteRenderer>().sprite = Gamescripts.bowlwithpumpkin;
 			}else {
 			MainObject.GetComponent<objectsScript>().stoveItemObj.GetComponent<SpriteRenderer>().sprite = Gamescripts.bowlwithegg;
@@ -384,14 +380,14 @@ public class CookingProcess : MonoBehaviour
 	}
 	//---------------
 	void ItemOnPopup() {
-		if(productCount == 0 || productCount == 3 || productCount == 6 || productCount == 9 || productCount == 12 || productCount == 15 || productCount == 18 ) {
-			MainObject.GetComponent<objectsScript>().stoveObjectsObj.GetComponent<SpriteRenderer>().sprite = StoveItemScript.Food1[itemCount - 1] ;
+		if(productNum == 0 || productNum == 3 || productNum == 6 || productNum == 9 || productNum == 12 || productNum == 15 || productNum == 18 ) {
+			MainObject.GetComponent<objectsScript>().stoveObjectsObj.GetComponent<SpriteRenderer>().sprite = StoveItemScript.Food1[itemNum - 1] ;
 		}
-		if(productCount == 1 || productCount == 4 || productCount == 7 || productCount == 10 || productCount == 13 || productCount == 16 || productCount == 19 ) {
-			MainObject.GetComponent<objectsScript>().stoveObjectsObj.GetComponent<SpriteRenderer>().sprite = OvenItemScript.Food1[itemCount - 1] ;
+		if(productNum == 1 || productNum == 4 || productNum == 7 || productNum == 10 || productNum == 13 || productNum == 16 || productNum == 19 ) {
+			MainObject.GetComponent<objectsScript>().stoveObjectsObj.GetComponent<SpriteRenderer>().sprite = OvenItemScript.Food1[itemNum - 1] ;
 		}
-		if(productCount == 2 || productCount == 5 || productCount == 8 || productCount == 11 || productCount == 14 || productCount == 17 || productCount == 20 ) {
-			MainObject.GetComponent<objectsScript>().stoveObjectsObj.GetComponent<SpriteRenderer>().sprite = GrillItemScript.Food1[itemCount - 1];
+		if(productNum == 2 || productNum == 5 || productNum == 8 || productNum == 11 || productNum == 14 || productNum == 17 || productNum == 20 ) {
+			MainObject.GetComponent<objectsScript>().stoveObjectsObj.GetComponent<SpriteRenderer>().sprite = GrillItemScript.Food1[itemNum - 1];
 		}
 		MainObject.GetComponent<objectsScript>().objectVisible = true;
 	}
@@ -399,8 +395,8 @@ public class CookingProcess : MonoBehaviour
 	public void gotoSecondSteps() {
 		// The product and item are re-read from objectsScript on every stage, because they may
 		// have been set or restored after Awake ran.
-		productCount = MainObject.GetComponent<objectsScript>().whichproduct;
-		itemCount = MainObject.GetComponent<objectsScript>().cookItemNum;
+		productNum = MainObject.GetComponent<objectsScript>().whichproduct;
+		itemNum = MainObject.GetComponent<objectsScript>().cookItemNum;
 		MainObject.GetComponent<objectsScript>().recipe.SetActive(false);
 		PopUpVisible();
 		ItemOnStoveGrillOven();
@@ -408,58 +404,58 @@ public class CookingProcess : MonoBehaviour
 		MainObject.GetComponent<objectsScript>().tookCooking = true;
 			Gamescripts.MessageTapToPrepare.SetActive(true);
 			messagePos(Gamescripts.MessageTapToPrepare) ;
-			if(productCount == 0 || productCount == 3 || productCount == 6 || productCount == 9 || productCount == 12 || productCount == 15 || productCount == 18 ) {
-			MainObject.GetComponent<objectsScript>().stoveObjectsObj.GetComponent<SpriteRenderer>().sprite = StoveItemScript.Food2[itemCount - 1] ;
+			if(productNum == 0 || productNum == 3 || productNum == 6 || productNum == 9 || productNum == 12 || productNum == 15 || productNum == 18 ) {
+			MainObject.GetComponent<objectsScript>().stoveObjectsObj.GetComponent<SpriteRenderer>().sprite = StoveItemScript.Food2[itemNum - 1] ;
 		}
-		if(productCount == 1 || productCount == 4 || productCount == 7 || productCount == 10 || productCount == 13 || productCount == 16 || productCount == 19 ) {
-			MainObject.GetComponent<objectsScript>().stoveObjectsObj.GetComponent<SpriteRenderer>().sprite = OvenItemScript.Food2[itemCount - 1] ;
+		if(productNum == 1 || productNum == 4 || productNum == 7 || productNum == 10 || productNum == 13 || productNum == 16 || productNum == 19 ) {
+			MainObject.GetComponent<objectsScript>().stoveObjectsObj.GetComponent<SpriteRenderer>().sprite = OvenItemScript.Food2[itemNum - 1] ;
 		}
-		if(productCount == 2 || productCount == 5 || productCount == 8 || productCount == 11 || productCount == 14 || productCount == 17 || productCount == 20 ) {
-			MainObject.GetComponent<objectsScript>().stoveObjectsObj.GetComponent<SpriteRenderer>().sprite = GrillItemScript.Food2[itemCount - 1];
+		if(productNum == 2 || productNum == 5 || productNum == 8 || productNum == 11 || productNum == 14 || productNum == 17 || productNum == 20 ) {
+			MainObject.GetComponent<objectsScript>().stoveObjectsObj.GetComponent<SpriteRenderer>().sprite = GrillItemScript.Food2[itemNum - 1];
 		}
 	}
 	//---------------
 	public void gotoCookingTime() {
-		productCount = MainObject.GetComponent<objectsScript>().whichproduct;
-		itemCount = MainObject.GetComponent<objectsScript>().cookItemNum;
-		if(productCount == 0 || productCount == 3 || productCount == 6 || productCount == 9 || productCount == 12 || productCount == 15 || productCount == 18 ) {
-			if(StoveItemScript.CookingtimeHrs[(int)itemCount - 1] == "hr" || StoveItemScript.CookingtimeHrs[(int)itemCount - 1] == "hrs") {
+		productNum = MainObject.GetComponent<objectsScript>().whichproduct;
+		itemNum = MainObject.GetComponent<objectsScript>().cookItemNum;
+		if(productNum == 0 || productNum == 3 || productNum == 6 || productNum == 9 || productNum == 12 || productNum == 15 || productNum == 18 ) {
+			if(StoveItemScript.CookingtimeHrs[itemNum - 1] == "hr" || StoveItemScript.CookingtimeHrs[itemNum - 1] == "hrs") {
 			TimerHr = true;
-			hr = StoveItemScript.Cookingtime[(int)itemCount - 1] ;
+			hr = StoveItemScript.Cookingtime[itemNum - 1] ;
 			min = 60;
 			} else {
 				TimerHr = false;
 				hr = 0;
-				min = StoveItemScript.Cookingtime[(int)itemCount - 1] ;
+				min = StoveItemScript.Cookingtime[itemNum - 1] ;
 			}
 		}
-		if(productCount == 1 || productCount == 4 || productCount == 7 || productCount == 10 || productCount == 13 || productCount == 16 || productCount == 19 ) {
-			if(OvenItemScript.CookingtimeHrs[(int)itemCount - 1] == "hr" || OvenItemScript.CookingtimeHrs[(int)itemCount - 1] == "hrs") {
+		if(productNum == 1 || productNum == 4 || productNum == 7 || productNum == 10 || productNum == 13 || productNum == 16 || productNum == 19 ) {
+			if(OvenItemScript.CookingtimeHrs[itemNum - 1] == "hr" || OvenItemScript.CookingtimeHrs[itemNum - 1] == "hrs") {
 			TimerHr = true;
-			hr = OvenItemScript.Cookingtime[(int)itemCount - 1] ;
+			hr = OvenItemScript.Cookingtime[itemNum - 1] ;
 			min = 60;
 			} else {
 				TimerHr = false;
 				hr = 0;
-				min = OvenItemScript.Cookingtime[(int)itemCount - 1] ;
+				min = OvenItemScript.Cookingtime[itemNum - 1] ;
 			}
 		}
-		if(productCount == 2 || productCount == 5 || productCount == 8 || productCount == 11 || productCount == 14 || productCount == 17 || productCount == 20 ) {
-			if(GrillItemScript.CookingtimeHrs[(int)itemCount - 1] == "hr" || GrillItemScript.CookingtimeHrs[(int)itemCount - 1] == "hrs") {
+		if(productNum == 2 || productNum == 5 || productNum == 8 || productNum == 11 || productNum == 14 || productNum == 17 || productNum == 20 ) {
+			if(GrillItemScript.CookingtimeHrs[itemNum - 1] == "hr" || GrillItemScript.CookingtimeHrs[itemNum - 1] == "hrs") {
 			TimerHr = true;
-			hr = GrillItemScript.Cookingtime[(int)itemCount - 1] ;
+			hr = GrillItemScript.Cookingtime[itemNum - 1] ;
 			min = 60;
 			}else {
 				TimerHr = false;
 			hr = 0;
-			min = GrillItemScript.Cookingtime[(int)itemCount - 1] ;
+			min = GrillItemScript.Cookingtime[itemNum - 1] ;
 			}
 		}
 	}
 	//-----------------
 	public void goForCookingStep() {
-		productCount = MainObject.GetComponent<objectsScript>().whichproduct;
-		itemCount = MainObject.GetComponent<objectsScript>().cookItemNum;
+		productNum = MainObject.GetComponent<objectsScript>().whichproduct;
+		itemNum = MainObject.GetComponent<objectsScript>().cookItemNum;
 		MainObject.GetComponent<objectsScript>().recipe.SetActive(false);
 		MainObject.GetComponent<objectsScript>().stoveObjectsObj.GetComponent<SpriteRenderer>().sprite = null;
 		MainObject.GetComponent<objectsScript>().stovePopupObj.GetComponent<SpriteRenderer>().sprite = null;
@@ -467,20 +463,20 @@ public class CookingProcess : MonoBehaviour
 		MainObject.GetComponent<objectsScript>().objectVisible = false;
 		MainObject.GetComponent<objectsScript>().tookCooking = true;
 		MainObject.GetComponent<objectsScript>().message = "StartedCooking";
-		if(productCount == 0 || productCount == 3 || productCount == 6 || productCount == 9 || productCount == 12 || productCount == 15 || productCount == 18 ) {
-			MainObject.GetComponent<objectsScript>().stoveItemObj.GetComponent<SpriteRenderer>().sprite = StoveItemScript.Food3[itemCount - 1] ;
+		if(productNum == 0 || productNum == 3 || productNum == 6 || productNum == 9 || productNum == 12 || productNum == 15 || productNum == 18 ) {
+			MainObject.GetComponent<objectsScript>().stoveItemObj.GetComponent<SpriteRenderer>().sprite = StoveItemScript.Food3[itemNum - 1] ;
 		}
-		if(productCount == 1 || productCount == 4 || productCount == 7 || productCount == 10 || productCount == 13 || productCount == 16 || productCount == 19 ) {
-			MainObject.GetComponent<objectsScript>().stoveItemObj.GetComponent<SpriteRenderer>().sprite = OvenItemScript.Food3[itemCount - 1] ;
+		if(productNum == 1 || productNum == 4 || productNum == 7 || productNum == 10 || productNum == 13 || productNum == 16 || productNum == 19 ) {
+			MainObject.GetComponent<objectsScript>().stoveItemObj.GetComponent<SpriteRenderer>().sprite = OvenItemScript.Food3[itemNum - 1] ;
 		}
-		if(productCount == 2 || productCount == 5 || productCount == 8 || productCount == 11 || productCount == 14 || productCount == 17 || productCount == 20 ) {
-			MainObject.GetComponent<objectsScript>().stoveItemObj.GetComponent<SpriteRenderer>().sprite = GrillItemScript.Food3[itemCount - 1];
+		if(productNum == 2 || productNum == 5 || productNum == 8 || productNum == 11 || productNum == 14 || productNum == 17 || productNum == 20 ) {
+			MainObject.GetComponent<objectsScript>().stoveItemObj.GetComponent<SpriteRenderer>().sprite = GrillItemScript.Food3[itemNum - 1];
 		}
 	}
 	//----------------------
 	public void EndTimeForCooking() {
-		productCount = MainObject.GetComponent<objectsScript>().whichproduct;
-		itemCount = MainObject.GetComponent<objectsScript>().cookItemNum;
+		productNum = MainObject.GetComponent<objectsScript>().whichproduct;
+		itemNum = MainObject.GetComponent<objectsScript>().cookItemNum;
 		Gamescripts.Topbox.SetActive(false);
 		if(Gamescripts.levelIndices == 31) {
 		Gamescripts.HelpMsg[3].SetActive(false);
@@ -489,17 +485,17 @@ public class CookingProcess : MonoBehaviour
 		}
 		MainObject.GetComponent<objectsScript>().tookCooking = true;
 		MainObject.GetComponent<objectsScript>().message = "CookingCompleted";
-		if(productCount == 0 || productCount == 3 || productCount == 6 || productCount == 9 || productCount == 12 || productCount == 15 || productCount == 18) {
-			MainObject.GetComponent<objectsScript>().stoveObjectsObj.GetComponent<SpriteRenderer>().sprite = StoveItemScript.Food5[itemCount - 1];
-			MainObject.GetComponent<objectsScript>().stoveItemObj.GetComponent<SpriteRenderer>().sprite = StoveItemScript.Food4[itemCount - 1] ;
+		if(productNum == 0 || productNum == 3 || productNum == 6 || productNum == 9 || productNum == 12 || productNum == 15 || productNum == 18) {
+			MainObject.GetComponent<objectsScript>().stoveObjectsObj.GetComponent<SpriteRenderer>().sprite = StoveItemScript.Food5[itemNum - 1];
+			MainObject.GetComponent<objectsScript>().stoveItemObj.GetComponent<SpriteRenderer>().sprite = StoveItemScript.Food4[itemNum - 1] ;
 		}
-		if(productCount == 1 || productCount == 4 || productCount == 7 || productCount == 10 || productCount == 13 || productCount == 16 || productCount == 19 ) {
-			MainObject.GetComponent<objectsScript>().stoveObjectsObj.GetComponent<SpriteRenderer>().sprite = OvenItemScript.Food5[itemCount - 1];
-			MainObject.GetComponent<objectsScript>().stoveItemObj.GetComponent<SpriteRenderer>().sprite = OvenItemScript.Food4[itemCount - 1] ;
+		if(productNum == 1 || productNum == 4 || productNum == 7 || productNum == 10 || productNum == 13 || productNum == 16 || productNum == 19 ) {
+			MainObject.GetComponent<objectsScript>().stoveObjectsObj.GetComponent<SpriteRenderer>().sprite = OvenItemScript.Food5[itemNum - 1];
+			MainObject.GetComponent<objectsScript>().stoveItemObj.GetComponent<SpriteRenderer>().sprite = OvenItemScript.Food4[itemNum - 1] ;
 		}
-		if(productCount == 2 || productCount == 5 || productCount == 8 || productCount == 11 || productCount == 14 || productCount == 17 || productCount == 20 ) {
-			MainObject.GetComponent<objectsScript>().stoveObjectsObj.GetComponent<SpriteRenderer>().sprite = GrillItemScript.Food5[itemCount - 1];
-			MainObject.GetComponent<objectsScript>().stoveItemObj.GetComponent<SpriteRenderer>().sprite = GrillItemScript.Food4[itemCount - 1] ;
+		if(productNum == 2 || productNum == 5 || productNum == 8 || productNum == 11 || productNum == 14 || productNum == 17 || productNum == 20 ) {
+			MainObject.GetComponent<objectsScript>().stoveObjectsObj.GetComponent<SpriteRenderer>().sprite = GrillItemScript.Food5[itemNum - 1];
+			MainObject.GetComponent<objectsScript>().stoveItemObj.GetComponent<SpriteRenderer>().sprite = GrillItemScript.Food4[itemNum - 1] ;
 		}
 		PopUpVisible();
 		MainObject.GetComponent<objectsScript>().stoveObjectsObj.SetActive(true);
@@ -514,21 +510,21 @@ public class CookingProcess : MonoBehaviour
 	}
 	//------------------
 	public void goForServingCounter() {
-		productCount = MainObject.GetComponent<objectsScript>().whichproduct;
-		itemCount = MainObject.GetComponent<objectsScript>().cookItemNum;
+		productNum = MainObject.GetComponent<objectsScript>().whichproduct;
+		itemNum = MainObject.GetComponent<objectsScript>().cookItemNum;
 		MainObject.GetComponent<objectsScript>().recipe.SetActive(false);
 		PopUpVisible();
 		Gamescripts.MessageTapToPrepare.SetActive(false);
 		Gamescripts.MessageTapToServe.SetActive(true);
 		messagePos(Gamescripts.MessageTapToServe) ;
-		if(productCount == 0 || productCount == 3 || productCount == 6 || productCount == 9 || productCount == 12 || productCount == 15 || productCount == 18 ) {
-			MainObject.GetComponent<objectsScript>().stoveItemObj.GetComponent<SpriteRenderer>().sprite = StoveItemScript.Food6[itemCount - 1] ;
+		if(productNum == 0 || productNum == 3 || productNum == 6 || productNum == 9 || productNum == 12 || productNum == 15 || productNum == 18 ) {
+			MainObject.GetComponent<objectsScript>().stoveItemObj.GetComponent<SpriteRenderer>().sprite = StoveItemScript.Food6[itemNum - 1] ;
 		}
-		if(productCount == 1 || productCount == 4 || productCount == 7 || productCount == 10 || productCount == 13 || productCount == 16 || productCount == 19 ) {
-			MainObject.GetComponent<objectsScript>().stoveItemObj.GetComponent<SpriteRenderer>().sprite = OvenItemScript.Food6[itemCount - 1] ;
+		if(productNum == 1 || productNum == 4 || productNum == 7 || productNum == 10 || productNum == 13 || productNum == 16 || productNum == 19 ) {
+			MainObject.GetComponent<objectsScript>().stoveItemObj.GetComponent<SpriteRenderer>().sprite = OvenItemScript.Food6[itemNum - 1] ;
 		}
-		if(productCount == 2 || productCount == 5 || productCount == 8 || productCount == 11 || productCount == 14 || productCount == 17 || productCount == 20 ) {
-			MainObject.GetComponent<objectsScript>().stoveItemObj.GetComponent<SpriteRenderer>().sprite = GrillItemScript.Food6[itemCount - 1];
+		if(productNum == 2 || productNum == 5 || productNum == 8 || productNum == 11 || productNum == 14 || productNum == 17 || productNum == 20 ) {
+			MainObject.GetComponent<objectsScript>().stoveItemObj.GetComponent<SpriteRenderer>().sprite = GrillItemScript.Food6[itemNum - 1];
 		}
 		MainObject.GetComponent<objectsScript>().tookCooking = true;
 		MainObject.GetComponent<objectsScript>().message = "ShowingServe";
@@ -537,10 +533,10 @@ public class CookingProcess : MonoBehaviour
 	}
 	//--------------
 	public void checkingServeTables() {
-		int nums = 0;
+		int found = 0;
 				for(int i = 0; i < ObjectScript.AllServingTable.Count  ; i++) {
-					if(ObjectScript.AllServingTable[i].GetComponent<objectsScript>().tableInItem.GetComponent<SpriteRenderer>().sprite != null && ObjectScript.AllServingTable[i].GetComponent<objectsScript>().whichproduct == productCount && ObjectScript.AllServingTable[i].GetComponent<objectsScript>().cookItemNum == itemCount) {
-						nums++;
+					if(ObjectScript.AllServingTable[i].GetComponent<objectsScript>().tableInItem.GetComponent<SpriteRenderer>().sprite != null && ObjectScript.AllServingTable[i].GetComponent<objectsScript>().whichproduct == productNum && ObjectScript.AllServingTable[i].GetComponent<objectsScript>().cookItemNum == itemNum) {
+						found++;
 						ObjectScript.AllServingTable[i].GetComponent<objectsScript>().tableGemItem++;
 						// Every tenth dish added to the same table gives one gem, and that table's
 						// counter then restarts at 0.
@@ -550,7 +546,7 @@ public class CookingProcess : MonoBehaviour
 						}
 						gotoPlaceOnKitchenTable(i);
 						break;
-					}else if(i == ObjectScript.AllServingTable.Count - 1 && nums == 0) {
+					}else if(i == ObjectScript.AllServingTable.Count - 1 && found == 0) {
 						PlaceOnNullSpace();
 					}
 				}
@@ -558,14 +554,14 @@ public class CookingProcess : MonoBehaviour
 	}
 		//----------------
 		void PlaceOnNullSpace() {
-			int nums = 0;
+			int found = 0;
 				for(int i = 0; i < ObjectScript.AllServingTable.Count  ; i++) {
 					if(ObjectScript.AllServingTable[i].GetComponent<objectsScript>().tableInItem.GetComponent<SpriteRenderer>().sprite == null) {
 						ObjectScript.AllServingTable[i].GetComponent<objectsScript>().tableGemItem = 0;
-						nums = 1;
+						found = 1;
 						gotoPlaceOnKitchenTable(i);
 						break;
-					}else if(i == ObjectScript.AllServingTable.Count - 1 && nums == 0) {
+					}else if(i == ObjectScript.AllServingTable.Count - 1 && found == 0) {
 						messageExit();
 						MainObject.GetComponent<objectsScript>().steps = 8 ;
 						MainObject.GetComponent<objectsScript>().selected = false;
@@ -578,27 +574,27 @@ public class CookingProcess : MonoBehaviour
 		//--------------
 		void gotoPlaceOnKitchenTable(int num) {
 			ObjectScript.MoneyVisible(MainObject,MainObject.transform.position.x + 0.5f,MainObject.transform.position.y  + 1f);
-			if(productCount == 0 || productCount == 3 || productCount == 6 || productCount == 9 || productCount == 12 || productCount == 15 || productCount == 18 ) {
+			if(productNum == 0 || productNum == 3 || productNum == 6 || productNum == 9 || productNum == 12 || productNum == 15 || productNum == 18 ) {
 					// Serving counts add up, so stacking the same dish on one table increases its
 					// portion count.
-					ObjectScript.AllServingTable[num].GetComponent<objectsScript>().tableInItem.GetComponent<SpriteRenderer>().sprite = StoveItemScript.Food4[itemCount - 1];
-					ObjectScript.AllServingTable[num].GetComponent<objectsScript>().foodItemCount += StoveItemScript.Serves[(int)itemCount - 1];
+					ObjectScript.AllServingTable[num].GetComponent<objectsScript>().tableInItem.GetComponent<SpriteRenderer>().sprite = StoveItemScript.Food4[itemNum - 1];
+					ObjectScript.AllServingTable[num].GetComponent<objectsScript>().foodItemCount += StoveItemScript.Serves[itemNum - 1];
 			}
-			if(productCount == 1 || productCount == 4 || productCount == 7 || productCount == 10 || productCount == 13 || productCount == 16 || productCount == 19 ) {
-					ObjectScript.AllServingTable[num].GetComponent<objectsScript>().tableInItem.GetComponent<SpriteRenderer>().sprite = OvenItemScript.Food4[itemCount - 1];
-					ObjectScript.AllServingTable[num].GetComponent<objectsScript>().foodItemCount += OvenItemScript.Serves[(int)itemCount - 1];
+			if(productNum == 1 || productNum == 4 || productNum == 7 || productNum == 10 || productNum == 13 || productNum == 16 || productNum == 19 ) {
+					ObjectScript.AllServingTable[num].GetComponent<objectsScript>().tableInItem.GetComponent<SpriteRenderer>().sprite = OvenItemScript.Food4[itemNum - 1];
+					ObjectScript.AllServingTable[num].GetComponent<objectsScript>().foodItemCount += OvenItemScript.Serves[itemNum - 1];
 			}
-			if(productCount == 2 || productCount == 5 || productCount == 8 || productCount == 11 || productCount == 14 || productCount == 17 || productCount == 20 ) {
-					ObjectScript.AllServingTable[num].GetComponent<objectsScript>().tableInItem.GetComponent<SpriteRenderer>().sprite = GrillItemScript.Food4[itemCount - 1];
-					ObjectScript.AllServingTable[num].GetComponent<objectsScript>().foodItemCount += GrillItemScript.Serves[(int)itemCount - 1];
+			if(productNum == 2 || productNum == 5 || productNum == 8 || productNum == 11 || productNum == 14 || productNum == 17 || productNum == 20 ) {
+					ObjectScript.AllServingTable[num].GetComponent<objectsScript>().tableInItem.GetComponent<SpriteRenderer>().sprite = GrillItemScript.Food4[itemNum - 1];
+					ObjectScript.AllServingTable[num].GetComponent<objectsScript>().foodItemCount += GrillItemScript.Serves[itemNum - 1];
 			}
 			// Experience is only awarded once the dish is on a table, on top of the experience
 			// already given in Awake.
 			XpPointsPlusVal();
 			// The table takes this station's product and item before clearAllItems resets them.
 			// Swapping the order would store zeros on the table.
-			ObjectScript.AllServingTable[num].GetComponent<objectsScript>().whichproduct = productCount;
-			ObjectScript.AllServingTable[num].GetComponent<objectsScript>().cookItemNum = itemCount;
+			ObjectScript.AllServingTable[num].GetComponent<objectsScript>().whichproduct = productNum;
+			ObjectScript.AllServingTable[num].GetComponent<objectsScript>().cookItemNum = itemNum;
 			LoadDataScript.SaveKTableFood();
 			if(Gamescripts.levelIndices == 32) {
 			Gamescripts.HelpMsg[2].SetActive(false);

@@ -195,8 +195,7 @@ public class GameScript : MonoBehaviour
     public IEnumerator ClearRecipes()
     {
         yield return new WaitForSeconds(1f);
-        ObjectsAdding ObjectScript = GameObject.Find("otherObjects").GetComponent<ObjectsAdding>();
-        objectsScript table = ObjectScript.tableToReceive.GetComponent<objectsScript>();
+        objectsScript table = GameObject.Find("otherObjects").GetComponent<ObjectsAdding>().tableToReceive.GetComponent<objectsScript>();
         table.tableInItem.GetComponent<SpriteRenderer>().sprite = null;
         table.foodItemCount = 0;
         table.whichproduct = 0;
@@ -204,7 +203,7 @@ public class GameScript : MonoBehaviour
         GetComponent<LoadData>().SaveKTableFood();
     }
 
-    /* promo code rewards (PasswordType); the amounts are plain picks: coins 500, 1000, 2000, gems
+    /* promo code rewards (PasswordType): coins 500, 1000, 2000, gems
        5, 10, 20, a combo is both of the same rank, and the level grant raises the player to 100 */
     public void AddCoin1() { scoreNum += 500; }
     public void AddCoin2() { scoreNum += 1000; }

@@ -43,10 +43,9 @@ public class PasswordType : MonoBehaviour
                 PlayerPrefs.SetInt("promo_code1", code);
                 if (code == 1)
                 {
-                    GameScript Utility = go.GetComponent<GameScript>();
                     // Codes come in pairs with the same reward: coins 1 to 3, gems 1 to 3, combos
                     // 1 to 3, then one level grant.
-                    Utility.AddCoin1();
+                    go.GetComponent<GameScript>().AddCoin1();
                 }
             }
             // Key suffixes do not follow the code order, so match each block to its key, not its
@@ -58,8 +57,7 @@ public class PasswordType : MonoBehaviour
                 PlayerPrefs.SetInt("promo_code4", code);
                 if (code == 1)
                 {
-                    GameScript Utility = go.GetComponent<GameScript>();
-                    Utility.AddCoin1();
+                    go.GetComponent<GameScript>().AddCoin1();
                 }
             }
             if (stringToEdit == "<PROMO_CODE_3>")
@@ -69,8 +67,7 @@ public class PasswordType : MonoBehaviour
                 PlayerPrefs.SetInt("promo_code2", code);
                 if (code == 1)
                 {
-                    GameScript Utility = go.GetComponent<GameScript>();
-                    Utility.AddCoin2();
+                    go.GetComponent<GameScript>().AddCoin2();
                 }
             }
             if (stringToEdit == "<PROMO_CODE_4>")
@@ -80,8 +77,7 @@ public class PasswordType : MonoBehaviour
                 PlayerPrefs.SetInt("promo_code7", code);
                 if (code == 1)
                 {
-                    GameScript Utility = go.GetComponent<GameScript>();
-                    Utility.AddCoin2();
+                    go.GetComponent<GameScript>().AddCoin2();
                 }
             }
             if (stringToEdit == "<PROMO_CODE_5>")
@@ -91,8 +87,7 @@ public class PasswordType : MonoBehaviour
                 PlayerPrefs.SetInt("promo_code3", code);
                 if (code == 1)
                 {
-                    GameScript Utility = go.GetComponent<GameScript>();
-                    Utility.AddCoin3();
+                    go.GetComponent<GameScript>().AddCoin3();
                 }
             }
             if (stringToEdit == "<PROMO_CODE_6>")
@@ -102,8 +97,7 @@ public class PasswordType : MonoBehaviour
                 PlayerPrefs.SetInt("promo_code8", code);
                 if (code == 1)
                 {
-                    GameScript Utility = go.GetComponent<GameScript>();
-                    Utility.AddCoin3();
+                    go.GetComponent<GameScript>().AddCoin3();
                 }
             }
             if (stringToEdit == "<PROMO_CODE_7>")
@@ -113,8 +107,7 @@ public class PasswordType : MonoBehaviour
                 PlayerPrefs.SetInt("promo_code5", code);
                 if (code == 1)
                 {
-                    GameScript Utility = go.GetComponent<GameScript>();
-                    Utility.AddGem1();
+                    go.GetComponent<GameScript>().AddGem1();
                 }
             }
             if (stringToEdit == "<PROMO_CODE_8>")
@@ -124,8 +117,7 @@ public class PasswordType : MonoBehaviour
                 PlayerPrefs.SetInt("promo_code6", code);
                 if (code == 1)
                 {
-                    GameScript Utility = go.GetComponent<GameScript>();
-                    Utility.AddGem1();
+                    go.GetComponent<GameScript>().AddGem1();
                 }
             }
             if (stringToEdit == "<PROMO_CODE_9>")
@@ -135,8 +127,7 @@ public class PasswordType : MonoBehaviour
                 PlayerPrefs.SetInt("promo_code9", code);
                 if (code == 1)
                 {
-                    GameScript Utility = go.GetComponent<GameScript>();
-                    Utility.AddGem2();
+                    go.GetComponent<GameScript>().AddGem2();
                 }
             }
             if (stringToEdit == "<PROMO_CODE_10>")
@@ -146,8 +137,7 @@ public class PasswordType : MonoBehaviour
                 PlayerPrefs.SetInt("promo_code10", code);
                 if (code == 1)
                 {
-                    GameScript Utility = go.GetComponent<GameScript>();
-                    Utility.AddGem2();
+                    go.GetComponent<GameScript>().AddGem2();
                 }
             }
             if (stringToEdit == "<PROMO_CODE_11>")
@@ -157,8 +147,7 @@ public class PasswordType : MonoBehaviour
                 PlayerPrefs.SetInt("promo_code19", code);
                 if (code == 1)
                 {
-                    GameScript Utility = go.GetComponent<GameScript>();
-                    Utility.AddGem3();
+                    go.GetComponent<GameScript>().AddGem3();
                 }
             }
             if (stringToEdit == "<PROMO_CODE_12>")
@@ -168,8 +157,7 @@ public class PasswordType : MonoBehaviour
                 PlayerPrefs.SetInt("promo_code11", code);
                 if (code == 1)
                 {
-                    GameScript Utility = go.GetComponent<GameScript>();
-                    Utility.AddGem3();
+                    go.GetComponent<GameScript>().AddGem3();
                 }
             }
             if (stringToEdit == "<PROMO_CODE_13>")
@@ -179,8 +167,7 @@ public class PasswordType : MonoBehaviour
                 PlayerPrefs.SetInt("promo_code12", code);
                 if (code == 1)
                 {
-                    GameScript Utility = go.GetComponent<GameScript>();
-                    Utility.AddCombo1();
+                    go.GetComponent<GameScript>().AddCombo1();
                 }
             }
             if (stringToEdit == "<PROMO_CODE_14>")
@@ -190,8 +177,7 @@ public class PasswordType : MonoBehaviour
                 PlayerPrefs.SetInt("promo_code13", code);
                 if (code == 1)
                 {
-                    GameScript Utility = go.GetComponent<GameScript>();
-                    Utility.AddCombo1();
+                    go.GetComponent<GameScript>().AddCombo1();
                 }
             }
             if (stringToEdit == "<PROMO_CODE_15>")
@@ -201,8 +187,7 @@ public class PasswordType : MonoBehaviour
                 PlayerPrefs.SetInt("promo_code14", code);
                 if (code == 1)
                 {
-                    GameScript Utility = go.GetComponent<GameScript>();
-                    Utility.AddCombo2();
+                    go.GetComponent<GameScript>().AddCombo2();
                 }
             }
             if (stringToEdit == "<PROMO_CODE_16>")
@@ -212,8 +197,7 @@ public class PasswordType : MonoBehaviour
                 PlayerPrefs.SetInt("promo_code15", code);
                 if (code == 1)
                 {
-                    GameScript Utility = go.GetComponent<GameScript>();
-                    Utility.AddCombo2();
+                    go.GetComponent<GameScript>().AddCombo2();
                 }
             }
             if (stringToEdit == "<PROMO_CODE_17>")
@@ -223,8 +207,7 @@ public class PasswordType : MonoBehaviour
                 PlayerPrefs.SetInt("promo_code16", code);
                 if (code == 1)
                 {
-                    GameScript Utility = go.GetComponent<GameScript>();
-                    Utility.AddCombo3();
+                    go.GetComponent<GameScript>().AddCombo3();
                 }
             }
             if (stringToEdit == "<PROMO_CODE_18>")
@@ -234,8 +217,7 @@ public class PasswordType : MonoBehaviour
                 PlayerPrefs.SetInt("promo_code17", code);
                 if (code == 1)
                 {
-                    GameScript Utility = go.GetComponent<GameScript>();
-                    Utility.AddCombo3();
+                    go.GetComponent<GameScript>().AddCombo3();
                 }
             }
             // This code alone grants AddLVL100.
@@ -246,8 +228,7 @@ public class PasswordType : MonoBehaviour
                 PlayerPrefs.SetInt("promo_code18", code);
                 if (code == 1)
                 {
-                    GameScript Utility = go.GetComponent<GameScript>();
-                    Utility.AddLVL100();
+                    go.GetComponent<GameScript>().AddLVL100();
                 }
             }
         }
