@@ -49,7 +49,7 @@ public partial class DesignbuttonProcess : MonoBehaviour
 	/// Current page of each category's strip, indexed by nr.
 	/// </summary>
 	public int[] myclicknum;
-	bool tileDone, clicks, preclicks;
+	bool tileDone, nextHeld, previousHeld;
 	/// <summary>
 	/// tileSprite and oldtile are the sprite and cell of a pending tile preview, kept so it can be
 	/// undone.
@@ -59,7 +59,7 @@ public partial class DesignbuttonProcess : MonoBehaviour
 	/// <summary>
 	/// The wall highlighted green by the last wall or decoration tap.
 	/// </summary>
-	GameObject scaledObj;
+	GameObject tintedWall;
 	float point_0,point_1,point_2,point_3,point_4,point_5,point_6,point_7,point_8,point_9,point_10,point_11,point_12,point_13,point_14,point_15,point_16,point_17,point_18,point_19,point_20;
 
 	public GameObject[] nextbtn;
@@ -90,8 +90,8 @@ public partial class DesignbuttonProcess : MonoBehaviour
 	public GameObject[] MainImgs;
 	public GameObject AllImages10;
 	public RectTransform[] MainImgsRect;
-	RectTransform me;
-	GameObject me2;
+	RectTransform stripRect;
+	GameObject strip;
 	GameObject oldtile;
 
 	void Start()
@@ -541,7 +541,7 @@ public partial class DesignbuttonProcess : MonoBehaviour
 			GameObject Child3 = val1.transform.GetChild(3).gameObject;
 			GameObject Child4 = val1.transform.GetChild(6).gameObject;
 			GameObject Child5 = val1.transform.GetChild(2).gameObject;
-			float Texts = float.Parse(Child3.GetComponent<Text>().text);
+			float requiredLevel = float.Parse(Child3.GetComponent<Text>().text);
 			float numberShop = float.Parse(Child1.GetComponent<Text>().text);
 			// A count of 0 or 1 hides the count and child 5. Tiles and walls (num 0 and 1) never
 			// show them.
@@ -567,7 +567,7 @@ public partial class DesignbuttonProcess : MonoBehaviour
 			// blocks it only when the price exceeds the balance and no stock is held. The balance
 			// is coins for a count label tagged "counts" and gems for one tagged "gem". Any other
 			// tag leaves child 2 as it was.
-			if (Texts <= CustScript.LevelNum)
+			if (requiredLevel <= CustScript.LevelNum)
 			{
 				Child3.SetActive(false);
 				Child4.SetActive(false);
@@ -669,7 +669,7 @@ public partial class DesignbuttonProcess : MonoBehaviour
 					}
 					CustScript.SellImage.SetActive(false);
 					clicknum = 0;
-					clicks = false;
+					nextHeld = false;
 					DragScript.dragOnly = false;
 					ObjectScript.SellMsg.SetActive(false);
 					ObjectScript.StoreMsg.SetActive(false);
@@ -684,15 +684,15 @@ public partial class DesignbuttonProcess : MonoBehaviour
 					DragScript.tapAgain.SetActive(false);
 					DragScript.tapPlace.SetActive(false);
 					ObjectScript.StoreMsg.SetActive(false);
-					preclicks = false;
+					previousHeld = false;
 					backHud.SetActive(true);
 					HudClick = true;
-					me = DesignMainImages[num].GetComponent<RectTransform>();
+					stripRect = DesignMainImages[num].GetComponent<RectTransform>();
 					// Clears the green tint of the wall picked in the previous placement.
-					if (scaledObj != null)
+					if (tintedWall != null)
 					{
-						Game.Objects[scaledObj.GetComponent<WallProper>().oldRow, scaledObj.GetComponent<WallProper>().oldCol].GetComponent<SpriteRenderer>().material.color = Color.white;
-						scaledObj = null;
+						Game.Objects[tintedWall.GetComponent<WallProper>().oldRow, tintedWall.GetComponent<WallProper>().oldCol].GetComponent<SpriteRenderer>().material.color = Color.white;
+						tintedWall = null;
 					}
 					// This is the first category opened since hud0 was shown, so the huds swap.
 					if (hudPos == 0)
@@ -718,53 +718,34 @@ public partial class DesignbuttonProcess : MonoBehaviour
 					tileDone = false;
 					itemName = string.Empty;
 					DesignAllImages[num].SetActive(true);
-					int[] price;
 					switch (num)
 					{
 						case 0:
-							price = new int[CustScript.TilePrice.Length];
-							price = CustScript.TilePrice;
-							CheckingForBoxVisible(num, price);
+							CheckingForBoxVisible(num, CustScript.TilePrice);
 							break;
 						case 1:
-							price = new int[CustScript.WallPrice.Length];
-							price = CustScript.WallPrice;
-							CheckingForBoxVisible(num, price);
+							CheckingForBoxVisible(num, CustScript.WallPrice);
 							break;
 						case 2:
-							price = new int[CustScript.TablePrice.Length];
-							price = CustScript.TablePrice;
-							CheckingForBoxVisible(num, price);
+							CheckingForBoxVisible(num, CustScript.TablePrice);
 							break;
 						case 3:
-							price = new int[CustScript.ChairPrice.Length];
-							price = CustScript.ChairPrice;
-							CheckingForBoxVisible(num, price);
+							CheckingForBoxVisible(num, CustScript.ChairPrice);
 							break;
 						case 4:
-							price = new int[CustScript.KTablePrice.Length];
-							price = CustScript.KTablePrice;
-							CheckingForBoxVisible(num, price);
+							CheckingForBoxVisible(num, CustScript.KTablePrice);
 							break;
 						case 5:
-							price = new int[CustScript.DoorPrice.Length];
-							price = CustScript.DoorPrice;
-							CheckingForBoxVisible(num, price);
+							CheckingForBoxVisible(num, CustScript.DoorPrice);
 							break;
 						case 6:
-							price = new int[CustScript.WallitemsPrice.Length];
-							price = CustScript.WallitemsPrice;
-							CheckingForBoxVisible(num, price);
+							CheckingForBoxVisible(num, CustScript.WallitemsPrice);
 							break;
 						case 7:
-							price = new int[CustScript.AppliPrice.Length];
-							price = CustScript.AppliPrice;
-							CheckingForBoxVisible(num, price);
+							CheckingForBoxVisible(num, CustScript.AppliPrice);
 							break;
 						case 8:
-							price = new int[CustScript.OtheritemsPrice.Length];
-							price = CustScript.OtheritemsPrice;
-							CheckingForBoxVisible(num, price);
+							CheckingForBoxVisible(num, CustScript.OtheritemsPrice);
 							break;
 					}
 					// objectVal is one-based: category 0 is objectVal 1. GetItem, Update and the
@@ -948,42 +929,42 @@ public partial class DesignbuttonProcess : MonoBehaviour
 
 	public void nextOnClick(GameObject MainItem)
 	{
-		me = MainItem.GetComponent<RectTransform>();
-		me2 = MainItem;
+		stripRect = MainItem.GetComponent<RectTransform>();
+		strip = MainItem;
 		clicknum++;
-		int firstnum;
+		int lastPage;
 		// Index of the last page at five entries per page, which is ceil(n / 5) - 1. 10 entries
 		// give 1, 12 give 2, and 0 give -1.
 		if (nr_elemente[nr] % 5 == 0)
 		{
-			firstnum = (nr_elemente[nr] / 5) - 1;
+			lastPage = (nr_elemente[nr] / 5) - 1;
 		}
 		else
 		{
-			firstnum = (nr_elemente[nr] / 5);
+			lastPage = (nr_elemente[nr] / 5);
 		}
-		// Every category except 6 pages by myclicknum[nr], clamped to the last page. clicks makes
+		// Every category except 6 pages by myclicknum[nr], clamped to the last page. nextHeld makes
 		// Update slide the strip left toward that page's target.
 		if (nr < 6 || nr > 6)
 		{
 			myclicknum[nr]++;
-			if (myclicknum[nr] > firstnum)
+			if (myclicknum[nr] > lastPage)
 			{
-				myclicknum[nr] = firstnum;
+				myclicknum[nr] = lastPage;
 			}
-			if (myclicknum[nr] < firstnum)
+			if (myclicknum[nr] < lastPage)
 			{
 				prevbtn[nr].SetActive(true);
 				nextbtn[nr].SetActive(true);
-				clicks = true;
-				preclicks = false;
+				nextHeld = true;
+				previousHeld = false;
 			}
-			else if (myclicknum[nr] == firstnum)
+			else if (myclicknum[nr] == lastPage)
 			{
 				prevbtn[nr].SetActive(true);
 				nextbtn[nr].SetActive(false);
-				clicks = true;
-				preclicks = false;
+				nextHeld = true;
+				previousHeld = false;
 			}
 		}
 		else if (nr == 6 && Windows == true)
@@ -999,15 +980,15 @@ public partial class DesignbuttonProcess : MonoBehaviour
 			{
 				prevbtn[nr].SetActive(true);
 				nextbtn[nr].SetActive(true);
-				clicks = true;
-				preclicks = false;
+				nextHeld = true;
+				previousHeld = false;
 			}
 			else if (myclicknum[nr] == 7)
 			{
 				prevbtn[nr].SetActive(true);
 				nextbtn[nr].SetActive(false);
-				clicks = true;
-				preclicks = false;
+				nextHeld = true;
+				previousHeld = false;
 			}
 		}
 
@@ -1025,15 +1006,15 @@ public partial class DesignbuttonProcess : MonoBehaviour
 			{
 				prevbtn1.SetActive(true);
 				nextbtn1.SetActive(true);
-				clicks = true;
-				preclicks = false;
+				nextHeld = true;
+				previousHeld = false;
 			}
 			else if (WindowsNR == 7)
 			{
 				prevbtn1.SetActive(true);
 				nextbtn1.SetActive(false);
-				clicks = true;
-				preclicks = false;
+				nextHeld = true;
+				previousHeld = false;
 			}
 		}
 
@@ -1041,18 +1022,18 @@ public partial class DesignbuttonProcess : MonoBehaviour
 
 	public void nextOnReleaseClick()
 	{
-		clicks = false;
-		preclicks = false;
+		nextHeld = false;
+		previousHeld = false;
 	}
 
 	/// <summary>
-	/// Mirror of nextOnClick: the page index drops by one, floored at 0, and preclicks makes Update
+	/// Mirror of nextOnClick: the page index drops by one, floored at 0, and previousHeld makes Update
 	/// slide the strip right. On page 0 the previous button hides.
 	/// </summary>
 	public void previousOnClick(GameObject MainItem)
 	{
-		me = MainItem.GetComponent<RectTransform>();
-		me2 = MainItem;
+		stripRect = MainItem.GetComponent<RectTransform>();
+		strip = MainItem;
 		if (Windows == false && nr == 6)
 		{
 			WindowsNR--;
@@ -1065,15 +1046,15 @@ public partial class DesignbuttonProcess : MonoBehaviour
 			{
 				prevbtn1.SetActive(false);
 				nextbtn1.SetActive(true);
-				clicks = false;
-				preclicks = true;
+				nextHeld = false;
+				previousHeld = true;
 			}
 			else if (WindowsNR > 0)
 			{
 				prevbtn1.SetActive(true);
 				nextbtn1.SetActive(true);
-				clicks = false;
-				preclicks = true;
+				nextHeld = false;
+				previousHeld = true;
 			}
 		}
 		if (nr < 6 || nr > 6)
@@ -1087,15 +1068,15 @@ public partial class DesignbuttonProcess : MonoBehaviour
 			{
 				prevbtn[nr].SetActive(false);
 				nextbtn[nr].SetActive(true);
-				clicks = false;
-				preclicks = true;
+				nextHeld = false;
+				previousHeld = true;
 			}
 			else if (myclicknum[nr] > 0)
 			{
 				prevbtn[nr].SetActive(true);
 				nextbtn[nr].SetActive(true);
-				clicks = false;
-				preclicks = true;
+				nextHeld = false;
+				previousHeld = true;
 			}
 		}
 		if (nr == 6 && Windows == true)
@@ -1109,23 +1090,23 @@ public partial class DesignbuttonProcess : MonoBehaviour
 			{
 				prevbtn[nr].SetActive(false);
 				nextbtn[nr].SetActive(true);
-				clicks = false;
-				preclicks = true;
+				nextHeld = false;
+				previousHeld = true;
 			}
 			else if (myclicknum[nr] > 0)
 			{
 				prevbtn[nr].SetActive(true);
 				nextbtn[nr].SetActive(true);
-				clicks = false;
-				preclicks = true;
+				nextHeld = false;
+				previousHeld = true;
 			}
 		}
 	}
 
 	public void previousOnReleaseClick()
 	{
-		preclicks = false;
-		clicks = false;
+		previousHeld = false;
+		nextHeld = false;
 	}
 
 	public void WindowsTrue()
@@ -1181,8 +1162,8 @@ public partial class DesignbuttonProcess : MonoBehaviour
 			// anchoredPosition.x is no longer above the page target. Since x is set in world units
 			// but compared in canvas units, the step in canvas units depends on the canvas scale.
 			// Targets exist only for pages 1 to 20, and only up to 7 for category 6. The slide
-			// runs until a release handler clears clicks.
-			if (clicks == true)
+			// runs until a release handler clears nextHeld.
+			if (nextHeld == true)
 			{
 				if (nr == 6 && Windows == false)
 				{
@@ -1438,7 +1419,7 @@ public partial class DesignbuttonProcess : MonoBehaviour
 
 			// Reverse slide to the right; it stops on the first frame the strip reaches or passes
 			// the page target.
-			if (preclicks == true)
+			if (previousHeld == true)
 			{
 				if (nr == 6 && Windows == false)
 				{
@@ -1737,8 +1718,7 @@ public partial class DesignbuttonProcess : MonoBehaviour
 										// matches nothing.
 										if (hit.transform.gameObject.tag == "objects")
 										{
-											GameObject mtLand1 = GameObject.Find(hit.transform.gameObject.GetComponent<objectsScript>().oldRow + "," + hit.transform.gameObject.GetComponent<objectsScript>().oldCol);
-											TileChecking(mtLand1);
+											TileChecking(GameObject.Find(hit.transform.gameObject.GetComponent<objectsScript>().oldRow + "," + hit.transform.gameObject.GetComponent<objectsScript>().oldCol));
 										}
 										else
 										{
@@ -1811,8 +1791,7 @@ public partial class DesignbuttonProcess : MonoBehaviour
 								{
 									if (hit.transform.gameObject.tag == "objects")
 									{
-										GameObject mt1 = GameObject.Find(hit.transform.gameObject.GetComponent<objectsScript>().oldRow + "," + hit.transform.gameObject.GetComponent<objectsScript>().oldCol);
-										TileChecking(mt1);
+										TileChecking(GameObject.Find(hit.transform.gameObject.GetComponent<objectsScript>().oldRow + "," + hit.transform.gameObject.GetComponent<objectsScript>().oldCol));
 									}
 									else
 									{
@@ -1862,7 +1841,7 @@ public partial class DesignbuttonProcess : MonoBehaviour
 	/// </summary>
 	void TileChecking(GameObject ob)
 	{
-		bool checkboo = false;
+		bool cellFound = false;
 		for (int i = 0; i < Game.gridWidth; i++)
 		{
 			for (int j = 0; j < Game.gridHeight; j++)
@@ -1871,15 +1850,15 @@ public partial class DesignbuttonProcess : MonoBehaviour
 				{
 					r1 = i;
 					r2 = j;
-					checkboo = true;
+					cellFound = true;
 					break;
 				}
 			}
 		}
-		if (checkboo == true)
+		if (cellFound == true)
 		{
 			TilePlacing(ob);
-			checkboo = false;
+			cellFound = false;
 		}
 	}
 
@@ -1903,7 +1882,7 @@ public partial class DesignbuttonProcess : MonoBehaviour
 			GameObject ChildPrice = PictureVal.transform.GetChild(0).gameObject;
 			// float.Parse throws on text that is not a number, so the stock label (child 4) and
 			// the price label (child 0) of PictureVal must hold plain numbers.
-			float Texts = float.Parse(ChildNum1.GetComponent<Text>().text);
+			float stockCount = float.Parse(ChildNum1.GetComponent<Text>().text);
 			float prices = float.Parse(ChildPrice.GetComponent<Text>().text);
 			// This is the second tap of the two-tap purchase. A marker is already up, and its
 			// sortingOrder equals this cell's tileSortVal, which is how the earlier tap on the
@@ -1935,11 +1914,11 @@ public partial class DesignbuttonProcess : MonoBehaviour
 				}
 				// Stock is spent before coins. A nonzero count drops by one in the label and in
 				// tileShpNum; only at zero is the price taken from scoreNum.
-				if (Texts != 0)
+				if (stockCount != 0)
 				{
-					Texts -= 1;
-					ChildNum1.GetComponent<Text>().text = string.Empty + Texts;
-					CustScript.tileShpNum[arrayCountVal] = Texts;
+					stockCount -= 1;
+					ChildNum1.GetComponent<Text>().text = string.Empty + stockCount;
+					CustScript.tileShpNum[arrayCountVal] = stockCount;
 				}
 				else
 				{
@@ -1968,7 +1947,7 @@ public partial class DesignbuttonProcess : MonoBehaviour
 					// tapPlace marks a preview that will be paid from stock, and tapAgain one that
 					// will be paid in coins. Both sit 1.5 units above the cell and carry its
 					// tileSortVal, which the next tap compares against.
-					if (Texts != 0)
+					if (stockCount != 0)
 					{
 						DragScript.tapPlace.SetActive(true);
 						DragScript.tapPlace.GetComponent<SpriteRenderer>().sortingLayerName = "DragItems";
@@ -2014,7 +1993,7 @@ public partial class DesignbuttonProcess : MonoBehaviour
 		}
 		else
 		{
-			bool checkboo = false;
+			bool cellFound = false;
 			for (int i = 0; i < Game.gridWidth; i++)
 			{
 				for (int j = 0; j < Game.gridHeight; j++)
@@ -2023,13 +2002,13 @@ public partial class DesignbuttonProcess : MonoBehaviour
 					{
 						r1 = i;
 						r2 = j;
-						checkboo = true;
+						cellFound = true;
 						break;
 					}
 				}
 			}
 
-			if (checkboo == true)
+			if (cellFound == true)
 			{
 				if ((r1 == 24 && r2 == 19) || (r1 == 24 && r2 == 20))
 				{
@@ -2074,15 +2053,15 @@ public partial class DesignbuttonProcess : MonoBehaviour
 		}
 		else
 		{
-			bool boos = false;
+			bool doorInPlace = false;
 			for (int i = 0; i < WallScript.WallObjects.Count; i++)
 			{
 				if (WallScript.WallObjects[i].GetComponent<WallProper>().oldRow == 24 && WallScript.WallObjects[i].GetComponent<WallProper>().oldCol == 19 && WallScript.WallObjects[i].GetComponent<WallProper>().oldinnerSprite == DragSprite)
 				{
-					boos = true;
+					doorInPlace = true;
 				}
 			}
-			if (boos == false)
+			if (doorInPlace == false)
 			{
 				for (int i = 0; i < WallScript.WallObjects.Count; i++)
 				{
@@ -2144,30 +2123,30 @@ public partial class DesignbuttonProcess : MonoBehaviour
 
 	/// <summary>
 	/// Routes wall and decoration taps. A tapped wall object is tinted green at its cell and kept
-	/// in scaledObj. A tapped grid cell counts only on the last row or column (index gridWidth - 1
+	/// in tintedWall. A tapped grid cell counts only on the last row or column (index gridWidth - 1
 	/// or gridHeight - 1), and only where getWall and getVisibility both hold. Any other cell drops
 	/// the wall previews and both markers.
 	/// </summary>
 	void WallChecking(GameObject ob)
 	{
 		// Clears the tint left by the previous tap first.
-		if (scaledObj != null)
+		if (tintedWall != null)
 		{
-			Game.Objects[scaledObj.GetComponent<WallProper>().oldRow, scaledObj.GetComponent<WallProper>().oldCol].GetComponent<SpriteRenderer>().material.color = Color.white;
-			scaledObj = null;
+			Game.Objects[tintedWall.GetComponent<WallProper>().oldRow, tintedWall.GetComponent<WallProper>().oldCol].GetComponent<SpriteRenderer>().material.color = Color.white;
+			tintedWall = null;
 		}
-		bool checkboo = false;
+		bool cellFound = false;
 		if (ob.tag == "WallObj")
 		{
 			if (objectVal == 7)
 			{
-				scaledObj = ob;
+				tintedWall = ob;
 				Game.Objects[ob.GetComponent<WallProper>().oldRow, ob.GetComponent<WallProper>().oldCol].GetComponent<SpriteRenderer>().material.color = Color.green;
 				WallObjectplacingUsingWall(ob);
 			}
 			else
 			{
-				scaledObj = ob;
+				tintedWall = ob;
 				Game.Objects[ob.GetComponent<WallProper>().oldRow, ob.GetComponent<WallProper>().oldCol].GetComponent<SpriteRenderer>().material.color = Color.green;
 				WallplacingUsingWall(ob);
 			}
@@ -2182,12 +2161,12 @@ public partial class DesignbuttonProcess : MonoBehaviour
 					{
 						r1 = i;
 						r2 = j;
-						checkboo = true;
+						cellFound = true;
 						break;
 					}
 				}
 			}
-			if (checkboo == true)
+			if (cellFound == true)
 			{
 				if ((r1 == Game.gridWidth - 1 && (r2 >= 0 && r2 < Game.gridHeight)) || (r2 == Game.gridHeight - 1 && (r1 >= 0 && r1 < Game.gridWidth)))
 				{
@@ -2305,13 +2284,13 @@ public partial class DesignbuttonProcess : MonoBehaviour
 	/// </summary>
 	void placingWall(GameObject Wall)
 	{
-		int bools = 0;
+		int confirmed = 0;
 		GameObject PictureVal3 = PictureVal.transform.GetChild(2).gameObject;
 		GameObject ChildNum2 = PictureVal.transform.GetChild(4).gameObject;
 		GameObject ChildPrice = PictureVal.transform.GetChild(0).gameObject;
 		// Both labels are parsed before either branch runs, so the entry's child 0 and child 4
 		// must hold numbers.
-		float Texts1 = float.Parse(ChildNum2.GetComponent<Text>().text);
+		float stockCount = float.Parse(ChildNum2.GetComponent<Text>().text);
 		float prices1 = float.Parse(ChildPrice.GetComponent<Text>().text);
 		if ((DragScript.tapAgain.activeSelf || DragScript.tapPlace.activeSelf))
 		{
@@ -2364,22 +2343,22 @@ public partial class DesignbuttonProcess : MonoBehaviour
 				Game.Objects[Wall.GetComponent<WallProper>().oldRow, Wall.GetComponent<WallProper>().oldCol].GetComponent<SpriteRenderer>().material.color = Color.white;
 				// Stock comes first. A nonzero count drops by one in the label and in WallShpNum;
 				// at zero, the price comes out of scoreNum.
-				if (Texts1 != 0)
+				if (stockCount != 0)
 				{
-					Texts1 -= 1;
-					ChildNum2.GetComponent<Text>().text = string.Empty + Texts1;
-					CustScript.WallShpNum[arrayCountVal] = Texts1;
+					stockCount -= 1;
+					ChildNum2.GetComponent<Text>().text = string.Empty + stockCount;
+					CustScript.WallShpNum[arrayCountVal] = stockCount;
 				}
 				else
 				{
 					CustScript.scoreNum -= prices1;
 				}
 				otherwallFinish = true;
-				bools = 1;
+				confirmed = 1;
 			}
 		}
 
-		if (bools == 0)
+		if (confirmed == 0)
 		{
 			// Preview: the shown sprite is parked in oldSprite, and newSprite marks the preview as
 			// pending. tapPlace means the wall will be paid from stock, and tapAgain means coins.
@@ -2388,7 +2367,7 @@ public partial class DesignbuttonProcess : MonoBehaviour
 				Wall.GetComponent<WallProper>().oldSprite = Wall.GetComponent<SpriteRenderer>().sprite;
 				Wall.GetComponent<SpriteRenderer>().sprite = DragSprite;
 				Wall.GetComponent<WallProper>().newSprite = DragSprite;
-				if (Texts1 != 0)
+				if (stockCount != 0)
 				{
 					DragScript.tapPlace.SetActive(true);
 					DragScript.tapPlace.GetComponent<SpriteRenderer>().sortingLayerName = "DragItems";
@@ -2439,21 +2418,21 @@ public partial class DesignbuttonProcess : MonoBehaviour
 
 	/// <summary>
 	/// Two-tap decoration purchase on a wall whose decoration slot is empty, except the wall at
-	/// (24,20). scaledObj is set so that the next tap or Hudbase clears its tint. A filled slot, or
+	/// (24,20). tintedWall is set so that the next tap or Hudbase clears its tint. A filled slot, or
 	/// that wall, only hides the markers.
 	/// </summary>
 	void PlaceObjects(GameObject Wall)
 	{
-		scaledObj = Wall;
+		tintedWall = Wall;
 		if (Wall.GetComponent<WallProper>().ChildObj.GetComponent<SpriteRenderer>().sprite == null)
 		{
 			if(!((Wall.GetComponent<WallProper>().oldRow == 24 && Wall.GetComponent<WallProper>().oldCol ==20)))
 			{
-				int bools = 0;
+				int confirmed = 0;
 				GameObject PictureVal3 = PictureVal.transform.GetChild(2).gameObject;
 				GameObject ChildPrice = PictureVal.transform.GetChild(0).gameObject;
 				GameObject ChildNum = PictureVal.transform.GetChild(4).gameObject;
-				float Texts2 = float.Parse(ChildNum.GetComponent<Text>().text);
+				float stockCount = float.Parse(ChildNum.GetComponent<Text>().text);
 				float prices2 = float.Parse(ChildPrice.GetComponent<Text>().text);
 				if (DragScript.tapAgain.activeSelf || DragScript.tapPlace.activeSelf)
 				{
@@ -2490,11 +2469,11 @@ public partial class DesignbuttonProcess : MonoBehaviour
 						Game.Objects[Wall.GetComponent<WallProper>().oldRow, Wall.GetComponent<WallProper>().oldCol].GetComponent<SpriteRenderer>().material.color = Color.white;
 						// Stock comes first. The count drops by one in the label and in
 						// lightShpNum; at zero, the price comes out of GemNum.
-						if (Texts2 != 0)
+						if (stockCount != 0)
 						{
-							Texts2 -= 1;
-							ChildNum.GetComponent<Text>().text = string.Empty + Texts2;
-							CustScript.lightShpNum[arrayCountVal] = Texts2;
+							stockCount -= 1;
+							ChildNum.GetComponent<Text>().text = string.Empty + stockCount;
+							CustScript.lightShpNum[arrayCountVal] = stockCount;
 						}
 						else
 						{
@@ -2507,10 +2486,10 @@ public partial class DesignbuttonProcess : MonoBehaviour
 						CustScript.XpPoints += (arrayCountVal + 2);
 						otherwallFinish = true;
 						LoadDataScript.SaveShopItem();
-						bools = 1;
+						confirmed = 1;
 					}
 				}
-				if (bools == 0)
+				if (confirmed == 0)
 				{
 					// Preview: the empty slot's sprite is kept in oldinnerSprite, and
 					// newinnerSprite marks the preview as pending.
@@ -2518,7 +2497,7 @@ public partial class DesignbuttonProcess : MonoBehaviour
 					Wall.GetComponent<WallProper>().ChildObj.GetComponent<SpriteRenderer>().sprite = DragSprite;
 					Wall.GetComponent<WallProper>().newinnerSprite = DragSprite;
 
-					if (Texts2 != 0)
+					if (stockCount != 0)
 					{
 						DragScript.tapPlace.SetActive(true);
 						DragScript.tapPlace.GetComponent<SpriteRenderer>().sortingLayerName = "DragItems";
